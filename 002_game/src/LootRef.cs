@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace game
+{
+	/// <summary>
+	/// Links a scene object to its Loot data.
+	/// </summary>
+	public class LootRef : MonoBehaviour {
+		public Loot	loot = null;
+	}
+}
