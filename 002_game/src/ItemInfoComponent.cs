@@ -1,0 +1,48 @@
+using UnityEngine;
+
+namespace game
+{
+    /// <summary>
+    /// Opens the item info window for the slot's InventoryItemRef when the slot is clicked: the
+    /// ability info for a gem, the regular info otherwise. onOpened then sets the window up.
+    /// </summary>
+    public class ItemInfoComponent : MonoBehaviour
+    {
+        public delegate void InfoWindowSetupDelegate(ItemInfoUI wnd);
+
+        public InfoWindowSetupDelegate onOpened;
+
+        /// <summary>
+        /// Binds the click once, however often it is called.
+        /// </summary>
+        public void Refresh()
+        {
+            UIEventListener.Get(gameObject).onClick -= OnSlotClick;
+            UIEventListener.Get(gameObject).onClick += OnSlotClick;
+        }
+
+        void OnSlotClick(GameObject go)
+        {
+            if (!enabled)
+                return;
+            var iref = GetComponent<InventoryItemRef>();
+            if (iref == null || !iref.item.IsValid())
+                return;
+
+            UI.CloseItemInfo();
+            if (iref.item.proto is ProtoGem)
+                UI.Open<AbilityItemInfoUI>(Setup);
+            else
+                UI.Open<RegularItemInfoUI>(Setup);
+        }
+
+        void Setup(ItemInfoUI wnd)
+        {
+            wnd.source = gameObject;
+            wnd.item = GetComponent<InventoryItemRef>().item;
+            wnd.slot_transform = transform;
+            if (onOpened != null)
+                onOpened(wnd);
+        }
+    }
+}
