@@ -18,7 +18,7 @@ namespace game
 		public static uint STATIC_CLASS_ID = 196725842;
 		public uint CLASS_ID() {return 196725842;}
 		public string CLASS_NAME() {return "ConfExtraPrices";}
-		public override void reset()
+		public new virtual void reset()
 		{
 			base.reset();
 			upgrade_job = 0;

@@ -1,6 +1,5 @@
 using System;
 #region RESOURCE 
-using MetaIo;
 #endregion 
 namespace game {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 #region RESOURCE 
-using MetaIo;
 #endregion 
 namespace game {
     /// <summary>

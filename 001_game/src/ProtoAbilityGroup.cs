@@ -23,7 +23,7 @@ public class ProtoAbilityGroup : ProtoBase, IMetaStruct
 		return "ProtoAbilityGroup";
 	}
 
-	public override void reset()
+	public new virtual void reset()
 	{
 		base.reset();
 	}

@@ -29,7 +29,7 @@ public class ProtoArmor : ProtoEquipment, IMetaStruct
 		return "ProtoArmor";
 	}
 
-	public override void reset()
+	public new virtual void reset()
 	{
 		base.reset();
 		// The default category is ARMOR rather than the enum's zero value, so a reset armour entry

@@ -26,7 +26,7 @@ public class ProtoResource : ProtoItem, IMetaStruct
 		return "ProtoResource";
 	}
 
-	public override void reset()
+	public new virtual void reset()
 	{
 		base.reset();
 		price_gold = 0;

@@ -29,7 +29,7 @@ public ProtoStock()
     _description = string.Empty;
 }
 	public static uint STATIC_CLASS_ID = 5271732;
-	override public uint CLASS_ID() { return 5271732; }
+	new virtual public uint CLASS_ID() { return 5271732; }
 	public string CLASS_NAME() { return "ProtoStock"; }
 	public virtual void reset()
 	{

@@ -21,7 +21,7 @@ public ProtoWorldRegion()
     auto_open = 1;
 }
 	public static uint STATIC_CLASS_ID = 242729552;
-	override public uint CLASS_ID() { return 242729552; }
+	new virtual public uint CLASS_ID() { return 242729552; }
 	public string CLASS_NAME() { return "ProtoWorldRegion"; }
 	public virtual void reset()
 	{
@@ -128,7 +128,7 @@ public ConfWorld()
 {
 }
 	public static uint STATIC_CLASS_ID = 7179230;
-	override public uint CLASS_ID() { return 7179230; }
+	new virtual public uint CLASS_ID() { return 7179230; }
 	public string CLASS_NAME() { return "ConfWorld"; }
 	public virtual void reset()
 	{

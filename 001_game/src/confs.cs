@@ -192,7 +192,7 @@ namespace game
                 {
                     var __name__item = String.Empty;
                     {
-                        MetaIoError err = reader.ReadString(ref __name__item);
+                        err = reader.ReadString(ref __name__item);
                         ret = err;
                         if (err != MetaIoError.SUCCESS)
                         {
@@ -204,7 +204,7 @@ namespace game
                     --sz;
                 }
                 {
-                    MetaIoError err = reader.EndArray();
+                    err = reader.EndArray();
                     ret = err;
                     if (err != MetaIoError.SUCCESS)
                     {
@@ -523,7 +523,7 @@ namespace game
                     // entries. read consumes that element's own BeginArray and EndArray.
                     var types_item = new ConfPotionRecipeType();
                     {
-                        MetaIoError err = types_item.read(reader);
+                        err = types_item.read(reader);
                         ret = err;
                         if (err != MetaIoError.SUCCESS)
                         {
@@ -535,7 +535,7 @@ namespace game
                     --sz;
                 }
                 {
-                    MetaIoError err = reader.EndArray();
+                    err = reader.EndArray();
                     ret = err;
                     if (err != MetaIoError.SUCCESS)
                     {
@@ -560,7 +560,7 @@ namespace game
                 {
                     var upgrades_item = new ConfPotionCraftUpgrade();
                     {
-                        MetaIoError err = upgrades_item.read(reader);
+                        err = upgrades_item.read(reader);
                         ret = err;
                         if (err != MetaIoError.SUCCESS)
                         {
@@ -572,7 +572,7 @@ namespace game
                     --sz;
                 }
                 {
-                    MetaIoError err = reader.EndArray();
+                    err = reader.EndArray();
                     ret = err;
                     if (err != MetaIoError.SUCCESS)
                     {
@@ -865,7 +865,7 @@ namespace game
                 {
                     var upgrades_item = new ConfManaUpgrade();
                     {
-                        MetaIoError err = upgrades_item.read(reader);
+                        err = upgrades_item.read(reader);
                         ret = err;
                         if (err != MetaIoError.SUCCESS)
                         {
@@ -877,7 +877,7 @@ namespace game
                     --sz;
                 }
                 {
-                    MetaIoError err = reader.EndArray();
+                    err = reader.EndArray();
                     ret = err;
                     if (err != MetaIoError.SUCCESS)
                     {
@@ -1128,7 +1128,7 @@ namespace game
                     // array.
                     var items_item = new ConfBaseStatsItem();
                     {
-                        MetaIoError err = items_item.read(reader);
+                        err = items_item.read(reader);
                         ret = err;
                         if (err != MetaIoError.SUCCESS)
                         {
@@ -1140,7 +1140,7 @@ namespace game
                     --sz;
                 }
                 {
-                    MetaIoError err = reader.EndArray();
+                    err = reader.EndArray();
                     ret = err;
                     if (err != MetaIoError.SUCCESS)
                     {

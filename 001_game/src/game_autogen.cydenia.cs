@@ -1,4 +1,3 @@
-using MetaIO;
 
 namespace game {
 
