@@ -51,12 +51,11 @@ namespace game
 		} 
 		
 		/// <summary>
-		/// Returns 4, the base count, while writeFields emits five elements, so the array header
-		/// may not match its contents.
+		/// The four base fields plus armor: the five elements that writeFields emits.
 		/// </summary>
 		public int getFieldsCount()
 		{
-            return 4;
+            return 5;
 		} 
 		public void copyFrom( ConfArmorLevel other )
 		{

@@ -104,12 +104,11 @@ namespace game
 		} 
 		
 		/// <summary>
-		/// Declares 8 elements: 4 base fields plus ability, mana_mult, rating_mult, abs_level and
-		/// modifiers makes 9 written.
+		/// 9 elements: 4 base fields plus ability, mana_mult, rating_mult, abs_level and modifiers.
 		/// </summary>
 		public int getFieldsCount()
 		{
-            return 8;
+            return 9;
 		} 
 		public void copyFrom( ConfGemLevel other )
 		{

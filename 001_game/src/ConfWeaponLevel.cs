@@ -55,12 +55,11 @@ namespace game
 		} 
 		
 		/// <summary>
-		/// Returns the same 4 as ConfItemLevel, although writeFields puts the four base fields plus
-		/// damage, five elements, into the array.
+		/// The four base fields of ConfItemLevel plus damage: the five elements that writeFields emits.
 		/// </summary>
 		public int getFieldsCount()
 		{
-            return 4;
+            return 5;
 		} 
 		public void copyFrom( ConfWeaponLevel other )
 		{

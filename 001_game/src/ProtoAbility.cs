@@ -453,12 +453,12 @@ namespace game
         }
         
         /// <summary>
-        /// 25 is the field count in the array header: the 21 fields declared here plus the ones
+        /// 26 is the field count in the array header: the 21 fields declared here plus the ones
         /// written by base.writeFields. Adding or removing a field requires updating this number.
         /// </summary>
         public int getFieldsCount()
         {
-            return 25;
+            return 26;
         }
         
         /// <summary>

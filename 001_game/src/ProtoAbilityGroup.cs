@@ -82,12 +82,12 @@ public class ProtoAbilityGroup : ProtoBase, IMetaStruct
 		return result;
 	}
 	/// <summary>
-	/// This count of 4 is the total written by ProtoBase. It must track any field added there or
+	/// This count of 5 is the total written by ProtoBase. It must track any field added there or
 	/// here.
 	/// </summary>
 	public Int32 getFieldsCount()
 	{
-		return 4;
+		return 5;
 	}
 
 	/// <summary>

@@ -247,7 +247,7 @@ public class ProtoArmor : ProtoEquipment, IMetaStruct
 	/// </summary>
 	public Int32 getFieldsCount()
 	{
-		return 34;
+		return 36;
 	}
 
 	public void copyFrom(ProtoArmor other)

@@ -157,7 +157,7 @@ namespace game
         /// </summary>
         public new Int32 getFieldsCount()
         {
-            return 10;
+            return 11;
         }
         #endregion
         #endregion

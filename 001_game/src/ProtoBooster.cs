@@ -324,11 +324,11 @@ public class ProtoBooster : ProtoResource, IMetaStruct
 		return result;
 	}
 	/// <summary>
-	/// This is the ProtoResource count of 27 plus the 5 booster fields, giving 32.
+	/// This is the ProtoResource count of 29 plus the 5 booster fields, giving 34.
 	/// </summary>
 	public Int32 getFieldsCount()
 	{
-		return 32;
+		return 34;
 	}
 
 	public void copyFrom(ProtoBooster other)

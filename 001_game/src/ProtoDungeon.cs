@@ -144,12 +144,12 @@ namespace game
             return result;
         }
         /// <summary>
-        /// The base class's 10 fields plus difficulty and stars_required gives 12. This value
+        /// The base class's 11 fields plus difficulty and stars_required gives 13. This value
         /// follows from the base class's count.
         /// </summary>
         public new Int32 getFieldsCount()
         {
-            return 12;
+            return 13;
         }
         #endregion
         #endregion

@@ -87,7 +87,7 @@ public class ProtoGemEvolver : ProtoResource, IMetaStruct
 	/// </summary>
 	public Int32 getFieldsCount()
 	{
-		return 27;
+		return 29;
 	}
 
 	public void copyFrom(ProtoGemEvolver other)

@@ -372,13 +372,13 @@ namespace game
 		}
 
 		/// <summary>
-		/// 25 is the slot count that write declares for the outer array; keep it in step with the
+		/// 27 is the slot count that write declares for the outer array; keep it in step with the
 		/// fields written through writeFields and the parent chain. Subclasses override this with
 		/// their own total.
 		/// </summary>
 		public int getFieldsCount()
 		{
-			return 25;
+			return 27;
 		}
 
 		/// <summary>

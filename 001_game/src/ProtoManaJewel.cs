@@ -116,11 +116,11 @@ namespace game
 		}
 
 		/// <summary>
-		/// The base count of 25 plus the one mana_value field, making 26.
+		/// The base count of 27 plus the one mana_value field, making 28.
 		/// </summary>
 		public int getFieldsCount()
 		{
-			return 26;
+			return 28;
 		}
 
 		/// <summary>

@@ -119,11 +119,11 @@ public class ProtoPotion : ProtoResource, IMetaStruct
 		return result;
 	}
 	/// <summary>
-	/// This is the ProtoResource count of 27 plus the 3 potion fields, giving 30.
+	/// This is the ProtoResource count of 29 plus the 3 potion fields, giving 32.
 	/// </summary>
 	public Int32 getFieldsCount()
 	{
-		return 30;
+		return 32;
 	}
 
 	public void copyFrom(ProtoPotion other)

@@ -109,12 +109,12 @@ namespace game
         }
         
         /// <summary>
-        /// 8 is the header length: the 4 fields declared here plus the ones written by
+        /// 9 is the header length: the 4 fields declared here plus the ones written by
         /// base.writeFields.
         /// </summary>
         public int getFieldsCount()
         {
-            return 8;
+            return 9;
         }
         
         /// <summary>

@@ -106,11 +106,11 @@ public class ProtoResource : ProtoItem, IMetaStruct
 	}
 	/// <summary>
 	/// This total includes every inherited field. The derived classes build their own counts on
-	/// this 27, so changing it shifts theirs.
+	/// this 29, so changing it shifts theirs.
 	/// </summary>
 	public Int32 getFieldsCount()
 	{
-		return 27;
+		return 29;
 	}
 
 	public void copyFrom(ProtoResource other)

@@ -119,9 +119,9 @@ public ProtoStock()
 
 	new public virtual int getFieldsCount() 
 	{
-		// Reports 11 in total with ProtoBase's fields. Subclasses add their own fields on top of
+		// Reports 12 in total with ProtoBase's fields. Subclasses add their own fields on top of
 		// this number.
-		return 11;
+		return 12;
 	}
 
     public virtual void copyFrom(ProtoStock other)
@@ -222,9 +222,8 @@ public ProtoSpecialStock()
 
 	new public virtual int getFieldsCount() 
 	{
-		// Returns 11, the same as ProtoStock, even though this class writes one more field.
-		// Callers that rely on the header count need to take this into account.
-		return 11;
+		// ProtoStock's 12 plus on_pickup.
+		return 13;
 	}
 
     public virtual void copyFrom(ProtoSpecialStock other)
@@ -308,9 +307,8 @@ public ProtoKeystone()
 
 	new public virtual int getFieldsCount() 
 	{
-		// Reports 13 in total, that is ProtoStock's 11 plus 2, although three fields are written
-		// here.
-		return 13;
+		// Reports 15 in total, that is ProtoStock's 12 plus the three fields written here.
+		return 15;
 	}
 
     public virtual void copyFrom(ProtoKeystone other)

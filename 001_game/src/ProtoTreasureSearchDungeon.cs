@@ -193,12 +193,12 @@ namespace game
             return result;
         }
         /// <summary>
-        /// The base class's 10 fields plus levels, availible_after and difficulty gives 13. This
+        /// The base class's 11 fields plus levels, availible_after and difficulty gives 14. This
         /// value must track the base class's count.
         /// </summary>
         public new Int32 getFieldsCount()
         {
-            return 13;
+            return 14;
         }
         #endregion
         #endregion

@@ -663,12 +663,12 @@ return res;
 return res;
 }
 /// <summary>
-/// The 49 announced by write() as the outer array length must equal every value writeFields emits.
+/// The 50 announced by write() as the outer array length must equal every value writeFields emits.
 /// This class writes 45 entries: each list counts once, and each nested record such as
-/// default_weapon counts once. The remaining 4 must come from base.writeFields. Adding, removing or
+/// default_weapon counts once. The remaining 5 come from base.writeFields. Adding, removing or
 /// reordering a field means changing this number, writeFields, readFields and copyFrom together.
 /// </summary>
-public int getFieldsCount() { return 49; }
+public int getFieldsCount() { return 50; }
 /// <summary>
 /// Makes a deep copy. reset() empties the lists first, so copying onto a record that already has
 /// entries does not append to them. Each list element is rebuilt through its own copyFrom, so the

@@ -96,7 +96,7 @@ public ProtoWorldRegion()
 
 	new public virtual int getFieldsCount() 
 	{
-		return 7;
+		return 8;
 	}
 
     /// <summary>

@@ -291,11 +291,11 @@ namespace game
 		}
 			
 		/// <summary>
-		/// Returns the same count as ProtoBase even though map_id is added on top of it.
+		/// ProtoBase's 5 fields plus map_id.
 		/// </summary>
 		public new int getFieldsCount()
 		{
-			return 5;
+			return 6;
 		}
 		
 		public void copyFrom(ProtoBaseLocation other)
@@ -423,7 +423,7 @@ namespace game
 		{
 			// Counts the base location fields plus banner_sprite, stars_required, cost and
 			// in_development.
-			return 9;
+			return 10;
 		}
 		
 		public void copyFrom(ProtoGate other)
@@ -684,7 +684,7 @@ namespace game
 		{
 			// Counts the base location fields plus the nine added here, from prefab through
 			// bg_override.
-			return 14;
+			return 15;
 		}
 		
 		public void copyFrom(ProtoLocation other)

@@ -862,9 +862,8 @@ namespace game
 
 		public new int getFieldsCount()
 		{
-			// Seven is this class's three fields plus the ProtoBase field count, which is
-			// therefore four. Update this whenever either class gains or loses a field.
-			int count = 7;
+			// Eight is this class's three fields plus ProtoBase's five. Update this whenever either class gains or loses a field.
+			int count = 8;
 			return count;
 		}
 

@@ -153,7 +153,7 @@ public class ConfUnitAbility : ProtoBase, IMetaStruct
 	{
 		// Field count of the outer array, including the base-class fields; it must change whenever
 		// a field is added here or in the base class.
-		return 5;
+		return 6;
 	}
 
 	public void copyFrom(ConfUnitAbility other)

@@ -500,7 +500,7 @@ public class ProtoCraft : ProtoBase, IMetaStruct{
 	/// both field lists.
 	/// </summary>
 	public new Int32 getFieldsCount() {
-		return 12; // 255487056
+		return 13; // 255487056
 	}
 
 
@@ -680,7 +680,7 @@ public class ProtoScript : ProtoBase, IMetaStruct{
 	}
 
 	public new Int32 getFieldsCount() {
-		return 5; // 223672273
+		return 6; // 223672273
 	}
 
 
@@ -810,7 +810,7 @@ public class ProtoLockbox : ProtoItem, IMetaStruct{
 	/// count must change too.
 	/// </summary>
 	public new Int32 getFieldsCount() {
-		return 26; // 182208087
+		return 28; // 182208087
 	}
 
 
@@ -969,7 +969,7 @@ public class ProtoCommonLockbox : ProtoLockbox, IMetaStruct{
 	/// One more than ProtoLockbox's count, for the loot array.
 	/// </summary>
 	public new Int32 getFieldsCount() {
-		return 27; // 239614726
+		return 29; // 239614726
 	}
 
 

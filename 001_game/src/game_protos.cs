@@ -261,7 +261,7 @@ public class ProtoEquipSet : ProtoBase, IMetaStruct
     // The writer announces this count before writeFields runs, so it must equal every value
     // writeFields emits, including those from base.writeFields, plus the six fields declared here;
     // adding, removing or reordering a field means changing it.
-    return 10;
+    return 11;
   }
 
   public void copyFrom(ProtoEquipSet other)

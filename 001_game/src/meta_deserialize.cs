@@ -293,12 +293,11 @@ namespace game
         }
         
         /// <summary>
-        /// 31 is the total across the hierarchy: the base's fields plus the six written here. That
-        /// implies 25 from ProtoItem. ProtoEquipment reports 30, which is 25 plus 5.
+        /// 33 is the total across the hierarchy: ProtoItem's 27 fields plus the six written here.
         /// </summary>
         public int getFieldsCount()
         {
-            return 31;
+            return 33;
         }
         
         /// <summary>
@@ -566,11 +565,11 @@ namespace game
         }
         
         /// <summary>
-        /// 30 covers the base's fields plus the five here. ProtoWeapon builds on this total.
+        /// 32 covers the base's fields plus the five here. ProtoWeapon builds on this total.
         /// </summary>
         public int getFieldsCount()
         {
-            return 30;
+            return 32;
         }
         
         /// <summary>
@@ -872,11 +871,11 @@ namespace game
         }
         
         /// <summary>
-        /// 41 is the 30 from ProtoEquipment plus the eleven weapon fields written above.
+        /// 43 is the 32 from ProtoEquipment plus the eleven weapon fields written above.
         /// </summary>
         public int getFieldsCount()
         {
-            return 41;
+            return 43;
         }
         
         /// <summary>

@@ -127,9 +127,9 @@ return error;
 }
 /// <summary>
 /// Must equal the number of values writeFields emits, because write uses it to size the outer
-/// array. That is the three lists here plus the base fields, which by this total are 26.
+/// array. That is the three lists here plus the base fields, which are 28.
 /// </summary>
-public new int getFieldsCount() { return 29;}
+public new int getFieldsCount() { return 31;}
 /// <summary>
 /// Deep copy that rebuilds every element with copyFrom, so later edits to other do not show here.
 /// Null lists in other become empty lists; other itself must not be null.

@@ -104,10 +104,10 @@ if( (error = reader.EndArray()) != MetaIoError.SUCCESS ) { MetaHelper.LogError( 
 return error;
 }
 /// <summary>
-/// Seven fields here plus the ProtoBase fields, which by this total are four. Must match
+/// Seven fields here plus ProtoBase's five. Must match
 /// writeFields, because write uses it to size the outer array.
 /// </summary>
-public new int getFieldsCount() { return 11;}
+public new int getFieldsCount() { return 12;}
 public void copyFrom(ProtoProjectile other)
 {
 reset();
