@@ -62,7 +62,6 @@ namespace UnityEngine
 		public GameObject gameObject => collider?.gameObject;
 		public Transform transform => collider?.transform;
 	}
-	public class Collision { public Collider collider; public GameObject gameObject => collider?.gameObject; public Transform transform => collider?.transform; public Vector3 relativeVelocity; }
 
 	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
 	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
