@@ -156,14 +156,15 @@ namespace UnityEngine
 
 	public static class Caching
 	{
-		static readonly HashSet<string> s_cached = new HashSet<string>();
+		static readonly Dictionary<string, byte[]> s_cached = new Dictionary<string, byte[]>();
 		public static int expirationDelay = 150 * 24 * 3600;
 		public static long maximumAvailableDiskSpace = long.MaxValue;
 		public static bool enabled = true;
 		public static bool ready => true;
-		public static bool CleanCache() { s_cached.Clear(); return true; }
-		public static bool IsVersionCached(string url, int version) => s_cached.Contains(url + "#" + version);
-		public static bool MarkAsUsed(string url, int version) => s_cached.Contains(url + "#" + version);
-		internal static void Add(string url, int version) => s_cached.Add(url + "#" + version);
+		public static bool CleanCache() { lock (s_cached) s_cached.Clear(); return true; }
+		public static bool IsVersionCached(string url, int version) { lock (s_cached) return s_cached.ContainsKey(url + "#" + version); }
+		public static bool MarkAsUsed(string url, int version) => IsVersionCached(url, version);
+		internal static void Add(string url, int version, byte[] data) { lock (s_cached) s_cached[url + "#" + version] = data; }
+		internal static byte[] Get(string url, int version) { lock (s_cached) return s_cached.TryGetValue(url + "#" + version, out var b) ? b : null; }
 	}
 }

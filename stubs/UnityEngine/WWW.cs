@@ -31,7 +31,7 @@ namespace UnityEngine
 		string m_error;
 		Dictionary<string, string> m_headers = new Dictionary<string, string>();
 		AssetBundle m_bundle;
-		readonly int m_version = -1;
+		readonly int m_version;
 		public string url { get; }
 		public int bytesDownloaded => m_bytes?.Length ?? 0;
 		public float uploadProgress => isDone ? 1f : 0f;
@@ -41,12 +41,13 @@ namespace UnityEngine
 		public WWW(string url, WWWForm form) : this(url, form?.content, null) { }
 		public WWW(string url, byte[] postData) : this(url, postData, null) { }
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData == null ? null : new ByteArrayContent(postData), headers) { }
-		WWW(string url, HttpContent post, Dictionary<string, string> headers)
+		WWW(string url, HttpContent post, Dictionary<string, string> headers, int version = -1)
 		{
 			this.url = url;
+			m_version = version;
 			m_task = Task.Run(() => Fetch(url, post, headers));
 		}
-		WWW(string url, int version) : this(url) { m_version = version; }
+		WWW(string url, int version) : this(url, null, null, version) { }
 		public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url, version);
 		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) => new WWW(url, version);
 		public static string EscapeURL(string s) => Uri.EscapeDataString(s);
@@ -57,7 +58,8 @@ namespace UnityEngine
 			try
 			{
 				var uri = new Uri(url);
-				if (uri.IsFile) { m_bytes = Directory.Exists(uri.LocalPath) ? new byte[0] : File.ReadAllBytes(uri.LocalPath); return; }
+				if (m_version >= 0 && Caching.Get(url, m_version) is byte[] cached) { m_bytes = cached; return; }
+				if (uri.IsFile) { m_bytes = Directory.Exists(uri.LocalPath) ? new byte[0] : File.ReadAllBytes(uri.LocalPath); if (m_version >= 0) Caching.Add(url, m_version, m_bytes); return; }
 				if (uri.Scheme != "http" && uri.Scheme != "https") { m_error = "unsupported URL"; return; }
 				if (!uri.IsLoopback) { m_error = "Could not resolve host: " + uri.Host + " (the engine stand-in reaches loopback hosts only)"; return; }
 				var req = new HttpRequestMessage(post == null ? HttpMethod.Get : HttpMethod.Post, uri) { Content = post };
@@ -70,6 +72,7 @@ namespace UnityEngine
 				foreach (var kv in resp.Headers.Concat(resp.Content.Headers)) h[kv.Key.ToUpperInvariant()] = string.Join(", ", kv.Value);
 				m_headers = h;
 				if (!resp.IsSuccessStatusCode) m_error = $"{(int)resp.StatusCode} {resp.ReasonPhrase}";
+				else if (m_version >= 0) Caching.Add(url, m_version, m_bytes);
 			}
 			catch (Exception e) { m_error = (e is AggregateException a ? a.InnerException : e).Message; }
 		}
@@ -95,7 +98,6 @@ namespace UnityEngine
 				{
 					var uri = new Uri(url);
 					m_bundle = uri.IsFile && Directory.Exists(uri.LocalPath) ? AssetBundle.LoadFromFile(uri.LocalPath) : AssetBundle.FromBytes(m_bytes);
-					if (m_bundle != null && m_version >= 0) Caching.Add(url, m_version);
 				}
 				return m_bundle;
 			}
