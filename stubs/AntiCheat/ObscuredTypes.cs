@@ -19,6 +19,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		public int GetEncrypted() => m_hidden;
 		public static implicit operator ObscuredInt(int v) => new ObscuredInt(v);
 		public static implicit operator int(ObscuredInt v) => v.GetDecrypted();
+		public static explicit operator uint(ObscuredInt v) => (uint)v.GetDecrypted();
+		public static explicit operator float(ObscuredInt v) => v.GetDecrypted();
+		public static explicit operator double(ObscuredInt v) => v.GetDecrypted();
+		public static explicit operator long(ObscuredInt v) => v.GetDecrypted();
 		public static ObscuredInt operator ++(ObscuredInt v) => new ObscuredInt(v.GetDecrypted() + 1);
 		public static ObscuredInt operator --(ObscuredInt v) => new ObscuredInt(v.GetDecrypted() - 1);
 		public bool Equals(ObscuredInt o) => GetDecrypted() == o.GetDecrypted();
@@ -39,6 +43,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		public uint GetEncrypted() => m_hidden;
 		public static implicit operator ObscuredUInt(uint v) => new ObscuredUInt(v);
 		public static implicit operator uint(ObscuredUInt v) => v.GetDecrypted();
+		public static explicit operator int(ObscuredUInt v) => (int)v.GetDecrypted();
+		public static explicit operator float(ObscuredUInt v) => v.GetDecrypted();
+		public static explicit operator double(ObscuredUInt v) => v.GetDecrypted();
+		public static explicit operator long(ObscuredUInt v) => v.GetDecrypted();
 		public static ObscuredUInt operator ++(ObscuredUInt v) => new ObscuredUInt(v.GetDecrypted() + 1);
 		public static ObscuredUInt operator --(ObscuredUInt v) => new ObscuredUInt(v.GetDecrypted() - 1);
 		public bool Equals(ObscuredUInt o) => GetDecrypted() == o.GetDecrypted();
