@@ -15,7 +15,7 @@ public static class BHT
 	
 	public static BehaviorTreeNode FAILURE()
 	{
-		AlwaysSuccess node = new AlwaysSuccess();
+		AlwaysFailure node = new AlwaysFailure();
 		return node;
 	}
 	

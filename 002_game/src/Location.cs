@@ -279,7 +279,7 @@ namespace game
             {
                 // Tutorial end is logged once per player. The persistent flag is written only
                 // after the event has been committed.
-                if (G.self.pmemory.GetOr(new VarName("TUTORIAL_END_LOGGED_TO_NSTATS"), DynVal.ZERO) == DynVal.ZERO && proto.id == G.conf.ValidID("@location/fields/01_farmlands/a_level_01"))
+                if (G.self.pmemory.GetOr(new VarName("TUTORIAL_END_LOGGED_TO_NSTATS"), DynVal.zero) == DynVal.zero && proto.id == G.conf.ValidID("@location/fields/01_farmlands/a_level_01"))
                 {
                     var inv = G.self.player.inventory;
                     NStats.EventBegin("tutorial/end");

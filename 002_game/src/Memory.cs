@@ -61,7 +61,7 @@ public class Memory : MonoBehaviour, IReleasable, IReusable
 		return val;
 	}
 
-	public DynVal GetOr(VarName key, DynVal def)
+	public DynVal GetOr(VarName key, DynVal def = default(DynVal))
 	{
 		DynVal val = new DynVal();
 		bool exists = TryGet(key, out val);

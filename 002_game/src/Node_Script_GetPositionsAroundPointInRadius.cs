@@ -25,7 +25,7 @@ namespace game {
             }
                
 
-            List<DynVal> arr = (List<DynVal>)mem.GetOr( conf.var, DynVal.Empty );
+            List<DynVal> arr = (List<DynVal>)mem.GetOr( conf.var, DynVal.zero );
             if ( arr == null ) {
                 arr = new List<DynVal>();
                 mem.Set( conf.var, arr );

@@ -29,7 +29,7 @@ namespace game {
 
             // The list in memory is reused and cleared, so other readers of the variable see it
             // change in place.
-            List<DynVal> arr = (List<DynVal>)mem.GetOr( conf.var, DynVal.Empty );
+            List<DynVal> arr = (List<DynVal>)mem.GetOr( conf.var, DynVal.zero );
             if ( arr == null ) {
                 arr = new List<DynVal>();
                 mem.Set( conf.var, arr );

@@ -15,7 +15,7 @@ namespace game
             Unit self = agent.AsComponent<Unit>();
             var mem = agent.AsComponent<Memory>();
 
-            List<DynVal> arr = (List<DynVal>)mem.GetOr( conf.var, DynVal.Empty );
+            List<DynVal> arr = (List<DynVal>)mem.GetOr( conf.var, DynVal.zero );
             if ( arr == null ) {
                 arr = new List<DynVal>();
                 mem.Set( conf.var, arr );

@@ -60,7 +60,7 @@ namespace game
 					Abilities.PreprocessScript( script, ability_id );
 				// AddUnique is keyed by this node's hash code, so one unit carries at most one
 				// script from this area.
-				target.ai.AddUnique( script, GetHashCode(), iscaster: false, cb: OnScriptComplete, inflictor: agent as GameObject );
+				target.ai.AddUnique( script, GetHashCode(), run_now: false, cb: OnScriptComplete, inflictor: agent as GameObject );
 				affected.Add( new WeakRef<Unit>( target ) );
 			}
 

@@ -15,9 +15,15 @@ namespace game
 		/// starts from the first child.
 		/// </summary>
 		private int currentPosition = -1;
+		private EnumSequentialPolicy policy;
 		
 		public SequentialNode()
 		{
+		}
+		
+		public SequentialNode(EnumSequentialPolicy policy)
+		{
+			this.policy = policy;
 		}
 		
 		public override void init(UnityEngine.Object agent)
@@ -29,6 +35,12 @@ namespace game
 		{
 			if(currentPosition == -1){
 				currentPosition = 0;
+				// SEL_RAN_UNIQUE: each pass runs every child once, in a new random order.
+				if(policy == EnumSequentialPolicy.SEL_RAN_UNIQUE)
+					for(int i = children.Count - 1; i > 0; i--) {
+						int j = Random.Range(0, i + 1);
+						BehaviorTreeNode t = children[i]; children[i] = children[j]; children[j] = t;
+					}
 			}
 
 			// With no children the sequence succeeds immediately.

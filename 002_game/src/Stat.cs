@@ -178,9 +178,9 @@ namespace game
             }
             else
             {
-                // An off-screen unit gets the edge bubble only for the Normal type. Other types
+                // An off-screen unit gets the edge bubble only for the Normal type (0). Other types
                 // show nothing while the unit is out of view.
-                if (conf.type == Script_Say.Type.Normal)
+                if (conf.type == 0)
                 {
                     SayFar(target_u, say_far, dir, wcam);
                     say_far_visible = true;

@@ -1,0 +1,7 @@
+namespace game
+{
+	public interface BehaviorVisitable
+	{
+		void accept(BehaviorVisitor v);
+	}
+}
