@@ -359,10 +359,10 @@ namespace game
 			}
 			for (int i = 0; other.script != null && i < other.script.Count; i++)
 			{
-				// Each copy is a plain ScriptBase, so a subtype held in other.script is not
-				// carried over as that subtype.
-				ScriptBase dup_script = new ScriptBase();
-				dup_script.copyFrom(other.script[i]);
+				// Each copy is made as the subtype held in other.script and filled by that subtype's
+				// copyFrom.
+				ScriptBase dup_script = (ScriptBase)System.Activator.CreateInstance(other.script[i].GetType());
+				((dynamic)dup_script).copyFrom((dynamic)other.script[i]);
 				this.script.Add(dup_script);
 			}
 			_explicit_desc = other._explicit_desc;

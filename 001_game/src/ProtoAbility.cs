@@ -486,14 +486,14 @@ namespace game
             }
             for(int i=0;other.prim_script!=null&&i<other.prim_script.Count;++i)
             {
-                var val = new ScriptBase();
-                val.copyFrom(other.prim_script[i]);
+                var val = (ScriptBase)System.Activator.CreateInstance(other.prim_script[i].GetType());
+                ((dynamic)val).copyFrom((dynamic)other.prim_script[i]);
                 prim_script.Add(val);
             }
             for(int i=0;other.bkg_script!=null&&i<other.bkg_script.Count;++i)
             {
-                var val = new ScriptBase();
-                val.copyFrom(other.bkg_script[i]);
+                var val = (ScriptBase)System.Activator.CreateInstance(other.bkg_script[i].GetType());
+                ((dynamic)val).copyFrom((dynamic)other.bkg_script[i]);
                 bkg_script.Add(val);
             }
             interruptable_by_target_changing = other.interruptable_by_target_changing;

@@ -344,14 +344,14 @@ public class ProtoBooster : ProtoResource, IMetaStruct
 		// Scripts are deep-copied through copyFrom into new ScriptBase objects.
 		for (Int32 i = 0; other.equip_script != null && i < other.equip_script.Count; ++i)
 		{
-			ScriptBase tmp_equip_script = new ScriptBase();
-			tmp_equip_script.copyFrom(other.equip_script[i]);
+			ScriptBase tmp_equip_script = (ScriptBase)System.Activator.CreateInstance(other.equip_script[i].GetType());
+			((dynamic)tmp_equip_script).copyFrom((dynamic)other.equip_script[i]);
 			equip_script.Add(tmp_equip_script);
 		}
 		for (Int32 i = 0; other.unequip_script != null && i < other.unequip_script.Count; ++i)
 		{
-			ScriptBase tmp_unequip_script = new ScriptBase();
-			tmp_unequip_script.copyFrom(other.unequip_script[i]);
+			ScriptBase tmp_unequip_script = (ScriptBase)System.Activator.CreateInstance(other.unequip_script[i].GetType());
+			((dynamic)tmp_unequip_script).copyFrom((dynamic)other.unequip_script[i]);
 			unequip_script.Add(tmp_unequip_script);
 		}
 		this.duration = other.duration;

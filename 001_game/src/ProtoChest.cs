@@ -186,8 +186,8 @@ namespace game
             prefab = other.prefab;
             for(int i=0;other.script!=null&&i<other.script.Count;++i)
             {
-                var val = new ScriptBase();
-                val.copyFrom(other.script[i]);
+                var val = (ScriptBase)System.Activator.CreateInstance(other.script[i].GetType());
+                ((dynamic)val).copyFrom((dynamic)other.script[i]);
                 script.Add(val);
             }
             for(int i=0;other.loot_gen!=null&&i<other.loot_gen.Count;++i)

@@ -234,8 +234,8 @@ public ProtoSpecialStock()
         for (int i = 0; other.on_pickup != null && i < other.on_pickup.Count; ++i)
         {
             // Copies each script into a new ScriptBase through copyFrom.
-            ScriptBase new_on_pickup_elem = new ScriptBase();
-            new_on_pickup_elem.copyFrom(other.on_pickup[i]);
+            ScriptBase new_on_pickup_elem = (ScriptBase)System.Activator.CreateInstance(other.on_pickup[i].GetType());
+            ((dynamic)new_on_pickup_elem).copyFrom((dynamic)other.on_pickup[i]);
             on_pickup.Add(new_on_pickup_elem);
         }
     }

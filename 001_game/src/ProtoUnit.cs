@@ -699,8 +699,8 @@ actions.Add(action);
 }
 for (int i1 = 0; ((other.script != null) 
                 && (i1 < other.script.Count)); i1 = (i1 + 1)) {
-ScriptBase scriptItem = new ScriptBase();
-scriptItem.copyFrom(other.script[i1]);
+ScriptBase scriptItem = (ScriptBase)System.Activator.CreateInstance(other.script[i1].GetType());
+((dynamic)scriptItem).copyFrom((dynamic)other.script[i1]);
 script.Add(scriptItem);
 }
 radius = other.radius;

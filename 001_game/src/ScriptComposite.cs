@@ -130,8 +130,8 @@ public class ScriptComposite : ScriptBase, IMetaStruct {
 		this.reset();
 		base.copyFrom(other);
 		for (int idx0 = 0; other.children != null && idx0 < other.children.Count; ++idx0) {
-			ScriptBase item1 = new ScriptBase();
-			item1.copyFrom(other.children[idx0]);
+			ScriptBase item1 = (ScriptBase)System.Activator.CreateInstance(other.children[idx0].GetType());
+			((dynamic)item1).copyFrom((dynamic)other.children[idx0]);
 			children.Add(item1);
 		}
 	}

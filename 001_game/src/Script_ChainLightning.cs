@@ -34,8 +34,8 @@ namespace game
         }
 
         /// <summary>
-        /// Each nested script is copied into a new plain ScriptBase, so a subclass entry keeps only
-        /// its base fields in the copy. A null source list copies as empty.
+        /// Each nested script is copied into a new object of its own subclass, through that
+        /// subclass's copyFrom. A null source list copies as empty.
         /// </summary>
         public void copyFrom(Script_ChainLightning other)
         {
@@ -51,8 +51,8 @@ namespace game
             this.damage_secondary.copyFrom(other.damage_secondary);
             for (num = 0; (other.inject_script != null) && (num < other.inject_script.Count); num++)
             {
-                ScriptBase item = new ScriptBase();
-                item.copyFrom(other.inject_script[num]);
+                ScriptBase item = (ScriptBase)System.Activator.CreateInstance(other.inject_script[num].GetType());
+                ((dynamic)item).copyFrom((dynamic)other.inject_script[num]);
                 this.inject_script.Add(item);
             }
         }

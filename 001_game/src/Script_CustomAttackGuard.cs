@@ -162,8 +162,8 @@ public class Script_CustomAttackGuard : ScriptBase, IMetaStruct
 
         for (int i = 0; other.script != null && i < other.script.Count; i++)
         {
-            ScriptBase tmp_0_ = new ScriptBase();
-            tmp_0_.copyFrom(other.script[i]);
+            ScriptBase tmp_0_ = (ScriptBase)System.Activator.CreateInstance(other.script[i].GetType());
+            ((dynamic)tmp_0_).copyFrom((dynamic)other.script[i]);
             script.Add(tmp_0_);
         }
     }

@@ -487,8 +487,8 @@ namespace game
 			// doubled.
 			for(int hit_script_idx = 0; other.hit_script != null && hit_script_idx < other.hit_script.Count; ++hit_script_idx)
 			{
-				var hit_script_new_element = new ScriptBase();
-				hit_script_new_element.copyFrom(other.hit_script[hit_script_idx]);
+				var hit_script_new_element = (ScriptBase)System.Activator.CreateInstance(other.hit_script[hit_script_idx].GetType());
+				((dynamic)hit_script_new_element).copyFrom((dynamic)other.hit_script[hit_script_idx]);
 				hit_script.Add(hit_script_new_element);
 			}
 		}

@@ -395,10 +395,9 @@ namespace game {
       speed = other.speed;
 
       for(var i = 0; other.hit_script != null && i < other.hit_script.Count; ++i) {
-        // Each entry is copied into a plain ScriptBase, so subtype fields of the source entries
-        // are not carried over.
-        var o = new ScriptBase();
-        o.copyFrom(other.hit_script[i]);
+        // Each entry is copied into a new object of its own subtype, with its fields.
+        var o = (ScriptBase)System.Activator.CreateInstance(other.hit_script[i].GetType());
+        ((dynamic)o).copyFrom((dynamic)other.hit_script[i]);
         hit_script.Add(o);
       }
       multiply_damage = other.multiply_damage;

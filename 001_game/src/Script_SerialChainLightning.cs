@@ -45,7 +45,7 @@ namespace game
         }
 
         /// <summary>
-        /// Nested scripts are copied as plain ScriptBase instances, dropping any subclass fields.
+        /// Nested scripts are copied as instances of their own subclasses, with their fields.
         /// dist_tiling_multiplier is copied last, as it comes last in the stream too.
         /// </summary>
         public void copyFrom(Script_SerialChainLightning other)
@@ -65,8 +65,8 @@ namespace game
             this.secondary_damage = other.secondary_damage;
             for (num = 0; (other.inject_script != null) && (num < other.inject_script.Count); num++)
             {
-                ScriptBase item = new ScriptBase();
-                item.copyFrom(other.inject_script[num]);
+                ScriptBase item = (ScriptBase)System.Activator.CreateInstance(other.inject_script[num].GetType());
+                ((dynamic)item).copyFrom((dynamic)other.inject_script[num]);
                 this.inject_script.Add(item);
             }
             this.dist_tiling_multiplier = other.dist_tiling_multiplier;

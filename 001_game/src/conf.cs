@@ -704,10 +704,9 @@ namespace game
 			}
 			for(int i2 = 0;(other.script_inline != null && i2 < other.script_inline.Count); ++i2)
 			{
-				// Each script is rebuilt as a plain ScriptBase and filled by its copyFrom, which
-				// is not the same as the generic read path.
-				ScriptBase copyFromTmp0 = new ScriptBase();
-				copyFromTmp0.copyFrom(other.script_inline[i2]);
+				// Each script is rebuilt as its own subtype and filled by that subtype's copyFrom.
+				ScriptBase copyFromTmp0 = (ScriptBase)System.Activator.CreateInstance(other.script_inline[i2].GetType());
+				((dynamic)copyFromTmp0).copyFrom((dynamic)other.script_inline[i2]);
 				this.script_inline.Add(copyFromTmp0);
 			}
 			this.ground_type = other.ground_type;

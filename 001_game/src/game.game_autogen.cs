@@ -164,8 +164,8 @@ public class ConfUnitAbility : ProtoBase, IMetaStruct
 		// objects.
 		for (int i = 0; (other.script != null) && (i < other.script.Count); i++)
 		{
-			ScriptBase item = new ScriptBase();
-			item.copyFrom(other.script[i]);
+			ScriptBase item = (ScriptBase)System.Activator.CreateInstance(other.script[i].GetType());
+			((dynamic)item).copyFrom((dynamic)other.script[i]);
 			script.Add(item);
 		}
 	}

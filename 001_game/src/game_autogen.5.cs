@@ -714,10 +714,9 @@ namespace game {
                related_billing_items.Add(temp_related_billing_items);
             }
             for (int i = 0; other.script != null && i < other.script.Count; ++i) {
-                ScriptBase temp_script = new ScriptBase();
-               // Each copy is a new ScriptBase filled by copyFrom, so a subclass instance in the
-               // source list is not carried over as its own type here.
-               temp_script.copyFrom(other.script[i]);
+                ScriptBase temp_script = (ScriptBase)System.Activator.CreateInstance(other.script[i].GetType());
+               // Each copy is a new object of the source element's subclass, filled by its copyFrom.
+               ((dynamic)temp_script).copyFrom((dynamic)other.script[i]);
                script.Add(temp_script);
             }
             tag = other.tag;

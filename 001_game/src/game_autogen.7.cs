@@ -631,9 +631,9 @@ public class Script_EvalArgs : ScriptBase, IMetaStruct
     {
         this.reset();
         base.copyFrom(other);
-        // copyFrom is called on the existing target instance, so the copy keeps this object's
-        // target type and does not take on the runtime type of other.target.
-        this.target.copyFrom(other.target);
+        // The target is copied into a new object of other.target's own type.
+        this.target = (ScriptBase)System.Activator.CreateInstance(other.target.GetType());
+        ((dynamic)this.target).copyFrom((dynamic)other.target);
         if (other.args != null)
         {
             // Each argument is deep-copied into a fresh ConfDynArg, so this object does not share

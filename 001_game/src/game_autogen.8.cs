@@ -256,8 +256,8 @@ public void copyFrom(Script_ScriptArea other)
     {
         // Each element gets a new ScriptBase that is filled with copyFrom, so later edits to the
         // other instance's elements do not reach this list.
-        ScriptBase tmp = new ScriptBase();
-        tmp.copyFrom(other.inject_script[i]);
+        ScriptBase tmp = (ScriptBase)System.Activator.CreateInstance(other.inject_script[i].GetType());
+        ((dynamic)tmp).copyFrom((dynamic)other.inject_script[i]);
         inject_script.Add(tmp);
     }
     ttl = other.ttl;
@@ -806,8 +806,8 @@ public void copyFrom(Script_StartScript other)
     {
         // Each element is copied into a new ScriptBase instead of sharing the other instance's
         // object.
-        ScriptBase tmp = new ScriptBase();
-        tmp.copyFrom(other.script[i]);
+        ScriptBase tmp = (ScriptBase)System.Activator.CreateInstance(other.script[i].GetType());
+        ((dynamic)tmp).copyFrom((dynamic)other.script[i]);
         script.Add(tmp);
     }
     id = other.id;

@@ -699,11 +699,10 @@ public class ProtoScript : ProtoBase, IMetaStruct{
 	// Array script
 		for (Int32 index = 0; other.script != null && index < other.script.Count; index += 1)
 		{
-		    // Each copy is a plain ScriptBase built with copyFrom. The loop does not create an
-		    // instance of the source element's own subclass.
-		    ScriptBase __local0 = new ScriptBase();
+		    // Each copy is an instance of the source element's own subclass, built with its copyFrom.
+		    ScriptBase __local0 = (ScriptBase)System.Activator.CreateInstance(other.script[index].GetType());
 
-		__local0.copyFrom(other.script[index]);
+		((dynamic)__local0).copyFrom((dynamic)other.script[index]);
 		this.script.Add(__local0);
 		}
 

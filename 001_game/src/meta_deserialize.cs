@@ -593,16 +593,16 @@ namespace game
                 other.equip_script != null && iter_0 < other.equip_script.Count;
                 iter_0++)
             {
-                var iter_0_val0 = new ScriptBase();
-                iter_0_val0.copyFrom(other.equip_script[iter_0]);
+                var iter_0_val0 = (ScriptBase)System.Activator.CreateInstance(other.equip_script[iter_0].GetType());
+                ((dynamic)iter_0_val0).copyFrom((dynamic)other.equip_script[iter_0]);
                 equip_script.Add(iter_0_val0);
             }
             for(var iter_0 = 0;
                 other.unequip_script != null && iter_0 < other.unequip_script.Count;
                 iter_0++)
             {
-                var iter_0_val0 = new ScriptBase();
-                iter_0_val0.copyFrom(other.unequip_script[iter_0]);
+                var iter_0_val0 = (ScriptBase)System.Activator.CreateInstance(other.unequip_script[iter_0].GetType());
+                ((dynamic)iter_0_val0).copyFrom((dynamic)other.unequip_script[iter_0]);
                 unequip_script.Add(iter_0_val0);
             }
             force_as_body_part = other.force_as_body_part;
@@ -912,8 +912,8 @@ namespace game
                 other.attack_script != null && iter_0 < other.attack_script.Count;
                 iter_0++)
             {
-                var iter_0_val0 = new ScriptBase();
-                iter_0_val0.copyFrom(other.attack_script[iter_0]);
+                var iter_0_val0 = (ScriptBase)System.Activator.CreateInstance(other.attack_script[iter_0].GetType());
+                ((dynamic)iter_0_val0).copyFrom((dynamic)other.attack_script[iter_0]);
                 attack_script.Add(iter_0_val0);
             }
             attack_element = other.attack_element;

@@ -121,8 +121,8 @@ speed = other.speed;
 damage_coeff = other.damage_coeff;
 for( int i = 0; other.hit_script != null && i < other.hit_script.Count;i ++ )
 {
-var members_hit_script = new ScriptBase();
-members_hit_script.copyFrom( other.hit_script[i] );
+var members_hit_script = (ScriptBase)System.Activator.CreateInstance(other.hit_script[i].GetType());
+((dynamic)members_hit_script).copyFrom((dynamic)other.hit_script[i]);
 hit_script.Add( members_hit_script );
 }
 }

@@ -202,7 +202,7 @@ namespace game
 			knock_down = other.knock_down;
 			// Each element gets a new ScriptBase filled by copyFrom, so the two lists never share
 			// element objects. A null source list copies as empty.
-			for(int _i0 = 0; other.inject_script != null && _i0 < other.inject_script.Count; ++_i0) { ScriptBase _e0 = new ScriptBase(); _e0.copyFrom( other.inject_script[_i0] ); inject_script.Add( _e0 ); }
+			for(int _i0 = 0; other.inject_script != null && _i0 < other.inject_script.Count; ++_i0) { ScriptBase _e0 = (ScriptBase)System.Activator.CreateInstance(other.inject_script[_i0].GetType()); ((dynamic)_e0).copyFrom((dynamic)other.inject_script[_i0]); inject_script.Add( _e0 ); }
 			inject_force = other.inject_force;
 			silent = other.silent;
 			sfx.copyFrom( other.sfx );
@@ -374,7 +374,7 @@ namespace game
 			prefab_hit = other.prefab_hit;
 			knock_down = other.knock_down;
 			// Elements are copied into new objects, so the two lists share no elements.
-			for(int _i0 = 0; other.inject_script != null && _i0 < other.inject_script.Count; ++_i0) { ScriptBase _e0 = new ScriptBase(); _e0.copyFrom( other.inject_script[_i0] ); inject_script.Add( _e0 ); }
+			for(int _i0 = 0; other.inject_script != null && _i0 < other.inject_script.Count; ++_i0) { ScriptBase _e0 = (ScriptBase)System.Activator.CreateInstance(other.inject_script[_i0].GetType()); ((dynamic)_e0).copyFrom((dynamic)other.inject_script[_i0]); inject_script.Add( _e0 ); }
 			inject_force = other.inject_force;
 			silent = other.silent;
 			sfx.copyFrom( other.sfx );
@@ -483,7 +483,7 @@ namespace game
 			matcher.copyFrom( other.matcher );
 			pos.copyFrom( other.pos );
 			radius = other.radius;
-			for(int _i0 = 0; other.inject_script != null && _i0 < other.inject_script.Count; ++_i0) { ScriptBase _e0 = new ScriptBase(); _e0.copyFrom( other.inject_script[_i0] ); inject_script.Add( _e0 ); }
+			for(int _i0 = 0; other.inject_script != null && _i0 < other.inject_script.Count; ++_i0) { ScriptBase _e0 = (ScriptBase)System.Activator.CreateInstance(other.inject_script[_i0].GetType()); ((dynamic)_e0).copyFrom((dynamic)other.inject_script[_i0]); inject_script.Add( _e0 ); }
 			check_mass = other.check_mass;
 		}
 	}

@@ -232,8 +232,8 @@ public class Script_Override : ScriptBase, IMetaStruct
         // A null source list is handled as an empty one.
         for (int i = 0; ((other.script != null) && (i < other.script.Count)); i++)
         {
-            ScriptBase __tmp = new ScriptBase();
-            __tmp.copyFrom(other.script[i]);
+            ScriptBase __tmp = (ScriptBase)System.Activator.CreateInstance(other.script[i].GetType());
+            ((dynamic)__tmp).copyFrom((dynamic)other.script[i]);
             script.Add(__tmp);
         }
 
