@@ -68,9 +68,10 @@ namespace game {
 		public static int pool_hit = 0;
 		/// <summary>
 		/// Calls Register on every concrete BehaviorTreeNode subclass whose name starts with
-		/// "Node_Script". It must run before Make, otherwise lookups fail.
+		/// "Node_Script". It must run before Make, otherwise lookups fail. G calls it at start; a second call does nothing.
 		/// </summary>
 		public static void RegisterAll() {
+			if (ScriptRegistrator.dict.Count > 0) return; // already registered: Register would throw on a duplicate key
 			var assm = Assembly.GetAssembly(typeof(BehaviorTreeNode));
 			var types = assm.GetTypes();
 			foreach(var type in types) {
@@ -88,7 +89,8 @@ namespace game {
 				var node = creator(conf);
 				return node;
 			}
-			Error.Verify(false, "Could not match script config '{0}' to node", conf.GetType().Name);
+			// A config with no executor (bot and editor-only steps) is reported, not thrown.
+			Log.Error(string.Format("Could not match script config '{0}' to node", conf.GetType().Name));
 			return null;
 		}
 		/// <summary>
