@@ -1,0 +1,11 @@
+namespace game
+{
+	public enum DamageStatus
+	{
+		INVALID,
+		HIT,
+		CRIT,
+		BLOCK,
+		DODGE,
+	}
+}

@@ -1,0 +1,12 @@
+namespace game
+{
+	public enum StatusEffectResult
+	{
+		NONE,
+		OK,
+		IMMUNE,
+		BLOCKED,
+		BUSY,
+		WAIT,
+	}
+}
