@@ -26,7 +26,7 @@ namespace game
 		{
 			nstats = new Client();
 			nstats.start(
-				Application.temporaryCachePath + "/nstats.log", Settings.SYLAVEX_API_KEY, null);
+				Application.temporaryCachePath + "/nstats.log", Settings.SYLAVEX_API_KEY, Settings.SYLAVEX_SERVERS);
 			
 			nstats.log_func = Msg;
 		}

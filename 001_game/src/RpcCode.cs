@@ -1,0 +1,17 @@
+namespace game
+{
+/// <summary>
+/// The game server's RPC codes, one per IRpc wrapper; the server stand-in (stubs/Server) reads them too.
+/// </summary>
+public static class RpcCode
+{
+    public const int REGISTER_PUSH_TOKEN = 110;
+    public const int GET_PLAYERS_INFO_BY_IDS = 111;
+    public const int GET_PLAYERS_INFO = 112;
+    public const int GET_ONLINE_PLAYERS_INFO = 113;
+    public const int REGISTER_IAP = 114;
+    public const int CHECK_IAP_ANDROID = 115;
+    public const int CHECK_IAP_IOS = 116;
+    public const int APPLY_PENDING = 117;
+}
+}

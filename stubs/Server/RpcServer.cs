@@ -1,0 +1,250 @@
+// Stand-in for the game's RPC server: HTTP on 127.0.0.1, reads [code, request] and answers [code, response] with the game's own records.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Threading;
+using game;
+
+namespace server
+{
+	/// <summary>
+	/// POST /rpc: one RPC (codes from game.RpcCode); an unknown code or a refused call answers [-1, message].
+	/// POST /s/: analytics lines, kept in stats. GET /any/path: a file under files_root (DLC bundles, extra configs).
+	/// Players are the ones a test or the host added; IAP checks are always refused, the purchase being unpaid.
+	/// </summary>
+	public class RpcServer : IDisposable
+	{
+		public const int ERROR_CODE = -1;
+		public const int IAP_UNPAID = 1;
+
+		public readonly int port;
+		public string files_root;
+		public readonly List<DataPlayer> players = new List<DataPlayer>();
+		public readonly List<DataItem> equipment = new List<DataItem>();
+		public readonly Dictionary<string, string> push_tokens = new Dictionary<string, string>();
+		public readonly List<DataPending> pendings = new List<DataPending>();
+		public readonly List<string> stats = new List<string>();
+		readonly HashSet<string> payloads = new HashSet<string>();
+
+		HttpListener listener;
+		Thread thread;
+
+		public RpcServer(int port, string files_root = null)
+		{
+			this.port = port;
+			this.files_root = files_root;
+		}
+
+		public string Url { get { return "http://127.0.0.1:" + port + "/rpc"; } }
+
+		public void Start()
+		{
+			listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			thread = new Thread(Run) { IsBackground = true, Name = "rpc-server" };
+			thread.Start();
+		}
+
+		public void Stop()
+		{
+			if (listener == null)
+				return;
+			listener.Close();
+			listener = null;
+		}
+
+		public void Dispose()
+		{
+			Stop();
+		}
+
+		public void AddPlayer(DataPlayer p, params DataItem[] equip)
+		{
+			lock (this)
+			{
+				players.RemoveAll(x => x.id == p.id);
+				equipment.RemoveAll(x => x.player_id == p.id);
+				players.Add(p);
+				equipment.AddRange(equip);
+			}
+		}
+
+		void Run()
+		{
+			var l = listener;
+			while (l.IsListening)
+			{
+				HttpListenerContext ctx;
+				try { ctx = l.GetContext(); }
+				catch (Exception) { return; }
+				try { Serve(ctx); }
+				catch (Exception e) { Console.Error.WriteLine("rpc-server: " + e); ctx.Response.StatusCode = 500; }
+				try { ctx.Response.Close(); } catch (Exception) { }
+			}
+		}
+
+		void Serve(HttpListenerContext ctx)
+		{
+			var path = ctx.Request.Url.AbsolutePath;
+			byte[] answer = null;
+			if (ctx.Request.HttpMethod == "POST")
+			{
+				var body = new MemoryStream();
+				ctx.Request.InputStream.CopyTo(body);
+				if (path == "/rpc")
+					lock (this) answer = Call(body.ToArray());
+				else if (path == "/s/")
+				{
+					lock (stats) stats.Add(System.Text.Encoding.ASCII.GetString(body.ToArray()));
+					answer = new byte[0];
+				}
+			}
+			else if (files_root != null)
+			{
+				var file = Path.Combine(files_root, Uri.UnescapeDataString(path).TrimStart('/'));
+				if (File.Exists(file))
+					answer = File.ReadAllBytes(file);
+			}
+			if (answer == null)
+			{
+				ctx.Response.StatusCode = 404;
+				return;
+			}
+			ctx.Response.ContentLength64 = answer.Length;
+			ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+		}
+
+		/// <summary>
+		/// One RPC: [code, request] in, [code, response] or [-1, message] out.
+		/// </summary>
+		public byte[] Call(byte[] body)
+		{
+			var reader = new MsgPackDataReader(new MemoryStream(body));
+			int code = 0;
+			string error = "bad request";
+			IMetaStruct rsp = null;
+			if (reader.BeginArray() == MetaIoError.SUCCESS && reader.ReadI32(ref code) == MetaIoError.SUCCESS)
+				rsp = Handle(code, reader, ref error);
+
+			var stream = new MemoryStream();
+			var writer = new MsgPackDataWriter(stream);
+			writer.BeginArray(2);
+			if (rsp != null)
+			{
+				writer.WriteI32(code);
+				rsp.write(writer);
+			}
+			else
+			{
+				writer.WriteI32(ERROR_CODE);
+				writer.WriteString(error);
+			}
+			writer.EndArray();
+			return stream.ToArray();
+		}
+
+		static T Read<T>(IDataReader reader) where T : IMetaStruct, new()
+		{
+			var req = new T();
+			return req.read(reader) == MetaIoError.SUCCESS ? req : default(T);
+		}
+
+		IMetaStruct Handle(int code, IDataReader reader, ref string error)
+		{
+			switch (code)
+			{
+			case RpcCode.REGISTER_PUSH_TOKEN:
+			{
+				var req = Read<RPC_REQ_REGISTER_PUSH_TOKEN>(reader);
+				if (req == null)
+					return null;
+				push_tokens[req.ticket] = req.device_token;
+				return new RPC_RSP_REGISTER_PUSH_TOKEN();
+			}
+			case RpcCode.GET_PLAYERS_INFO_BY_IDS:
+			{
+				var req = Read<RPC_REQ_GET_PLAYERS_INFO_BY_IDS>(reader);
+				if (req == null)
+					return null;
+				var rsp = new RPC_RSP_GET_PLAYERS_INFO_BY_IDS();
+				AddPlayers(p => req.player_ids.Contains(p.id), int.MaxValue, rsp.players, rsp.equip_players);
+				return rsp;
+			}
+			case RpcCode.GET_PLAYERS_INFO:
+			{
+				var req = Read<RPC_REQ_GET_PLAYERS_INFO>(reader);
+				if (req == null)
+					return null;
+				var rsp = new RPC_RSP_GET_PLAYERS_INFO();
+				AddPlayers(p => (!string.IsNullOrEmpty(p.fb_id) && req.soc_ids.Contains(p.fb_id)) ||
+					(!string.IsNullOrEmpty(p.vk_id) && req.soc_ids.Contains(p.vk_id)), int.MaxValue, rsp.players, rsp.equip_players);
+				return rsp;
+			}
+			case RpcCode.GET_ONLINE_PLAYERS_INFO:
+			{
+				var req = Read<RPC_REQ_GET_ONLINE_PLAYERS_INFO>(reader);
+				if (req == null)
+					return null;
+				var rsp = new RPC_RSP_GET_ONLINE_PLAYERS_INFO();
+				// The client sends three quarters of its rating and asks for players within 25% of it.
+				AddPlayers(p => p.rating >= req.rating && p.rating <= req.rating * 5 / 3, (int)req.limit, rsp.players, rsp.equip_players);
+				return rsp;
+			}
+			case RpcCode.REGISTER_IAP:
+			{
+				if (Read<RPC_REQ_REGISTER_IAP>(reader) == null)
+					return null;
+				var rsp = new RPC_RSP_REGISTER_IAP();
+				rsp.payload = Guid.NewGuid().ToString("N");
+				payloads.Add(rsp.payload);
+				return rsp;
+			}
+			case RpcCode.CHECK_IAP_ANDROID:
+			{
+				if (Read<RPC_REQ_CHECK_IAP_ANDROID>(reader) == null)
+					return null;
+				var rsp = new RPC_RSP_CHECK_IAP_ANDROID();
+				rsp.error = IAP_UNPAID;
+				return rsp;
+			}
+			case RpcCode.CHECK_IAP_IOS:
+			{
+				if (Read<RPC_REQ_CHECK_IAP_IOS>(reader) == null)
+					return null;
+				var rsp = new RPC_RSP_CHECK_IAP_IOS();
+				rsp.error = IAP_UNPAID;
+				return rsp;
+			}
+			case RpcCode.APPLY_PENDING:
+			{
+				var req = Read<RPC_REQ_APPLY_PENDING>(reader);
+				if (req == null)
+					return null;
+				int idx = pendings.FindIndex(p => p.id == req.id);
+				if (idx < 0)
+				{
+					error = "no pending " + req.id;
+					return null;
+				}
+				pendings.RemoveAt(idx);
+				return new RPC_RSP_APPLY_PENDING();
+			}
+			}
+			error = "unknown rpc " + code;
+			return null;
+		}
+
+		void AddPlayers(Predicate<DataPlayer> match, int limit, List<DataPlayer> dst, List<DataItem> equip)
+		{
+			for (int i = 0; i < players.Count && dst.Count < limit; ++i)
+			{
+				if (!match(players[i]))
+					continue;
+				dst.Add(players[i]);
+				equip.AddRange(equipment.FindAll(x => x.player_id == players[i].id));
+			}
+		}
+	}
+}
