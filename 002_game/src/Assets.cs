@@ -577,6 +577,7 @@ public static class Assets {
             yield return mono.StartCoroutine(DownloadDLC(new DownloadDLCCb((_err, www, _cached) => {
                 error = _err;
                 if (!string.IsNullOrEmpty(error)) {
+                    cb(error, i, 0);
                     return;
                 }
 
@@ -589,6 +590,7 @@ public static class Assets {
 
                     if (!IsCached(dlc_info)) {
                         error = "IOError: failed to write cache file";
+                        cb(error, i, total_progress);
                         return;
                     }
                 }

@@ -170,6 +170,8 @@ namespace game
 		{
 			mono = _mono;
 			rpc = _rpc;
+			OnSuccess = BillingGemsUI.OnBillingSuccess;
+			OnError = BillingGemsUI.OnBillingError;
 			user_currency = PlayerPrefs.GetString(CURRENCY_PREFS_KEY, DEFAULT_CURRENCY);
 		
 			if (Application.platform == RuntimePlatform.Android)
@@ -650,6 +652,7 @@ namespace game
 			{
 				AndroidInAppPurchaseManager.ActionProductConsumed += OnAndroidBadProductConsumed;
 				AndroidInAppPurchaseManager.instance.consume(tpl.SKU);
+				OnError(ERR_VERIFY);
 			}
 		}
 		
@@ -699,6 +702,8 @@ namespace game
 					OnSuccess(sku, tx_id, billing_item);
 				}
 			}
+			else
+				OnError(ERR_VERIFY);
 		}
 		
 		private static bool AddPendingPurchase(string order_id, string sku, string receipt, uint gold)

@@ -226,6 +226,25 @@ namespace game
 			G.self.TrySaveLocal();
 		}
 
+		/// <summary>
+		/// Billing's outcome reaches the player here (Billing.Init subscribes both): a verified purchase
+		/// credits its reward and shows BillingSuccessUI; an error shows ErrorMessageUI and credits nothing.
+		/// </summary>
+		public static void OnBillingSuccess(string sku, string order_id, ConfBillingItem bi)
+		{
+			for (int i = 0; i < bi.reward.Count; i++)
+				Economics.Reward(EnumEventContext.GOLD_REWARD, bi.reward[i].proto_id, bi.reward[i].amount);
+			UI.Open<BillingSuccessUI>(ui => { ui.bi = bi; ui.multiplier = bi.GetMultiplier(); });
+		}
+
+		public static void OnBillingError(int error)
+		{
+			string text = error == Billing.ERR_INET || error == Billing.ERR_PENDING
+				? L.T("Couldn't connect to server. Check network connection and try again.")
+				: L.T("The purchase was not completed.");
+			UI.Open<ErrorMessageUI>(ui => { ui.title = L.T("Error"); ui.text = text; });
+		}
+
 		void OnClose(GameObject go)
 		{
 			UI.Close(this);

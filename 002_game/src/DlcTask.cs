@@ -95,9 +95,9 @@ namespace game
 				}
 				foreach (ConfDlcItem i in new_download)
 				{
-					Debug.LogFormat("DLC:start: {0}", i.url);
-					yield return AssetBundles.Load<UnityEngine.AssetBundle>(
-						  i.url
+					Debug.LogFormat("DLC:start: {0}", i.path);
+					yield return mono.StartCoroutine(Assets.DownloadDLCs(
+						  mono
 						, (_err, _idx, _progress) =>
 						{
 							error = _err;
@@ -109,30 +109,18 @@ namespace game
 									, _err ?? "null"
 									, _idx
 									, _progress
-									, i.url
+									, i.path
 								);
 							}
 						}
-					).RunCoroutine(mono);
+						, new List<ConfDlcItem> { i }
+					));
 
-					// Errors default to the LOAD code; only DownloadingFailed is reported as
-					// NETWORK.
-					var _dlc_code = DLCErrorMessage.Code.LOAD;
-					switch (error)
-					{
-					case RestError.DownloadingFailed:
-						_dlc_code = DLCErrorMessage.Code.NETWORK;
-						break;
-					}
+					var _dlc_code = DLCErrorMessage.Resolve(error);
 
 					if (!String.IsNullOrEmpty(error))
 					{
-						{
-							DLC.dlcErrorMessage.log_code = _dlc_code;
-							DLC.dlcErrorMessage.emsg = i.url;
-						}
-
-						Analytics.DLCError(i.host_id, _dlc_code);
+						TrackEvent("error/" + DLCErrorMessage.GetShortDesc(_dlc_code));
 						Debug.LogErrorFormat("DLC:break: {0}", error);
 
 						// The first failing bundle stops the loop; later bundles are not
