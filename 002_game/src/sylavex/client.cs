@@ -77,8 +77,8 @@ public class Client
         //NOTE: ~100Kb per file
         ewriter = new EventsWriter(log_path, 100 * 1024);
 
-        th_write = new Thread (new ThreadStart(() => runWrite()));
-        th_send = new Thread (new ThreadStart(() => runSend()));
+        th_write = new Thread (new ThreadStart(() => runWrite())) { IsBackground = true };
+        th_send = new Thread (new ThreadStart(() => runSend())) { IsBackground = true };
 
         th_write.Start();
         th_send.Start();
@@ -86,8 +86,8 @@ public class Client
 
     public void destroy()
     {
-        th_write.Abort();
-        th_send.Abort();
+        // Thread.Abort is not supported on .NET: both loops end once is_inited is cleared.
+        stop();
     }
 
     public void stop()
