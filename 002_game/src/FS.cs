@@ -9,7 +9,7 @@ namespace game
   /// </summary>
   public static class FS
   {
-    private static string[] dirs = new string[] { UnityEngine.Application.persistentDataPath };
+    private static string[] dirs { get { return new string[] { UnityEngine.Application.persistentDataPath }; } }
 
     private static string MakePath(params string[] components)
     {
