@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using game;
+using server;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Network and outside services (jobs 16 to 22) through the game's own classes, against the
+	/// server stand-ins (stubs/Server) on 127.0.0.1 at the ports from Settings.
+	/// </summary>
+	public class NetTests : IDisposable
+	{
+		readonly RpcServer rpc;
+		readonly string files;
+
+		public NetTests()
+		{
+			files = Path.Combine(Path.GetTempPath(), "net_tests_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(files);
+			rpc = new RpcServer(Settings.RPC_PORT, files);
+			rpc.Start();
+		}
+
+		public void Dispose()
+		{
+			rpc.Dispose();
+			Application.platform = RuntimePlatform.LinuxPlayer;
+			Directory.Delete(files, true);
+		}
+
+		/// <summary>
+		/// Runs engine frames until done() holds or 20 s pass: the stand-ins answer on other threads.
+		/// </summary>
+		static bool RunUntil(Func<bool> done, int ms = 20000)
+		{
+			var sw = Stopwatch.StartNew();
+			while (!done())
+			{
+				if (sw.ElapsedMilliseconds > ms)
+					return false;
+				Engine.Frame();
+				Thread.Sleep(1);
+			}
+			return true;
+		}
+
+		static DataPlayer Player(uint id, string name, uint rating)
+		{
+			var p = new DataPlayer();
+			p.reset();
+			p.id = id;
+			p.name = name;
+			p.level = 5;
+			p.rating = rating;
+			return p;
+		}
+
+		[Fact]
+		public void Rpc_PendingApplied_AndServerErrorReachesCaller()
+		{
+			TestGame.Start();
+			var pending = new DataPending();
+			pending.id = 5;
+			rpc.pendings.Add(pending);
+
+			var apply = new RPC_APPLY_PENDING();
+			apply.req.ticket = G.RPC_TICKET;
+			apply.req.id = 5;
+			G.self.StartCoroutine(G.self.rpc.Call(apply));
+			Assert.True(RunUntil(apply.isDone));
+			Assert.True(apply.isSuccess());
+			Assert.Empty(rpc.pendings);
+
+			// The same pending again: the server answers an error code, the call fails.
+			apply.reset();
+			apply.req.ticket = G.RPC_TICKET;
+			apply.req.id = 5;
+			G.self.StartCoroutine(G.self.rpc.Call(apply));
+			Assert.True(RunUntil(apply.isDone));
+			Assert.True(apply.isFailed());
+		}
+
+		[Fact]
+		public void Friends_ListMappedToPlayers()
+		{
+			TestGame.Start();
+			rpc.AddPlayer(Player(777, "Friend", 100));
+			FriendsList.Add(777);
+			try
+			{
+				List<FriendInfo> found = null;
+				G.self.StartCoroutine(FriendsAPI.RequestFriends((list, errors) => found = list));
+				Assert.True(RunUntil(() => found != null));
+				var friend = found.Find(f => f.player_id == 777);
+				Assert.NotNull(friend);
+				Assert.True(friend.from_game);
+				Assert.Equal("Friend", friend.name);
+			}
+			finally
+			{
+				FriendsList.Remove(777);
+			}
+		}
+
+		[Fact]
+		public void SocialSignIn_FriendsMappedToPlayers()
+		{
+			TestGame.Start();
+			var social = Player(778, "Social", 100);
+			social.fb_id = "fb778";
+			rpc.AddPlayer(social);
+
+			SocNetResult login = SocNetResult.ERROR;
+			G.self.socnet.FbLogin(r => login = r);
+			Assert.True(RunUntil(() => login == SocNetResult.SUCCESS));
+			Assert.Equal(EnumSocialNetwork.FB, G.self.all_soc_nets.GetMainNetwork());
+
+			// A social network's friend is mapped to the game's player holding his id.
+			List<FriendInfo> mapped = null;
+			var soc = new List<SocNetFriend> { new SocNetFriend { id = "fb778", name = "Ann", picture = string.Empty } };
+			G.self.StartCoroutine(FriendsAPI.MapFriendsToPlayers(soc, list => mapped = list));
+			Assert.True(RunUntil(() => mapped != null));
+			Assert.Single(mapped);
+			Assert.Equal(778u, mapped[0].player_id);
+			Assert.Equal("Ann", mapped[0].soc_name);
+			G.self.socnet.FbLogout();
+		}
+
+		class Host : MonoBehaviour
+		{
+		}
+
+		[Fact]
+		public void Chat_TwoClientsInOneRoom()
+		{
+			Engine.Reset();
+			using (var server = new ChatServer(Settings.CHAT_PORT))
+			{
+				server.Start();
+				var host = new GameObject("chat_host").AddComponent<Host>();
+				var alice = new Chat();
+				var bob = new Chat();
+				alice.Init(server.Uri);
+				bob.Init(server.Uri);
+				int entered = 0;
+				var heard = new List<NetChatMsg>();
+				alice.OnRoomEnter += (rid, hist) => entered++;
+				bob.OnRoomEnter += (rid, hist) => entered++;
+				bob.OnMessage += (rid, m) => heard.Add(m);
+				host.StartCoroutine(alice.Run());
+				host.StartCoroutine(bob.Run());
+				alice.Login(1, "alice");
+				bob.Login(2, "bob");
+				alice.EnterToGlobalRoom();
+				bob.EnterToGlobalRoom();
+				Assert.True(RunUntil(() => entered == 2));
+
+				alice.Say(new NetChatRoomId().InitGlobal(), "hello");
+				Assert.True(RunUntil(() => heard.Count == 1));
+				Assert.Equal("hello", heard[0].msg);
+				Assert.Equal("alice", heard[0].nick);
+				Assert.Equal(1u, heard[0].pid);
+
+				// A private message to a player who is away waits until he checks his privates.
+				var to_carol = new NetChatRoomId().InitPrivate(1, 3);
+				alice.Enter(to_carol);
+				Assert.True(RunUntil(() => entered == 3));
+				alice.Say(to_carol, "psst");
+				var carol = new Chat();
+				carol.Init(server.Uri);
+				List<NetChatMsg> privates = null;
+				carol.OnPrivates += items => privates = items;
+				carol.OnEvent += ev => { if (ev.Type() == ChatEvent.LoggedIn) carol.CheckPrivates(true); };
+				host.StartCoroutine(carol.Run());
+				carol.Login(3, "carol");
+				Assert.True(RunUntil(() => privates != null));
+				Assert.Equal("psst", privates[0].msg);
+
+				alice.Stop();
+				bob.Stop();
+				carol.Stop();
+			}
+		}
+
+		[Fact]
+		public void Billing_RefusedBuy_ShowsErrorAndCreditsNothing()
+		{
+			TestGame.Start();
+			Application.platform = RuntimePlatform.Android;
+			AndroidInAppPurchaseManager.paid = true;
+			try
+			{
+				Billing.Init(G.self, G.self.rpc);
+				var sku = Billing.GetConfig().groups[0].items[0].id;
+				var gems = G.self.player.inventory.GetTotalGems();
+
+				G.self.StartCoroutine(Billing.Buy(sku));
+				Assert.True(RunUntil(() => UI.Find<ErrorMessageUI>() != null));
+				Assert.Equal(gems, G.self.player.inventory.GetTotalGems());
+				Assert.Null(UI.Find<BillingSuccessUI>());
+			}
+			finally
+			{
+				AndroidInAppPurchaseManager.paid = false;
+			}
+		}
+
+		[Fact]
+		public void Analytics_EventsPostedToLoopback()
+		{
+			TestGame.Start();
+			NStats.Event("test/net_event", 1);
+			Assert.True(RunUntil(() => { lock (rpc.stats) return rpc.stats.Exists(s => s.Contains("net_event")); }, 30000));
+		}
+
+		[Fact]
+		public void Dlc_DownloadedFromSettingsRoot()
+		{
+			TestGame.Start();
+			var bytes = new byte[] { 1, 2, 3, 4 };
+			var dir = Path.Combine(files, "dlc", Platform.BundlePrefix);
+			Directory.CreateDirectory(dir);
+			File.WriteAllBytes(Path.Combine(dir, "net_test.bundle"), bytes);
+			var item = new ConfDlcItem();
+			item.dlc = "net_test";
+			item.path = "net_test.bundle";
+			item.version = 1;
+			item.size = (uint)bytes.Length;
+
+			G.self.dlc_task.Start(0, new List<ConfDlcItem> { item });
+			Assert.True(RunUntil(() => G.self.dlc_task.done));
+			Assert.Null(G.self.dlc_task.error);
+			Assert.True(Assets.IsCached(item));
+		}
+
+		[Fact]
+		public void Save_WrittenChangedLoadedBackEqual()
+		{
+			TestGame.Start();
+			var saved = InitialData.MakeDefault();
+			saved.world.player.name = "saved";
+			saved.world.player.level = 7;
+			Assert.Equal(StateError.OK, StateHelper.SaveToFile(saved, "net_test.sav", "key"));
+
+			saved.world.player.level = 8;
+			var loaded = new DataGame();
+			Assert.Equal(StateError.OK, StateHelper.LoadFromFile(ref loaded, "net_test.sav", "key"));
+			Assert.Equal("saved", loaded.world.player.name);
+			Assert.Equal(7u, loaded.world.player.level);
+		}
+	}
+}
