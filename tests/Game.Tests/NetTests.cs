@@ -223,10 +223,14 @@ namespace Game.Tests
 		public void Dlc_DownloadedFromSettingsRoot()
 		{
 			TestGame.Start();
-			var bytes = new byte[] { 1, 2, 3, 4 };
+			// A bundle of the engine stand-in is a zip laid out like Resources/.
 			var dir = Path.Combine(files, "dlc", Platform.BundlePrefix);
 			Directory.CreateDirectory(dir);
-			File.WriteAllBytes(Path.Combine(dir, "net_test.bundle"), bytes);
+			var bundle = Path.Combine(dir, "net_test.bundle");
+			using (var zip = System.IO.Compression.ZipFile.Open(bundle, System.IO.Compression.ZipArchiveMode.Create))
+				using (var w = new StreamWriter(zip.CreateEntry("net_test/readme.txt").Open()))
+					w.Write("dlc");
+			var bytes = File.ReadAllBytes(bundle);
 			var item = new ConfDlcItem();
 			item.dlc = "net_test";
 			item.path = "net_test.bundle";
