@@ -65,6 +65,9 @@ namespace Game.Tests
 		public void Rpc_PendingApplied_AndServerErrorReachesCaller()
 		{
 			TestGame.Start();
+			// The start registers the push token (Push.Init) with the server.
+			Assert.True(RunUntil(() => { lock (rpc) return rpc.push_tokens.Count == 1; }));
+
 			var pending = new DataPending();
 			pending.id = 5;
 			rpc.pendings.Add(pending);
@@ -215,6 +218,9 @@ namespace Game.Tests
 		public void Analytics_EventsPostedToLoopback()
 		{
 			TestGame.Start();
+			// NStats takes the ticket as the install id.
+			if (G.RPC_TICKET.Length == 0)
+				G.RPC_TICKET = "net-test";
 			NStats.Event("test/net_event", 1);
 			Assert.True(RunUntil(() => { lock (rpc.stats) return rpc.stats.Exists(s => s.Contains("net_event")); }, 30000));
 		}
