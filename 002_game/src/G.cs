@@ -1,0 +1,451 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Pathfinding;
+
+namespace game {
+
+/// <summary>
+/// The scene object Unity starts the game from: loads the configs and the save, makes the player,
+/// starts the services, opens the town and the main HUD, ticks the systems that are not components
+/// and saves the game.
+/// </summary>
+public class G : MonoBehaviour {
+	public static G self;
+	public static ExtensibleConfigs conf;
+	public static GameStatus status;
+	public static bool BOT_RUNNING = false;
+	public static string RPC_TICKET = string.Empty;
+
+	public static readonly uint TOWN_ID = Configs.ID("@location/town");
+	static readonly uint TUTORIAL_ID = Configs.ID("@location/fields/00_tutorial/start");
+	public static readonly int DEFAULT_LAYER = 0;
+	public static readonly int CUSTOM_LAYER = 8;
+	public static readonly int CUSTOM_LAYER_MASK = 1 << CUSTOM_LAYER;
+	public static readonly Plane GROUND_PLANE = new Plane(Vector3.up, Vector3.zero);
+	public static readonly VarName FB_LOGIN_REWARD_GIVEN = new VarName("FB_LOGIN_REWARD_GIVEN");
+	public static readonly VarName VK_LOGIN_REWARD_GIVEN = new VarName("VK_LOGIN_REWARD_GIVEN");
+
+	public static readonly string SAVE_FILE = "game.sav";
+	static readonly string SAVE_SEKRET = "save:" + Settings.VERSION_CODE;
+
+	static double start_stamp;
+	/// <summary>
+	/// Unix seconds: the clock at boot plus the real time since.
+	/// </summary>
+	public static double time_stamp {
+		get { return start_stamp + Time.realtimeSinceStartup; }
+	}
+	public static float time_scale {
+		get { return Time.timeScale; }
+		set { Time.timeScale = value; }
+	}
+
+	public uint PLAYER_ID;
+	public Character player;
+	public WorldCamera wcamera;
+	public Location curr_loc;
+	public uint curr_loc_id { get { return curr_loc != null ? curr_loc.proto.id : 0; } }
+	public List<Unit> units = new List<Unit>();
+	public List<Chest> chests = new List<Chest>();
+	public List<Projectile> projectiles = new List<Projectile>();
+	public List<Loot> loots = new List<Loot>();
+	public List<ScriptTarget> script_targets = new List<ScriptTarget>();
+	public List<WorldRegion> regions = new List<WorldRegion>();
+	public List<RegionGate> gates = new List<RegionGate>();
+	public List<BaseDungeon> dungeons = new List<BaseDungeon>();
+	public Memory memory;
+	public Memory pmemory;
+	public BaseAI ai;
+	public LevelStats level_stats = new LevelStats();
+	public AttacksIntentionsManager attacks_intentions = new AttacksIntentionsManager();
+	public UserSettings user_settings = new UserSettings();
+	public AssetsLoadInfo load_info = new AssetsLoadInfo();
+	public DlcTask dlc_task = new DlcTask();
+	public HttpRPC rpc;
+	public Chat chat;
+	public SocNet socnet;
+	public SocCombiner all_soc_nets;
+	public AstarPath astar;
+	public GridGraph grid_graph;
+	public LootGenerator unit_loot_generator = new LootGenerator();
+	public LootGenerator boss_loot_generator = new LootGenerator();
+	public LootGenerator chest_loot_generator = new LootGenerator();
+	public LootGenerator chest_coop_loot_generator = new LootGenerator();
+	public Collider user_interaction_trigger;
+	public UserInputRequest user_input_req = new UserInputRequest();
+	public bool lighting = true;
+	public bool in_tutorial { get { return curr_loc_id == TUTORIAL_ID; } }
+	public int arena_num {
+		get {
+			int n = 0;
+			if (curr_loc != null) {
+				for (int i = 0; i < curr_loc.arenas.Count; i++) {
+					if (!curr_loc.arenas[i].additional) { n++; }
+				}
+			}
+			return n;
+		}
+	}
+
+	public Action<Loot> OnLootClick;
+	public Action<UserInteraction> OnUserInteraction;
+
+	public class UserInputRequest {
+		public bool active;
+	}
+
+	bool battle_mode = false;
+	bool loaded = false;
+	DataGame data;
+
+	void Awake() {
+		self = this;
+		start_stamp = (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds - Time.realtimeSinceStartup;
+	}
+
+	void Start() {
+		StartCoroutine(Boot());
+	}
+
+	IEnumerator Boot() {
+		conf = new ExtensibleConfigs();
+		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
+		conf.LoadAll();
+		Assets.Init();
+		Script.RegisterAll();
+
+		memory = gameObject.AddComponent<Memory>();
+		memory.Init();
+		pmemory = gameObject.AddComponent<Memory>();
+		pmemory.Init();
+		ai = gameObject.AddComponent<BaseAI>();
+
+		var cam = new GameObject("wcamera");
+		cam.AddComponent<Camera>();
+		wcamera = cam.AddComponent<WorldCamera>();
+		wcamera.Init();
+		Combat.Init(wcamera);
+
+		data = new DataGame();
+		if (StateHelper.LoadFromFile(ref data, SAVE_FILE, SAVE_SEKRET) != StateError.OK) {
+			data = InitialData.MakeDefault();
+			Migration.user_is_new = true;
+		}
+		PLAYER_ID = data.world.player.id;
+		Migration.Migrate(data.world);
+
+		LoadWorld(data);
+		StartServices();
+		loaded = true;
+
+		UI.Open<LoadingUI>();
+		yield return null;
+		yield return StartCoroutine(GoToLocation(TOWN_ID));
+		status = GameStatus.LOADED;
+	}
+
+	void LoadWorld(DataGame g) {
+		DataWorld w = g.world;
+		ProtoUnit proto = Character.conf;
+		player = Entity.New<Character>(proto.prefab);
+		player.Init(proto, w.player);
+		player.party = EnumParty.PLAYER;
+		player.combat.is_player = true;
+		player.equipment.Load(w.collections.items);
+		player.inventory.Load(w.collections.items, w.collections.inventories);
+		player.abilities.Load(w.collections.items);
+		player.boosters.Load(w.collections.boosters);
+		player.OwnedItemsSave();
+		player.gameObject.SetActive(false);
+
+		pmemory.Load(w.env_vars);
+		user_settings.Load(w.settings);
+		ApplySoundSettings();
+		Limits.Init(conf.Get<ConfLimits>("@config/limits"), (uint)time_stamp);
+		Limits.Load(w.limits);
+		ManaLimit.Load(w.mana_limit_level);
+		PotionCraftRecipesList.Load(w.potion_craft_level);
+		DailyRewards.Load(w.collections.items);
+		LockboxRewards.Load(w.collections.items);
+		FriendsList.Load(w.friend_ids);
+		Billing.Load(w.client_billing);
+		Notify.Load(g.notifications);
+
+		for (int i = 0; i < w.collections.regions.Count; i++) {
+			var r = new WorldRegion();
+			r.Load(w.collections.regions[i]);
+			regions.Add(r);
+		}
+		for (int i = 0; i < w.collections.gates.Count; i++) {
+			var gt = new RegionGate();
+			gt.Load(w.collections.gates[i]);
+			gates.Add(gt);
+		}
+		for (int i = 0; i < w.collections.dungeons.Count; i++) {
+			var d = new Dungeon();
+			d.Load(w.collections.dungeons[i]);
+			dungeons.Add(d);
+		}
+		for (int i = 0; i < w.collections.ts_dungeons.Count; i++) {
+			var d = new TreasureSearchDungeon();
+			d.Load(w.collections.ts_dungeons[i]);
+			dungeons.Add(d);
+		}
+		WorldNavigator.AutoOpenSpots();
+		SpecialOffers.AutoRegisterAll();
+	}
+
+	void StartServices() {
+		rpc = new HttpRPC();
+		rpc.Init(Settings.RPC_URL);
+		StartCoroutine(rpc.Thread());
+		Billing.Init(this, rpc);
+		chat = new Chat();
+		chat.Init(Settings.CHAT_URL);
+		socnet = new SocNet();
+		socnet.Init();
+		all_soc_nets = new SocCombiner(socnet);
+		Push.Init();
+		GAStats.Init();
+		NStats.Init();
+		AmpStats.Init();
+		Sound.Init();
+	}
+
+	void OnConfigsExtensionLoaded(bool changed) {
+		Log.Info("Configs extension loaded, changed: " + changed);
+	}
+
+	void Update() {
+		if (!loaded) { return; }
+		Combat.Update();
+		Projectile.UpdateAll();
+		ScriptTarget.UpdateAll();
+		attacks_intentions.Update(Time.deltaTime);
+		Sound.Update();
+	}
+
+	void OnApplicationPause(bool paused) {
+		if (!loaded) { return; }
+		if (paused) {
+			SaveLocal();
+			Notify.SetupAll(time_stamp);
+			GAStats.OnPause();
+			NStats.OnPause();
+		} else {
+			Notify.CancelAll();
+			GAStats.OnResume();
+			NStats.OnResume();
+		}
+	}
+
+	void OnApplicationQuit() {
+		if (loaded) { SaveLocal(); }
+	}
+
+	public bool IsInLocation() { return curr_loc != null; }
+	public bool IsInTown() { return curr_loc != null && curr_loc.proto.id == TOWN_ID; }
+	public bool IsInBattleMode() { return battle_mode; }
+
+	public void StartBattleMode() {
+		battle_mode = true;
+		PlayActualMusic();
+	}
+
+	public void StartIdleMode() {
+		battle_mode = false;
+		PlayActualMusic();
+	}
+
+	public void PlayActualMusic() {
+		if (curr_loc == null) { return; }
+		var p = curr_loc.proto;
+		if (p.bg_override.Length > 0) {
+			Sound.PlayMusic(p.bg_override);
+		} else {
+			Sound.PlayMusic(battle_mode && p.bg_battle.Length > 0 ? p.bg_battle : p.bg_music);
+		}
+	}
+
+	public void ForceIdleMusic() {
+		if (curr_loc != null) { Sound.PlayMusic(curr_loc.proto.bg_music); }
+	}
+
+	public void ApplySoundSettings() {
+		Sound.sounds_enabled = user_settings.GetBool((uint)EnumUserSetting.SOUNDS);
+		Sound.music_enabled = user_settings.GetBool((uint)EnumUserSetting.MUSIC);
+	}
+
+	public void SetLighting(bool value) {
+		lighting = value;
+		if (curr_loc != null) { curr_loc.SetLighting(value); }
+		for (int i = 0; i < units.Count; i++) { units[i].SetLighting(value); }
+	}
+
+	public void EnableLocationRendering(bool enable) {
+		if (curr_loc != null) { curr_loc.gameObject.SetActive(enable); }
+	}
+
+	public void NewLevel(uint level) {
+		player.NewLevel(level);
+		TrySaveLocal();
+	}
+
+	public void HighlightAbilitySlotAsRestored(Ability ab) {
+		var main_ui = UI.Find<MainUI>();
+		if (main_ui != null) { main_ui.RefreshAbilities(); }
+	}
+
+	public void RefreshCompletion(GameCompletionInfo info) {
+		for (int i = 0; i < gates.Count; i++) { gates[i].CheckAvailability(); }
+	}
+
+	public void PlayerName2Mem() {
+		pmemory.Set(new VarName("PLAYER_NAME"), player.name);
+		TrySaveLocal();
+	}
+
+	public void EnsureSocnetServiceUniqueId() {
+		if (socnet.IsGameServiceConnected()) { TrySaveLocal(); }
+	}
+
+	public void TryGoToLocation(uint loc_id, uint level = 0) {
+		StartCoroutine(GoToLocation(loc_id, level));
+	}
+
+	public IEnumerator TryReturnToTown(bool with_loot) {
+		if (curr_loc != null) { curr_loc.LogLeave(with_loot ? "victory" : "leave"); }
+		yield return StartCoroutine(GoToLocation(TOWN_ID));
+	}
+
+	/// <summary>
+	/// Leaves the current location, assembles the new one, opens the HUD and enters it; the
+	/// location's own script spawns the player.
+	/// </summary>
+	public IEnumerator GoToLocation(uint loc_id, uint level = 0, bool restart = false) {
+		if (UI.Find<LoadingUI>() == null) { UI.Open<LoadingUI>(); }
+		UI.Close<MainUI>();
+		if (curr_loc != null) {
+			curr_loc.Leave();
+			for (int i = units.Count; i-- > 0;) {
+				if (units[i] != player) { Entity.Release<Unit>(units[i]); }
+			}
+			units.Clear();
+			player.gameObject.SetActive(false);
+			Location.Deassemble(curr_loc);
+			curr_loc = null;
+		}
+		battle_mode = false;
+		level_stats.Reset();
+		if (!restart) { CommitOwnedItemsInTown(); }
+
+		var proto = conf.Get<ProtoLocation>(loc_id);
+		yield return StartCoroutine(Assets.Load(this, OnLoadStatus, proto.prefab_deps));
+		curr_loc = Location.Assemble(proto, level);
+		UI.Open<MainUI>();
+		// MainUI's Start runs first, so the spawned player finds the HUD set up.
+		yield return null;
+		curr_loc.Enter();
+		PlayActualMusic();
+		UI.Close<LoadingUI>();
+		TrySaveLocal();
+	}
+
+	void OnLoadStatus(Assets.LoadStatus st) {
+		load_info.progress = st.status == Assets.LoadStatus.DONE ? 1f : st.download_progress;
+		load_info.download_progress = st.download_progress;
+	}
+
+	/// <summary>
+	/// Saves in town only: in a dungeon the owned items are not committed yet.
+	/// </summary>
+	public void TrySaveLocal() {
+		if (loaded && (curr_loc == null || IsInTown())) { SaveLocal(); }
+	}
+
+	public void SaveLocal() {
+		DataWorld w = data.world;
+		DataCollections c = w.collections;
+		c.items.Clear();
+		c.inventories.Clear();
+		c.regions.Clear();
+		c.gates.Clear();
+		c.dungeons.Clear();
+		c.ts_dungeons.Clear();
+		w.friend_ids.Clear();
+		player.Save(ref w.player);
+		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
+		player.boosters.Save(w.collections.boosters);
+		DailyRewards.Save(w.collections.items);
+		LockboxRewards.Save(w.collections.items);
+		pmemory.Save(w.env_vars);
+		user_settings.Save(ref w.settings);
+		Limits.Save(ref w.limits);
+		ManaLimit.Save(ref w.mana_limit_level);
+		PotionCraftRecipesList.Save(ref w.potion_craft_level);
+		FriendsList.Save(ref w.friend_ids);
+		Billing.Save(ref w.client_billing);
+		Notify.Save(ref data.notifications);
+		for (int i = 0; i < regions.Count; i++) { w.collections.regions.Add(regions[i].Save()); }
+		for (int i = 0; i < gates.Count; i++) { w.collections.gates.Add(gates[i].Save()); }
+		for (int i = 0; i < dungeons.Count; i++) {
+			var d = dungeons[i] as Dungeon;
+			if (d != null) { w.collections.dungeons.Add(d.Save()); }
+			var td = dungeons[i] as TreasureSearchDungeon;
+			if (td != null) { w.collections.ts_dungeons.Add(td.Save()); }
+		}
+		data.client_version = Settings.VERSION;
+		StateHelper.SaveToFile(data, SAVE_FILE, SAVE_SEKRET);
+	}
+
+	public IEnumerator LogRemote(string msg) {
+		Log.Error("remote: " + msg);
+		yield break;
+	}
+
+	public void Quit() {
+		SaveLocal();
+		Application.Quit();
+	}
+
+	public static void CommitOwnedItemsInTown() {
+		if (self.IsInTown() || self.curr_loc == null) {
+			self.player.CommitAndSaveItems();
+		}
+	}
+
+	public static GameObject CloneTpl(GameObject tpl) {
+		return UIWindowBase.CloneTpl(tpl);
+	}
+
+	public static IEnumerator WaitForRealSeconds(float seconds) {
+		float end = Time.realtimeSinceStartup + seconds;
+		while (Time.realtimeSinceStartup < end) {
+			yield return null;
+		}
+	}
+
+	public static void ResetGame() {
+		FS.DeleteFile(SAVE_FILE);
+		PlayerPrefs.DeleteAll();
+	}
+
+	public static void BotStartsNewGame() {
+		ResetGame();
+		self.loaded = false;
+		self.StartCoroutine(self.Boot());
+	}
+
+	public static void AndroidMakeImmersive() {
+		if (Application.platform != RuntimePlatform.Android) { return; }
+	}
+
+	public static void ProfileMemory() {
+		Log.Info("Managed memory: " + GC.GetTotalMemory(false));
+	}
+}
+
+}

@@ -1,0 +1,80 @@
+// Writes the config bundle (Resources/Build/configs/packed_bundle.en) from its readable source (host/configs.json) with the game's own record classes.
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Text.Json;
+using game;
+
+static class ConfigWriter {
+	static readonly Assembly game_asm = typeof(ConfBase).Assembly;
+
+	/// <summary>
+	/// The source is a JSON array of records: "class" names the record class, "strid" its key, the
+	/// other members set its fields. A string given for a number field is a config key and is
+	/// written as that config's id. Each record goes into the bundle as an inline entry
+	/// [-1, id, CRC28(strid), class id, record], the array Configs.Load reads.
+	/// </summary>
+	public static int Write(string src_path, string dst_path) {
+		using (var doc = JsonDocument.Parse(File.ReadAllText(src_path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true })) {
+			var entries = doc.RootElement;
+			var ms = new MemoryStream();
+			var w = new MsgPackDataWriter(ms);
+			Check(w.BeginArray(entries.GetArrayLength()));
+			foreach (var e in entries.EnumerateArray()) {
+				var conf = (ConfBase)Make(e, typeof(ConfBase));
+				conf.id = Configs.ID(conf.strid);
+				Check(w.BeginArray(5));
+				Check(w.WriteI32(-1));
+				Check(w.WriteU32(conf.id));
+				Check(w.WriteU32(Hash.CRC28(conf.strid)));
+				Check(w.WriteI32((int)((IMetaStruct)conf).CLASS_ID()));
+				Check(((IMetaStruct)conf).write(w));
+				Check(w.EndArray());
+			}
+			Check(w.EndArray());
+			Directory.CreateDirectory(Path.GetDirectoryName(dst_path));
+			File.WriteAllBytes(dst_path, ms.ToArray());
+			Console.WriteLine("Written " + entries.GetArrayLength() + " configs, " + ms.Length + " bytes to " + dst_path);
+		}
+		return 0;
+	}
+
+	static void Check(MetaIoError err) {
+		if (err != MetaIoError.SUCCESS) { throw new Exception("Write error: " + err); }
+	}
+
+	static object Make(JsonElement e, Type type) {
+		JsonElement cls;
+		if (e.TryGetProperty("class", out cls)) {
+			type = game_asm.GetType("game." + cls.GetString(), true);
+		}
+		object obj = Activator.CreateInstance(type);
+		if (type.IsValueType && obj is IMetaStruct) { ((IMetaStruct)obj).reset(); }
+		foreach (var p in e.EnumerateObject()) {
+			if (p.Name == "class") { continue; }
+			var f = type.GetField(p.Name, BindingFlags.Public | BindingFlags.Instance);
+			if (f == null) { throw new Exception(type.Name + " has no field " + p.Name); }
+			f.SetValue(obj, Value(p.Value, f.FieldType));
+		}
+		return obj;
+	}
+
+	static object Value(JsonElement v, Type type) {
+		if (type == typeof(string)) { return v.GetString(); }
+		if (type.IsEnum) {
+			return v.ValueKind == JsonValueKind.String ? Enum.Parse(type, v.GetString()) : Enum.ToObject(type, v.GetInt64());
+		}
+		if (type.IsPrimitive) {
+			if (v.ValueKind == JsonValueKind.String) { return Convert.ChangeType(Configs.ID(v.GetString()), type); }
+			return Convert.ChangeType(v.GetDouble(), type);
+		}
+		if (typeof(IList).IsAssignableFrom(type)) {
+			var list = (IList)Activator.CreateInstance(type);
+			var elem = type.GetGenericArguments()[0];
+			foreach (var x in v.EnumerateArray()) { list.Add(Value(x, elem)); }
+			return list;
+		}
+		return Make(v, type);
+	}
+}

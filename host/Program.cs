@@ -1,0 +1,91 @@
+// The host: does the engine's part around the game: creates G under the engine stand-in, runs its frames, taps on UI objects and prints the screen, from commands on standard input.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using game;
+
+static class Program {
+	static int Main(string[] args) {
+		if (args.Length > 0 && args[0] == "--write-configs") {
+			return ConfigWriter.Write(args.Length > 1 ? args[1] : "host/configs.json", args.Length > 2 ? args[2] : "Resources/Build/configs/packed_bundle.en");
+		}
+		var go = new GameObject("G");
+		go.AddComponent<G>();
+		// The boot runs over a few frames: configs, save, services, then the town and the HUD.
+		for (int i = 0; i < 300 && UI.Find<MainUI>() == null; i++) {
+			Engine.Frame();
+		}
+		Engine.Frames(2);
+		string line;
+		while ((line = Console.ReadLine()) != null) {
+			line = line.Trim();
+			int sp = line.IndexOf(' ');
+			string cmd = sp < 0 ? line : line.Substring(0, sp);
+			string arg = sp < 0 ? string.Empty : line.Substring(sp + 1).Trim();
+			if (cmd == "quit") {
+				break;
+			} else if (cmd == "frames") {
+				Engine.Frames(int.Parse(arg));
+			} else if (cmd == "screen") {
+				PrintScreen();
+			} else if (cmd == "tap") {
+				var target = FindByPath(arg);
+				if (target == null) {
+					Console.WriteLine("no object " + arg);
+				} else {
+					UICamera.Tap(target);
+					Engine.Frame();
+				}
+			} else if (cmd.Length > 0) {
+				Console.WriteLine("commands: tap <object path>, frames <n>, screen, quit");
+			}
+		}
+		G.self.SendMessage("OnApplicationQuit");
+		return 0;
+	}
+
+	static string PathOf(Transform t) {
+		return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+	}
+
+	/// <summary>
+	/// The full path from a root, or the end of one: "btn_bag" finds ".../ui_main/btn_bag".
+	/// </summary>
+	static GameObject FindByPath(string path) {
+		GameObject found = null;
+		foreach (var root in Engine.Roots) {
+			Walk(root.transform, t => {
+				if (found != null || !t.gameObject.activeInHierarchy) { return; }
+				string p = PathOf(t);
+				if (p == path || p.EndsWith("/" + path)) { found = t.gameObject; }
+			});
+		}
+		return found;
+	}
+
+	static void Walk(Transform t, Action<Transform> visit) {
+		visit(t);
+		for (int i = 0; i < t.childCount; i++) {
+			Walk(t.GetChild(i), visit);
+		}
+	}
+
+	static void PrintScreen() {
+		var roots = new List<GameObject>(Engine.Roots);
+		foreach (var root in roots) {
+			Walk(root.transform, t => {
+				if (!t.gameObject.activeInHierarchy) { return; }
+				var wnd = t.GetComponent<UIWindowBase>();
+				if (wnd == null) { return; }
+				string wpath = PathOf(t);
+				Console.WriteLine("window " + wnd.GetType().Name + " (" + wpath + ")");
+				Walk(t, c => {
+					var label = c.GetComponent<UILabel>();
+					if (label != null && c.gameObject.activeInHierarchy) {
+						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + label.text);
+					}
+				});
+			});
+		}
+	}
+}
