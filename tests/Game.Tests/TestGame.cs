@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using UnityEngine;
+using game;
+
+/// <summary>
+/// Starts the game for tests as host/ does: G on the engine stand-in, frames until the town and
+/// the main HUD are up.
+/// </summary>
+public static class TestGame {
+	// The game's file helpers fix the data folder on first use, so one folder serves the process
+	// and a fresh start empties it.
+	static readonly string data_path = Path.Combine(Path.GetTempPath(), "game_tests_" + Guid.NewGuid().ToString("N"));
+
+	public static void Start() {
+		Start(false);
+	}
+
+	public static void Start(bool keep_data) {
+		Engine.Reset();
+		if (!keep_data && Directory.Exists(data_path)) {
+			Directory.Delete(data_path, true);
+		}
+		Directory.CreateDirectory(data_path);
+		Engine.PersistentDataPath = data_path;
+		PlayerPrefs.DeleteAll();
+		var go = new GameObject("G");
+		go.AddComponent<G>();
+		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null); i++) {
+			Engine.Frame();
+		}
+		Engine.Frames(2);
+	}
+}
