@@ -111,6 +111,7 @@ public class G : MonoBehaviour {
 	}
 
 	IEnumerator Boot() {
+		MetaHelper.Translate = L.T;
 		conf = new ExtensibleConfigs();
 		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
 		conf.LoadAll();
@@ -204,7 +205,7 @@ public class G : MonoBehaviour {
 		StartCoroutine(rpc.Thread());
 		Billing.Init(this, rpc);
 		chat = new Chat();
-		chat.Init(Settings.CHAT_URL);
+		chat.Init(Settings.CHAT_URI);
 		socnet = new SocNet();
 		socnet.Init();
 		all_soc_nets = new SocCombiner(socnet);
@@ -349,6 +350,7 @@ public class G : MonoBehaviour {
 		// MainUI's Start runs first, so the spawned player finds the HUD set up.
 		yield return null;
 		curr_loc.Enter();
+		curr_loc.LogEnter();
 		PlayActualMusic();
 		UI.Close<LoadingUI>();
 		TrySaveLocal();
