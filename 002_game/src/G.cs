@@ -211,13 +211,18 @@ public class G : MonoBehaviour {
 		all_soc_nets = new SocCombiner(socnet);
 		Push.Init();
 		GAStats.Init();
+		GAStats.LoadSessionData(data.world.player);
+		GAStats.TrackSession();
 		NStats.Init();
+		NStats.UpdatePlayerInfo(data.world.player);
 		AmpStats.Init();
+		AmpStats.StartSession();
 		Sound.Init();
 	}
 
 	void OnConfigsExtensionLoaded(bool changed) {
-		Log.Info("Configs extension loaded, changed: " + changed);
+		// Offers are configs too: the new ones replace the running ones.
+		if (changed && loaded) { SpecialOffers.AutoRegisterAll(true); }
 	}
 
 	void Update() {
@@ -244,7 +249,10 @@ public class G : MonoBehaviour {
 	}
 
 	void OnApplicationQuit() {
-		if (loaded) { SaveLocal(); }
+		if (!loaded) { return; }
+		SaveLocal();
+		AmpStats.EndSession();
+		NStats.Destroy();
 	}
 
 	public bool IsInLocation() { return curr_loc != null; }
@@ -379,6 +387,8 @@ public class G : MonoBehaviour {
 		c.ts_dungeons.Clear();
 		w.friend_ids.Clear();
 		player.Save(ref w.player);
+		w.player.last_session_stamp = GAStats.last_session_stamp;
+		w.player.total_sessions = GAStats.total_sessions;
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
 		player.boosters.Save(w.collections.boosters);
 		DailyRewards.Save(w.collections.items);
