@@ -50,6 +50,79 @@ public class EquipmentView<InvView> where InvView: InventoryViewStub, new()
         return root.GetChild(name);
     }
 
+    /// <summary>
+    /// Without finfo the view edits a copy of the player, synced back on every change; with finfo
+    /// it shows the friend's character. A null prefix_inv gives a view without inventory.
+    /// </summary>
+    public EquipmentView(UIWindowBase root, string prefix, string prefix_inv, FriendInfo finfo = null)
+    {
+        this.root = root;
+        this.prefix = prefix;
+        this.prefix_inv = prefix_inv;
+        this.finfo = finfo;
+        eslots = new List<GameObject>();
+
+        if (finfo == null)
+        {
+            eq_source = G.self.player;
+            DataPlayer data = new DataPlayer();
+            eq_source.Save(ref data);
+            player = Entity.Reuse<Character>(Character.conf.prefab);
+            player.Init(Character.conf, data);
+            player.party = EnumParty.PLAYER;
+            player.inventory.CopyFrom(eq_source.inventory, Inventory.SkipSpecials);
+            player.equipment.CherryPickFrom(eq_source.equipment);
+            player.abilities.CopyFrom(eq_source.abilities);
+            player.boosters.CopyFrom(eq_source.boosters);
+            player.equipment.OnChange += OnEquipmentChange;
+            player.equipment.OnChange += SyncBack;
+            player.inventory.OnChange += OnInventoryChange;
+            player.inventory.OnChange += SyncBack;
+        }
+        else
+        {
+            player = FriendHelper.Create(finfo, "@unit/character/stranger", EnumParty.NONE, true);
+            eq_source = player;
+        }
+        eq_source.combat.on_modifiers_changed += UpdateCombatIndicators;
+
+        txt_level = GetChild(prefix + "/txt_level");
+        txt_level.SetText(eq_source.xp.level.ToString());
+        txt_damage = GetChild(prefix + "/txt_damage");
+        txt_armor = GetChild(prefix + "/txt_armor");
+        name_label = GetChild(prefix + "/txt_name").GetComponent<UILabel>();
+        prev_name = eq_source.name;
+        name_label.text = prev_name;
+        UIEventListener.Get(name_label.gameObject).onClick += OnClickName;
+        GameObject health = root.FindChild(prefix + "/txt_health");
+        health_label = health != null ? health.GetComponent<UILabel>() : null;
+        rating_label = GetChild((prefix_inv ?? prefix) + "/txt_rating").GetComponent<UILabel>();
+        equipment_drag_surf = root.FindChild(prefix + "/equipment_drag_surf");
+        MainUI main = UI.Find<MainUI>();
+        main_drag_surf = main != null ? main.drag_surf : null;
+
+        player_cam = new GameObject("player_cam");
+        player_cam.AddComponent<Camera>();
+        GameObject spot = GetChild(prefix + "/character_spot");
+        dummy = EquipmentCharacterDummy.Make(player, spot.transform, spot.GetComponent<UIWidget>());
+
+        EquipmentOnDoubleClick = DefaultDoubleClickAction;
+        InventoryOnDoubleClick = EquipFromSlot;
+        inv_view = new InvView();
+        inv_view.player = player;
+        inv_view.inv = player.inventory;
+        if (prefix_inv != null)
+        {
+            inv_view.inv_item_tpl_name = prefix_inv + "/inventory_item";
+            inv_view.inv_drag_surf = prefix_inv + "/inventory_drag_surf";
+            inv_view.other_drag_surf = prefix + "/equipment_drag_surf";
+            inv_view.upgrade_btn_name = prefix_inv + "/btn_upgrade";
+            upgrade_btn = root.FindChild(inv_view.upgrade_btn_name);
+            if (upgrade_btn != null)
+                UIEventListener.Get(upgrade_btn).onClick += ShowUpgrade;
+        }
+    }
+
     // Equipment modifications are usually performed onto a copy of player. If this is the case,
     // a call to SyncBack will copy those modifications back to the player when the window is closed.
     // A copy of player and dummy is created when equip window opened.
