@@ -20,7 +20,7 @@ public class TreasureSearchInfoUI : UIWindow<TreasureSearchInfoUI>
         UI.MarkAsFloater(this);
         UI.MarkExclusive(this);
 
-        GetChild("window/txt_title").SetText(((ConfBase)dungeon.proto).name);
+        GetChild("window/txt_title").SetText(((ProtoBase)dungeon.proto).name);
         GetChild("window/txt_description").SetText(L.T("Collect keystones to search for treasure"));
         MakeButton("window/close_btn", CloseSelf);
         GameObject play = MakeButton("window/play_btn", OnPlay);
