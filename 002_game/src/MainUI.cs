@@ -82,6 +82,10 @@ public class MainUI : UIWindow<MainUI> {
   /// panel is shown and a friend exists. The avatar arrives later through the AvatarCache callback,
   /// and only when soc_id is non-empty.
   /// </summary>
+  public void ShowFriend() {
+    ShowFriend(CanSummon(), false);
+  }
+
   public void ShowFriend(bool show_panel, bool show_timer) {
     friend.SetActive(show_panel);
     friend.GetChild("txt_timer").GetComponent<UILabel>().enabled = show_timer;

@@ -224,7 +224,7 @@ public class ManaDrainUI: UIWindow<ManaDrainUI>
 
 		// Recipes are reloaded on every layout refresh, so FindRecipe always sees the current
 		// list.
-		recipes_protos = CraftRecipes.GetAll(EnumItemList.craft_dismantle, (IConditionEvaluator)null);
+		recipes_protos = CraftRecipes.GetAll(EnumItemList.craft_dismantle, (Character)null);
 		inv_view.RefreshInventory (null, OnInventoryItemDoubleClick);
 
 		GetChild ("btn_upgrade").SetActive (false);

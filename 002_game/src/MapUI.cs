@@ -21,7 +21,7 @@ namespace game
         /// </summary>
         public static bool unlock_all = false;
 
-        public GameCompletionInfo completion_info = null;
+        public GameCompletionInfo completion_info;
         public BaseDungeon highlight_dungeon = null;
         public RegionGate highlight_gate = null;
         public GameObject highlight_spot = null;
