@@ -553,6 +553,14 @@ public class ManaDrainUI: UIWindow<ManaDrainUI>
 public class ManaUpgradeUI: UIWindowBase
 {
 	public static readonly string[] PREFABS = new string[]{"potions_levelup_window"};
+
+	void Start()
+	{
+		UI.MarkAsFloater(this);
+		UI.MarkExclusive(this);
+		MakeButton("close_btn", CloseSelf);
+		MakeButton("upgrade_btn", OnUpgrade);
+	}
 	
 	void OnUpgrade (GameObject go)
 	{

@@ -8,6 +8,14 @@ namespace game
 	{
 		public static readonly string[] PREFABS = new[] { "potions_levelup_window" };
 
+		void Start()
+		{
+			UI.MarkAsFloater(this);
+			UI.MarkExclusive(this);
+			MakeButton("close_btn", CloseSelf);
+			MakeButton("upgrade_btn", OnUpgrade);
+		}
+
 
 		/// <summary>
 		/// Closes and saves only when PotionsUI reports the upgrade went through; does nothing if

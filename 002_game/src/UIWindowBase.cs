@@ -150,23 +150,15 @@ namespace game
         }
 
         /// <summary>
-        /// Fills an item slot: "icon", "txt_amount" (shown above one), "background" by quality and,
-        /// with show_rating, "txt_rating". An empty item hides the icon and the amount.
+        /// Fills an item slot: the sprite "icon/icon" (or "icon" itself), the quality frame
+        /// "icon/background", "txt_amount" (shown above one) and, with show_rating, "txt_rating". An
+        /// empty item hides the icon and the amount.
         /// </summary>
         public void FillItemInfo(GameObject slot, InventoryItem item, bool show_rating = false)
         {
             bool valid = item.IsValid();
-            GameObject icon = slot.FindChild("icon");
-            if (icon != null) {
-                icon.SetActive(valid);
-                if (valid)
-                    UI.SetAtlasIcon(icon, item.GetIcon());
-            }
+            SetIcon(slot, valid ? item.GetIcon() : null, valid ? UI.GetQuality(item.stock) : EnumItemQuality.COMMON);
             SetAmount(slot, valid ? (uint)item.amount : 0);
-
-            GameObject bgr = slot.FindChild("background");
-            if (bgr != null && valid)
-                UI.SetAtlasIcon(bgr, UI.GetItemIconAtlas(UI.GetQuality(item.stock), false));
 
             GameObject rating = slot.FindChild("txt_rating");
             if (rating != null) {
@@ -179,16 +171,26 @@ namespace game
 
         public void FillStockInfo(GameObject slot, ProtoStock stock, uint amount)
         {
-            GameObject icon = slot.FindChild("icon");
-            if (icon != null) {
-                icon.SetActive(stock != null);
-                if (stock != null)
-                    UI.SetAtlasIcon(icon, UI.ResolveStockIcon(stock, 0));
-            }
+            SetIcon(slot, stock != null ? UI.ResolveStockIcon(stock, 0) : null, UI.GetQuality(stock));
             SetAmount(slot, amount);
             GameObject rating = slot.FindChild("txt_rating");
             if (rating != null)
                 rating.SetActive(false);
+        }
+
+        static void SetIcon(GameObject slot, ConfAtlasItem icon, EnumItemQuality quality)
+        {
+            Transform t = slot.transform.Find("icon");
+            if (t == null)
+                return;
+            t.gameObject.SetActive(icon != null);
+            if (icon == null)
+                return;
+            Transform sprite = t.Find("icon");
+            UI.SetAtlasIcon(sprite != null ? sprite.gameObject : t.gameObject, icon);
+            Transform bgr = t.Find("background");
+            if (bgr != null)
+                UI.SetAtlasIcon(bgr.gameObject, UI.GetItemIconAtlas(quality, false));
         }
 
         static void SetAmount(GameObject slot, uint amount)
