@@ -84,6 +84,7 @@ public class UITests {
 		int depth = UI.depth_counter;
 		Assert.Same(first, UI.Open<OptionsUI>());
 		Assert.Equal(depth, UI.depth_counter);
+		Engine.Frame();
 		UI.Close<OptionsUI>();
 
 		int actions = 0;
