@@ -47,7 +47,7 @@ namespace game
         /// <summary>
         /// Panel depth of the topmost window.
         /// </summary>
-        public static int depth_counter { get { return _depth_counter; } }
+        public static int depth_counter { get { Setup(); return _depth_counter; } }
 
         public static float scale_factor { get { return 1.0f / root.pixelSizeAdjustment; } }
 
@@ -153,12 +153,10 @@ namespace game
         {
             Setup();
 
-            // A window that allows no second instance is handed back as it is.
-            for (int i = 0; i < Alive().Count; i++) {
-                UIWindowBase w = windows[i];
-                if (w.GetType() == t && !w.MULTUPLE_INSTANCES_ALLOWED)
-                    return w;
-            }
+            // A window that allows no second instance is replaced: the open one closes first.
+            var same = Alive().FindAll(w => w.GetType() == t && !w.MULTUPLE_INSTANCES_ALLOWED);
+            for (int i = 0; i < same.Count; i++)
+                Close(same[i]);
 
             string[] prefabs = GetPrefabs(t);
             var tpl = Resources.Load(prefabs[0]) as GameObject;

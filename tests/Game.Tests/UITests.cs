@@ -48,11 +48,10 @@ public class UITests {
 	[Fact]
 	public void ExclusiveWindow_BackgroundBelowIt_TapClosesOnlyAFloater() {
 		TestGame.Start();
-		MainUI main = UI.Find<MainUI>();
 		int depth_before = UI.depth_counter;
 		Assert.False(UI.exclusive_bg.activeSelf);
 
-		ErrorMessageUI fixed_wnd = UI.ShowError("A", "no close button");
+		ChoiceUI fixed_wnd = UI.ShowChoice("Sure?", "Yes", null, "No");
 		Engine.Frame();
 		ErrorMessageUI floater = UI.ShowError("B", "with close button", null, null, true);
 		Engine.Frame();
@@ -60,32 +59,37 @@ public class UITests {
 		int bg_depth = UI.exclusive_bg.GetComponent<UIPanel>().depth;
 		Assert.True(bg_depth < floater.depth);
 		Assert.True(bg_depth > fixed_wnd.depth);
-		Assert.True(fixed_wnd.depth > main.depth);
+		Assert.True(fixed_wnd.depth > depth_before);
 
 		Assert.True(UICamera.Tap(UI.exclusive_bg));
 		Assert.True(floater.released);
-		Assert.Same(fixed_wnd, UI.Find<ErrorMessageUI>());
+		Assert.Null(UI.Find<ErrorMessageUI>());
 		Assert.Equal(fixed_wnd.depth - 1, UI.exclusive_bg.GetComponent<UIPanel>().depth);
 
 		Assert.True(UICamera.Tap(UI.exclusive_bg));
-		Assert.Same(fixed_wnd, UI.Find<ErrorMessageUI>());
+		Assert.Same(fixed_wnd, UI.Find<ChoiceUI>());
 
 		UI.Close(fixed_wnd);
 		Assert.False(UI.exclusive_bg.activeSelf);
 		Assert.Equal(depth_before, UI.depth_counter);
 	}
 
-	// A window that allows no second instance is handed back by Open; ChoiceUI allows several,
+	// A window that allows no second instance is replaced by the new one; ChoiceUI allows several,
 	// and its action button calls back and closes only its own dialog.
 	[Fact]
-	public void SecondOpen_ReturnsTheOpenWindow_UnlessSeveralAreAllowed() {
+	public void SecondOpen_ReplacesTheOpenWindow_UnlessSeveralAreAllowed() {
 		TestGame.Start();
-		OptionsUI first = UI.Open<OptionsUI>();
+		ErrorMessageUI first = UI.ShowError("A", "first");
 		int depth = UI.depth_counter;
-		Assert.Same(first, UI.Open<OptionsUI>());
+		ErrorMessageUI second = UI.ShowError("B", "second");
+		Assert.NotSame(first, second);
+		Assert.True(first.released);
+		Assert.Same(second, UI.Find<ErrorMessageUI>());
 		Assert.Equal(depth, UI.depth_counter);
 		Engine.Frame();
-		UI.Close<OptionsUI>();
+		Assert.True(first == null);
+		Assert.Equal("second", second.GetChild("txt_description").GetComponent<UILabel>().text);
+		UI.Close(second);
 
 		int actions = 0;
 		ChoiceUI a = UI.ShowChoice("first?", "Yes", go => actions++, "No");
