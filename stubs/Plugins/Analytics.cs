@@ -5,6 +5,7 @@ public class Amplitude
 {
 	static Amplitude s_instance;
 	public static Amplitude Instance => s_instance ??= new Amplitude();
+	internal static void Reset() { s_instance = null; Adjust.tracked.Clear(); TapjoyUnity.Tapjoy.tracked.Clear(); }
 	public bool logging;
 	public string apiKey, userId;
 	public bool inSession;

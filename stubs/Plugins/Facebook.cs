@@ -24,6 +24,7 @@ public static class FB
 	// The test user's friends ({id, first_name}), empty unless a test fills it.
 	public static List<string[]> friends = new List<string[]>();
 	static string Person(string id, string name) => "{\"id\":\"" + id + "\",\"first_name\":\"" + name + "\",\"picture\":{\"data\":{\"url\":\"http://127.0.0.1/avatar/" + id + ".png\"}}}";
+	internal static void Reset() { IsInitialized = IsLoggedIn = false; friends = new List<string[]>(); }
 	public static bool IsInitialized { get; private set; }
 	public static bool IsLoggedIn { get; private set; }
 	public static string AppId => "0";

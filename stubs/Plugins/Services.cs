@@ -6,6 +6,7 @@ public class SA_Singleton<T> where T : class, new()
 {
 	static T s_instance;
 	public static T instance => s_instance ??= new T();
+	internal static void ResetInstance() { s_instance = null; }
 	public static bool HasInstance => s_instance != null;
 }
 
@@ -14,6 +15,7 @@ public class GameServicePlayerTemplate { public string PlayerId, Name; }
 public class UM_GameServiceManager : SA_Singleton<UM_GameServiceManager>
 {
 	public static Action OnPlayerConnected, OnPlayerDisconnected;
+	internal static void Reset() { ResetInstance(); OnPlayerConnected = OnPlayerDisconnected = null; SA_Singleton<UM_NotificationController>.ResetInstance(); SA_Singleton<GoogleCloudMessageService>.ResetInstance(); }
 	public UM_ConnectionState ConnectionSate { get; private set; } = UM_ConnectionState.UNDEFINED;
 	public GameServicePlayerTemplate player { get; private set; }
 	public readonly List<string> unlockedAchievements = new List<string>();

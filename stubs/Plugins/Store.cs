@@ -35,6 +35,7 @@ public class AndroidInAppPurchaseManager
 {
 	static AndroidInAppPurchaseManager s_instance;
 	public static AndroidInAppPurchaseManager instance => s_instance ??= new AndroidInAppPurchaseManager();
+	internal static void Reset() { s_instance = null; paid = false; ActionBillingSetupFinished = ActionProductPurchased = ActionProductConsumed = ActionRetrieveProducsFinished = null; }
 	public static Action<BillingResult> ActionBillingSetupFinished, ActionProductPurchased, ActionProductConsumed, ActionRetrieveProducsFinished;
 	readonly List<string> m_skus = new List<string>();
 	int m_orders;
@@ -79,6 +80,7 @@ public class IOSInAppPurchaseManager
 {
 	static IOSInAppPurchaseManager s_instance;
 	public static IOSInAppPurchaseManager instance => s_instance ??= new IOSInAppPurchaseManager();
+	internal static void Reset() { s_instance = null; paid = false; }
 	readonly List<string> m_ids = new List<string>();
 	int m_orders;
 	public static bool paid;

@@ -15,6 +15,7 @@ namespace com.playGenesis.VkUnityPlugin
 		public const string TestUserId = "1";
 		static VkApi s_instance;
 		public static VkApi VkApiInstance => s_instance ??= new VkApi();
+		internal static void Reset() { s_instance = null; currentToken = null; }
 		public static VKToken currentToken { get; private set; }
 		public bool isUserLoggedIn => currentToken != null;
 		public event Action LoggedIn, LoggedOut;

@@ -66,9 +66,24 @@ namespace UnityEngine
 			foreach (var g in s_roots.ToArray()) if (!g.m_destroyed) g.DestroyNow();
 			s_objects.Clear(); s_roots.Clear(); s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroy.Clear();
 			Resources.ClearCache();
+			ResetStandIns();
 			Time.Reset();
 			Random.InitState(0);
 			PlayerPrefs.Reload();
+		}
+
+		// The outside libraries' stand-ins keep static state (sign-in, store, input focus); a reset starts them afresh.
+		static void ResetStandIns()
+		{
+			UICamera.hoveredObject = UICamera.selectedObject = UICamera.lastHit = null;
+			UICamera.isDragging = false;
+			FB.Reset();
+			com.playGenesis.VkUnityPlugin.VkApi.Reset();
+			AndroidInAppPurchaseManager.Reset();
+			IOSInAppPurchaseManager.Reset();
+			UM_GameServiceManager.Reset();
+			Amplitude.Reset();
+			AstarPath.active = null;
 		}
 
 		static void RunDestroys()

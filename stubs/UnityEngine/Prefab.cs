@@ -1,8 +1,9 @@
 // The engine stand-in's prefab format (instead of Unity's serialized scenes) and the copying that Instantiate does.
 // A prefab is `<name>.prefab` under Resources/: one line per object, `path/of/child: Component Component field=value ...`;
 // the root's line has the path `.`; a field= after a component sets that component's field or property (a path to an object
-// or component of the prefab, a Resources path of another asset, a number, a quoted string, `x,y,z` for vectors, `a,b` for lists);
-// a field= before any component sets the object's own active/tag/layer. Lines starting with # are comments.
+// or component of the prefab, a Resources path of another asset, a number, a quoted string, `x,y,z` for vectors, `a,b` for lists;
+// it goes to the nearest component before it on the line that has that member); active=, tag=, layer=, name= that no such
+// component has set the object's own. Lines starting with # are comments.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -73,7 +74,7 @@ namespace UnityEngine
 					g.transform.SetParentRaw(parent.transform);
 					return byPath[path] = g;
 				}
-				var sets = new List<(object target, string field, string value)>();
+				var sets = new List<(GameObject go, Component[] comps, string field, string value)>();
 				foreach (var raw in File.ReadAllLines(file))
 				{
 					var line = raw.Trim();
@@ -81,18 +82,19 @@ namespace UnityEngine
 					int colon = line.IndexOf(':');
 					var go = Obj(colon < 0 ? line : line.Substring(0, colon));
 					if (colon < 0) continue;
-					object target = go;
+					var comps = new List<Component>();
 					foreach (var tok in Tokens(line.Substring(colon + 1)))
 					{
 						int eq = tok.IndexOf('=');
-						if (eq > 0) { sets.Add((target, tok.Substring(0, eq), tok.Substring(eq + 1))); continue; }
+						if (eq > 0) { sets.Add((go, comps.ToArray(), tok.Substring(0, eq), tok.Substring(eq + 1))); continue; }
 						var type = FindType(tok) ?? throw new InvalidDataException($"{file}: no component type '{tok}'");
-						target = go.GetComponent(type) is Component c && type == c.GetType() ? c : go.AddComponent(type);
+						comps.Add(go.GetComponent(type) is Component c && type == c.GetType() ? c : go.AddComponent(type));
 					}
 				}
-				foreach (var (target, field, value) in sets)
+				foreach (var (g, comps, field, value) in sets)
 				{
-					if (target is GameObject g)
+					var target = comps.Reverse().FirstOrDefault(c => FindMember(c.GetType(), field) != null);
+					if (target == null)
 					{
 						switch (field)
 						{
@@ -100,7 +102,7 @@ namespace UnityEngine
 							case "tag": g.tag = value; break;
 							case "layer": g.layer = int.TryParse(value, out var l) ? l : LayerMask.NameToLayer(value); break;
 							case "name": g.name = value; break;
-							default: throw new InvalidDataException($"{file}: object field '{field}'");
+							default: throw new InvalidDataException($"{file}: no component on '{g.name}' has a member '{field}'");
 						}
 						continue;
 					}
@@ -111,16 +113,22 @@ namespace UnityEngine
 			finally { Engine.LoadingAsset = saved; }
 		}
 
-		static void SetMember(object target, string member, string value, Func<string, GameObject> find, string file)
+		static MemberInfo FindMember(Type type, string member)
 		{
-			for (var t = target.GetType(); t != null; t = t.BaseType)
+			for (var t = type; t != null; t = t.BaseType)
 			{
 				var f = t.GetField(member, Inst | BindingFlags.DeclaredOnly);
-				if (f != null) { f.SetValue(target, Parse(f.FieldType, value, find, file)); return; }
+				if (f != null) return f;
 				var p = t.GetProperty(member, Inst | BindingFlags.DeclaredOnly);
-				if (p != null && p.CanWrite) { p.SetValue(target, Parse(p.PropertyType, value, find, file)); return; }
+				if (p != null && p.CanWrite) return p;
 			}
-			throw new InvalidDataException($"{file}: {target.GetType().Name} has no member '{member}'");
+			return null;
+		}
+		static void SetMember(object target, string member, string value, Func<string, GameObject> find, string file)
+		{
+			var m = FindMember(target.GetType(), member);
+			if (m is FieldInfo f) f.SetValue(target, Parse(f.FieldType, value, find, file));
+			else if (m is PropertyInfo p) p.SetValue(target, Parse(p.PropertyType, value, find, file));
 		}
 
 		static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
