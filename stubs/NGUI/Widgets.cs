@@ -136,6 +136,8 @@ public class UIRoot : MonoBehaviour
 
 public class UISpriteData
 {
+	// The prefab form of an atlas' sprite list: `spriteList=name,name,...`.
+	public static UISpriteData Parse(string name) => new UISpriteData { name = name };
 	public string name = "Sprite";
 	public int x, y, width, height, borderLeft, borderRight, borderTop, borderBottom, paddingLeft, paddingRight, paddingTop, paddingBottom;
 }

@@ -1,7 +1,8 @@
 // The engine stand-in's prefab format (instead of Unity's serialized scenes) and the copying that Instantiate does.
 // A prefab is `<name>.prefab` under Resources/: one line per object, `path/of/child: Component Component field=value ...`;
 // the root's line has the path `.`; a field= after a component sets that component's field or property (a path to an object
-// or component of the prefab, a Resources path of another asset, a number, a quoted string, `x,y,z` for vectors, `a,b` for lists;
+// or component of the prefab, a Resources path of another asset, a number, a quoted string, `x,y,z` for vectors, `a,b` for lists
+// (`;` between vectors), or the text a type's static Parse(string) reads;
 // it goes to the nearest component before it on the line that has that member); active=, tag=, layer=, name= that no such
 // component has set the object's own. Lines starting with # are comments.
 using System;
@@ -164,6 +165,8 @@ namespace UnityEngine
 				}
 				return Resources.Load(v, type == typeof(Object) ? typeof(Object) : type) ?? throw new InvalidDataException($"{file}: no object or resource '{v}'");
 			}
+			var parse = type.GetMethod("Parse", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string) }, null);
+			if (parse != null && parse.ReturnType == type) return parse.Invoke(null, new object[] { v });
 			throw new InvalidDataException($"{file}: can't set a {type.Name} from '{v}'");
 		}
 	}
