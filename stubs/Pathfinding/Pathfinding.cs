@@ -231,7 +231,6 @@ namespace Pathfinding
 		public int GetGraphIndex(NavGraph graph) => Array.IndexOf(graphs, graph);
 	}
 
-	public enum PathState { Created = 0, PathQueue = 1, Processing = 2, ReturnQueue = 3, Returned = 4 }
 	public delegate void OnPathDelegate(Path p);
 
 	public class Path
@@ -419,6 +418,9 @@ namespace Pathfinding
 		}
 	}
 }
+
+// The 3.x API keeps this enum outside the Pathfinding namespace.
+public enum PathState { Created = 0, PathQueue = 1, Processing = 2, ReturnQueue = 3, Returned = 4 }
 
 public class AstarPath : MonoBehaviour
 {

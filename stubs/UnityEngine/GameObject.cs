@@ -148,6 +148,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
+			if (!activeInHierarchy) return;
 			bool found = false;
 			foreach (var c in m_components.ToArray())
 				if (c is MonoBehaviour mb && !mb.m_destroyed) found |= Engine.CallMessage(mb, methodName, value);
