@@ -500,7 +500,7 @@ public class ProtoCraft : ProtoBase, IMetaStruct{
 	/// both field lists.
 	/// </summary>
 	public new Int32 getFieldsCount() {
-		return 12; // 255487056
+		return 13; // 255487056
 	}
 
 
@@ -680,7 +680,7 @@ public class ProtoScript : ProtoBase, IMetaStruct{
 	}
 
 	public new Int32 getFieldsCount() {
-		return 5; // 223672273
+		return 6; // 223672273
 	}
 
 
@@ -699,11 +699,10 @@ public class ProtoScript : ProtoBase, IMetaStruct{
 	// Array script
 		for (Int32 index = 0; other.script != null && index < other.script.Count; index += 1)
 		{
-		    // Each copy is a plain ScriptBase built with copyFrom. The loop does not create an
-		    // instance of the source element's own subclass.
-		    ScriptBase __local0 = new ScriptBase();
+		    // Each copy is an instance of the source element's own subclass, built with its copyFrom.
+		    ScriptBase __local0 = (ScriptBase)System.Activator.CreateInstance(other.script[index].GetType());
 
-		__local0.copyFrom(other.script[index]);
+		((dynamic)__local0).copyFrom((dynamic)other.script[index]);
 		this.script.Add(__local0);
 		}
 
@@ -810,7 +809,7 @@ public class ProtoLockbox : ProtoItem, IMetaStruct{
 	/// count must change too.
 	/// </summary>
 	public new Int32 getFieldsCount() {
-		return 26; // 182208087
+		return 28; // 182208087
 	}
 
 
@@ -969,7 +968,7 @@ public class ProtoCommonLockbox : ProtoLockbox, IMetaStruct{
 	/// One more than ProtoLockbox's count, for the loot array.
 	/// </summary>
 	public new Int32 getFieldsCount() {
-		return 27; // 239614726
+		return 29; // 239614726
 	}
 
 
