@@ -1,4 +1,4 @@
-// The engine stand-in's frame loop (what Unity's player loop does): lifecycle calls, coroutines, Invoke, deferred Destroy, time.
+// The engine stand-in's frame loop (what Unity's player loop does): lifecycle calls, trigger contacts, coroutines, Invoke, deferred Destroy, time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -49,7 +49,11 @@ namespace UnityEngine
 			var list = s_behaviours.ToArray();
 			foreach (var mb in list)
 				if (!mb.m_started && mb.m_awoken && Live(mb)) { mb.m_started = true; var r = Call(mb, "Start"); if (r is IEnumerator e) StartCoroutine(mb, e, null); }
-			foreach (var mb in list) if (mb.m_started && Live(mb)) Call(mb, "FixedUpdate");
+			if (Time.timeScale > 0f)
+			{
+				foreach (var mb in list) if (mb.m_started && Live(mb)) Call(mb, "FixedUpdate");
+				Physics.StepTriggers();
+			}
 			foreach (var mb in list) if (mb.m_started && Live(mb)) Call(mb, "Update");
 			RunInvokes();
 			RunCoroutines(false);
@@ -84,6 +88,7 @@ namespace UnityEngine
 			UM_GameServiceManager.Reset();
 			Amplitude.Reset();
 			AstarPath.active = null;
+			Physics.Reset();
 		}
 
 		static void RunDestroys()

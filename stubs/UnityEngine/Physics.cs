@@ -1,4 +1,4 @@
-// Stand-in for Unity's physics: colliders hold their shape, Raycast tests collider bounds, controllers and bodies move by what the game sets.
+// Stand-in for Unity's physics: colliders hold their shape, Raycast and trigger contacts test collider bounds, controllers and bodies move by what the game sets.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -132,6 +132,36 @@ namespace UnityEngine
 			return r.ToArray();
 		}
 		public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
+
+		// Trigger contacts, as the physics engine reports them: a trigger collider and another collider whose bounds meet,
+		// one of them on a body (Rigidbody or CharacterController), get OnTriggerEnter/OnTriggerExit on both objects.
+		static readonly HashSet<(Collider, Collider)> s_contacts = new HashSet<(Collider, Collider)>();
+		static bool Live(Collider c) => c && c.enabled && c.gameObject.activeInHierarchy;
+		static bool Body(Collider c) => c is CharacterController || c.attachedRigidbody != null;
+		internal static void Reset() => s_contacts.Clear();
+		internal static void StepTriggers()
+		{
+			var all = new List<Collider>();
+			foreach (Collider c in Object.FindObjectsOfType(typeof(Collider))) if (c.enabled) all.Add(c);
+			var now = new HashSet<(Collider, Collider)>();
+			for (int i = 0; i < all.Count; i++)
+				for (int j = i + 1; j < all.Count; j++)
+				{
+					Collider a = all[i], b = all[j];
+					if (a.gameObject == b.gameObject || !(a.isTrigger || b.isTrigger) || !(Body(a) || Body(b)) || a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
+					if (a.bounds.Intersects(b.bounds)) now.Add(a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a));
+				}
+			foreach (var p in now)
+				if (s_contacts.Add(p)) { p.Item1.gameObject.SendMessage("OnTriggerEnter", p.Item2, SendMessageOptions.DontRequireReceiver); if (Live(p.Item1) && Live(p.Item2)) p.Item2.gameObject.SendMessage("OnTriggerEnter", p.Item1, SendMessageOptions.DontRequireReceiver); }
+			foreach (var p in new List<(Collider, Collider)>(s_contacts))
+			{
+				if (now.Contains(p)) continue;
+				s_contacts.Remove(p);
+				if (!Live(p.Item1) || !Live(p.Item2)) continue;
+				p.Item1.gameObject.SendMessage("OnTriggerExit", p.Item2, SendMessageOptions.DontRequireReceiver);
+				p.Item2.gameObject.SendMessage("OnTriggerExit", p.Item1, SendMessageOptions.DontRequireReceiver);
+			}
+		}
 		public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
 	}
 
