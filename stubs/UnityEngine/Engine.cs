@@ -41,6 +41,12 @@ namespace UnityEngine
 		internal static void RegisterBehaviour(MonoBehaviour mb) { if (!mb.gameObject.m_isAsset) s_behaviours.Add(mb); }
 		internal static void ScheduleDestroy(Object obj, float t) => s_destroy.Add((obj, Time.time + t));
 
+		// What the player does outside the game: e.g. SendToAll("OnApplicationPause", true) when the app goes to the background.
+		public static void SendToAll(string message, object arg = null)
+		{
+			foreach (var mb in s_behaviours.ToArray()) if (!mb.m_destroyed && mb.gameObject.activeInHierarchy) CallMessage(mb, message, arg);
+		}
+
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
 		public static void Frame()
@@ -89,6 +95,7 @@ namespace UnityEngine
 			Amplitude.Reset();
 			AstarPath.active = null;
 			Physics.Reset();
+			Application.Reset();
 		}
 
 		static void RunDestroys()
