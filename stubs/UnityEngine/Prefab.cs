@@ -22,22 +22,24 @@ namespace UnityEngine
 
 		internal static Type FindType(string name)
 		{
-			if (s_types == null)
+			for (int pass = 0; pass < 2; pass++)
 			{
-				s_types = new Dictionary<string, Type>();
-				foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+				if (s_types == null || pass == 1)
 				{
-					Type[] ts; try { ts = a.GetTypes(); } catch (ReflectionTypeLoadException e) { ts = e.Types.Where(t => t != null).ToArray(); }
-					foreach (var t in ts)
-						if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
-						{
-							s_types[t.FullName] = t;
-							if (!s_types.ContainsKey(t.Name) || t.Assembly != typeof(Prefab).Assembly) s_types[t.Name] = t;
-						}
+					s_types = new Dictionary<string, Type>();
+					foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+					{
+						Type[] ts; try { ts = a.GetTypes(); } catch (ReflectionTypeLoadException e) { ts = e.Types.Where(t => t != null).ToArray(); }
+						foreach (var t in ts)
+							if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
+							{
+								s_types[t.FullName] = t;
+								if (!s_types.ContainsKey(t.Name) || t.Assembly != typeof(Prefab).Assembly) s_types[t.Name] = t;
+							}
+					}
 				}
+				if (s_types.TryGetValue(name, out var r)) return r;
 			}
-			if (s_types.TryGetValue(name, out var r)) return r;
-			s_types = null;
 			return null;
 		}
 
