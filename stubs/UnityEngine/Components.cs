@@ -6,11 +6,12 @@ namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		Material m_material;
+		Material m_shared;
+		[NonSerialized] Material m_instance;
 		public bool enabled = true;
 		public bool isVisible => enabled && gameObject.activeInHierarchy;
-		public Material material { get => m_material ??= new Material((Shader)null); set => m_material = value; }
-		public Material sharedMaterial { get => material; set => material = value; }
+		public Material material { get => m_instance ??= new Material(m_shared ??= new Material((Shader)null)); set => m_instance = value; }
+		public Material sharedMaterial { get => m_instance ?? (m_shared ??= new Material((Shader)null)); set { m_shared = value; m_instance = null; } }
 		public Material[] materials { get => new[] { material }; set => material = value.Length > 0 ? value[0] : null; }
 		public Material[] sharedMaterials { get => materials; set => materials = value; }
 		public Bounds bounds => new Bounds(transform.position, Vector3.Scale(transform.lossyScale, Vector3.one));

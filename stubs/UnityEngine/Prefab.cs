@@ -200,10 +200,10 @@ namespace UnityEngine
 				for (var t = src.GetType(); t != null && t != typeof(Component); t = t.BaseType)
 					foreach (var f in t.GetFields(Inst))
 					{
-						if (f.IsInitOnly || f.IsLiteral || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+						if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
 						bool engineBase = t == typeof(Behaviour) || t == typeof(MonoBehaviour);
 						if (engineBase) { if (f.Name != "m_enabled") continue; }
-						else if (t.Assembly != typeof(Cloner).Assembly && !(f.IsPublic && !f.IsNotSerialized || f.IsDefined(typeof(SerializeField))) ) continue;
+						else if (t.Assembly != typeof(Cloner).Assembly && !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
 						f.SetValue(kv.Value, Copy(f.GetValue(src), map));
 					}
 			}
