@@ -203,10 +203,20 @@ namespace UnityEngine
 						if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
 						bool engineBase = t == typeof(Behaviour) || t == typeof(MonoBehaviour);
 						if (engineBase) { if (f.Name != "m_enabled") continue; }
-						else if (t.Assembly != typeof(Cloner).Assembly && !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
+						else if (t.Assembly != typeof(Cloner).Assembly && (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !Serialized(f.FieldType))) continue;
 						f.SetValue(kv.Value, Copy(f.GetValue(src), map));
 					}
 			}
+		}
+
+		// The field types Unity keeps in a prefab (others start afresh in a copy, from the field's initializer).
+		static bool Serialized(Type t)
+		{
+			if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
+			if (t.IsArray) return t.GetArrayRank() == 1 && Serialized(t.GetElementType());
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serialized(t.GetGenericArguments()[0]);
+			if (t.Namespace == "UnityEngine" && t.IsValueType) return true;
+			return !t.IsGenericType && !t.IsAbstract && !t.IsInterface && t.IsDefined(typeof(SerializableAttribute), false);
 		}
 
 		static object Copy(object v, Dictionary<Object, Object> map)
@@ -224,7 +234,15 @@ namespace UnityEngine
 					var nl = (IList)Activator.CreateInstance(v.GetType());
 					foreach (var i in l) nl.Add(Copy(i, map));
 					return nl;
-				default: return v;
+				default:
+					var type = v.GetType();
+					if (type.IsPrimitive || type.IsEnum || !type.IsDefined(typeof(SerializableAttribute), false) || type.Namespace == "UnityEngine") return v;
+					object copy;
+					try { copy = Activator.CreateInstance(type, true); } catch (MissingMethodException) { copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type); }
+					for (var t = type; t != null && t != typeof(object); t = t.BaseType)
+						foreach (var f in t.GetFields(Inst))
+							if (!f.IsLiteral && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField))) && Serialized(f.FieldType)) f.SetValue(copy, Copy(f.GetValue(v), map));
+					return copy;
 			}
 		}
 	}
