@@ -143,25 +143,31 @@ namespace UnityEngine
 	public class RuntimeAnimatorController : Object { }
 	public class Avatar : Object { }
 
+	public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+	// No clips play here: a trigger is taken at the animator's next update and enters the state of that name, which
+	// lasts stateLength seconds before the default state (hash 0) comes back; Play enters a state the same way.
 	public class Animator : Behaviour
 	{
 		readonly Dictionary<int, object> m_params = new Dictionary<int, object>();
 		readonly Dictionary<int, float> m_layerWeights = new Dictionary<int, float>();
 		readonly Dictionary<int, int> m_state = new Dictionary<int, int>();
-		public float speed = 1f;
+		readonly List<int> m_triggers = new List<int>();
+		float m_time;
+		public float speed = 1f, stateLength = 1f;
 		public bool logWarnings = true, applyRootMotion, fireEvents = true;
 		public RuntimeAnimatorController runtimeAnimatorController;
 		public Avatar avatar;
 		public AnimatorCullingMode cullingMode;
+		public AnimatorUpdateMode updateMode;
 		public int layerCount => 1;
 		public static int StringToHash(string name) { unchecked { int h = 17; foreach (var c in name) h = h * 31 + c; return h; } }
 		T Get<T>(int id) => m_params.TryGetValue(id, out var v) && v is T t ? t : default;
-		public void SetTrigger(string name) => m_params[StringToHash(name)] = true;
-		public void SetTrigger(int id) => m_params[id] = true;
-		public void ResetTrigger(string name) => m_params[StringToHash(name)] = false;
-		public void ResetTrigger(int id) => m_params[id] = false;
-		public void SetBool(string name, bool v) => m_params[StringToHash(name)] = v;
-		public void SetBool(int id, bool v) => m_params[id] = v;
+		public void SetTrigger(string name) => SetTrigger(StringToHash(name));
+		public void SetTrigger(int id) { m_params[id] = true; if (!m_triggers.Contains(id)) m_triggers.Add(id); }
+		public void ResetTrigger(string name) => ResetTrigger(StringToHash(name));
+		public void ResetTrigger(int id) { m_params[id] = false; m_triggers.Remove(id); }
+		public void SetBool(string name, bool v) => SetBool(StringToHash(name), v);
+		public void SetBool(int id, bool v) { m_params[id] = v; if (!v) m_triggers.Remove(id); }
 		public bool GetBool(string name) => Get<bool>(StringToHash(name));
 		public bool GetBool(int id) => Get<bool>(id);
 		public void SetFloat(string name, float v) => m_params[StringToHash(name)] = v;
@@ -179,15 +185,21 @@ namespace UnityEngine
 		public float GetLayerWeight(int layer) => m_layerWeights.TryGetValue(layer, out var w) ? w : (layer == 0 ? 1f : 0f);
 		public int GetLayerIndex(string name) => -1;
 		public string GetLayerName(int layer) => "Base Layer";
-		public void Play(string state, int layer = -1, float normalizedTime = float.NegativeInfinity) => m_state[Math.Max(layer, 0)] = StringToHash(state);
-		public void Play(int hash, int layer = -1, float normalizedTime = float.NegativeInfinity) => m_state[Math.Max(layer, 0)] = hash;
-		public void CrossFade(string state, float t, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(state, layer);
-		public void CrossFade(int hash, float t, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(hash, layer);
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { m_hash = m_state.TryGetValue(layer, out var h) ? h : 0 };
+		public void Play(string state, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(StringToHash(state), layer, normalizedTime);
+		public void Play(int hash, int layer = -1, float normalizedTime = float.NegativeInfinity) { m_state[Math.Max(layer, 0)] = hash; m_time = float.IsInfinity(normalizedTime) ? 0f : normalizedTime * stateLength; }
+		public void CrossFade(string state, float t, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(state, layer, normalizedTime);
+		public void CrossFade(int hash, float t, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(hash, layer, normalizedTime);
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { m_hash = m_state.TryGetValue(layer, out var h) ? h : 0, m_time = stateLength > 0f ? m_time / stateLength : 1f };
 		public AnimatorStateInfo GetNextAnimatorStateInfo(int layer) => default;
 		public bool IsInTransition(int layer) => false;
-		public void Update(float deltaTime) { }
-		public void Rebind() { m_params.Clear(); m_state.Clear(); }
+		public void Update(float deltaTime)
+		{
+			m_time += deltaTime * speed;
+			if (m_triggers.Count > 0) { int id = m_triggers[0]; m_triggers.RemoveAt(0); m_params[id] = false; Play(id, 0, 0f); }
+			else if (m_state.TryGetValue(0, out var s) && s != 0 && m_time >= stateLength) Play(0, 0, 0f);
+		}
+		internal void Tick() { if (enabled && gameObject.activeInHierarchy) Update(updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime); }
+		public void Rebind() { m_params.Clear(); m_state.Clear(); m_triggers.Clear(); m_time = 0f; }
 	}
 	public enum AnimatorCullingMode { AlwaysAnimate, BasedOnRenderers, CullUpdateTransforms = 1, CullCompletely }
 

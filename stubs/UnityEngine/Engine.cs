@@ -63,6 +63,7 @@ namespace UnityEngine
 			foreach (var mb in list) if (mb.m_started && Live(mb)) Call(mb, "Update");
 			RunInvokes();
 			RunCoroutines(false);
+			foreach (Animator a in Object.FindObjectsOfType(typeof(Animator))) a.Tick();
 			foreach (var mb in list) if (mb.m_started && Live(mb)) Call(mb, "LateUpdate");
 			RunCoroutines(true);
 			RunDestroys();
