@@ -18,11 +18,11 @@ public class UICamera : MonoBehaviour
 	void OnDisable() => list.Remove(this);
 
 	static bool Hittable(GameObject go) => go != null && go.activeInHierarchy && !(go.GetComponent<Collider>() is Collider c && !c.enabled);
-	static void Send(GameObject go, string msg, object arg)
+	static void Send(GameObject go, string msg, object arg, GameObject hovered = null)
 	{
-		currentTouch = new MouseOrTouch { current = go, pressed = go, clickCount = 1 };
+		currentTouch = new MouseOrTouch { current = hovered ?? go, pressed = go, clickCount = 1 };
 		currentTouchID = -1;
-		hoveredObject = lastHit = go;
+		hoveredObject = lastHit = hovered ?? go;
 		try { go.SendMessage(msg, arg, SendMessageOptions.DontRequireReceiver); }
 		finally { currentTouch = null; }
 	}
@@ -53,10 +53,10 @@ public class UICamera : MonoBehaviour
 		var dragged = currentTouchDragged ?? go;
 		currentTouchDragged = null;
 		Send(dragged, "OnDrag", delta);
-		hoveredObject = surface;
-		if (surface != null && Hittable(surface)) Send(surface, "OnDrop", dragged);
-		Send(dragged, "OnDragEnd", surface);
+		bool drop = surface != null && Hittable(surface);
+		Send(dragged, "OnDragEnd", surface, surface);
 		isDragging = false;
+		if (drop) Send(surface, "OnDrop", dragged);
 		if (go) Send(go, "OnPress", false);
 		return true;
 	}
