@@ -79,6 +79,13 @@ namespace game {
 			return child;
 		}
 
+		public static Transform GetChild(this Transform t, string path) {
+			Transform child = t.Find(path);
+			if (child == null)
+				Log.Error("No child '" + path + "' in " + t.name);
+			return child;
+		}
+
 		/// <summary>
 		/// The first descendant with that name, searched depth first.
 		/// </summary>

@@ -3,6 +3,9 @@ using game;
 
 namespace game {
 	public class ScriptTarget: EntityRoot, IReleasable, IReusable {
+		public static class EnumType {
+			public const EnumTargetType NONE = EnumTargetType.NONE;
+		}
 		public AI ai {get; private set;}
 		/// <summary>
 		/// A target counts as dead once its AI brain is empty.

@@ -1,0 +1,13 @@
+namespace game {
+	/// <summary>
+	/// The arrow on the ground that points the player towards an objective.
+	/// </summary>
+	public static class PointerVFX {
+		public static VFX Make() {
+			VFX vfx = VFX.Create(Assets.R("effects/pointer"));
+			vfx.CheckIso();
+			vfx.Init();
+			return vfx;
+		}
+	}
+}
