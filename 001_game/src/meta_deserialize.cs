@@ -293,12 +293,11 @@ namespace game
         }
         
         /// <summary>
-        /// 31 is the total across the hierarchy: the base's fields plus the six written here. That
-        /// implies 25 from ProtoItem. ProtoEquipment reports 30, which is 25 plus 5.
+        /// 33 is the total across the hierarchy: ProtoItem's 27 fields plus the six written here.
         /// </summary>
         public int getFieldsCount()
         {
-            return 31;
+            return 33;
         }
         
         /// <summary>
@@ -566,11 +565,11 @@ namespace game
         }
         
         /// <summary>
-        /// 30 covers the base's fields plus the five here. ProtoWeapon builds on this total.
+        /// 32 covers the base's fields plus the five here. ProtoWeapon builds on this total.
         /// </summary>
         public int getFieldsCount()
         {
-            return 30;
+            return 32;
         }
         
         /// <summary>
@@ -593,16 +592,16 @@ namespace game
                 other.equip_script != null && iter_0 < other.equip_script.Count;
                 iter_0++)
             {
-                var iter_0_val0 = new ScriptBase();
-                iter_0_val0.copyFrom(other.equip_script[iter_0]);
+                var iter_0_val0 = (ScriptBase)System.Activator.CreateInstance(other.equip_script[iter_0].GetType());
+                ((dynamic)iter_0_val0).copyFrom((dynamic)other.equip_script[iter_0]);
                 equip_script.Add(iter_0_val0);
             }
             for(var iter_0 = 0;
                 other.unequip_script != null && iter_0 < other.unequip_script.Count;
                 iter_0++)
             {
-                var iter_0_val0 = new ScriptBase();
-                iter_0_val0.copyFrom(other.unequip_script[iter_0]);
+                var iter_0_val0 = (ScriptBase)System.Activator.CreateInstance(other.unequip_script[iter_0].GetType());
+                ((dynamic)iter_0_val0).copyFrom((dynamic)other.unequip_script[iter_0]);
                 unequip_script.Add(iter_0_val0);
             }
             force_as_body_part = other.force_as_body_part;
@@ -872,11 +871,11 @@ namespace game
         }
         
         /// <summary>
-        /// 41 is the 30 from ProtoEquipment plus the eleven weapon fields written above.
+        /// 43 is the 32 from ProtoEquipment plus the eleven weapon fields written above.
         /// </summary>
         public int getFieldsCount()
         {
-            return 41;
+            return 43;
         }
         
         /// <summary>
@@ -912,8 +911,8 @@ namespace game
                 other.attack_script != null && iter_0 < other.attack_script.Count;
                 iter_0++)
             {
-                var iter_0_val0 = new ScriptBase();
-                iter_0_val0.copyFrom(other.attack_script[iter_0]);
+                var iter_0_val0 = (ScriptBase)System.Activator.CreateInstance(other.attack_script[iter_0].GetType());
+                ((dynamic)iter_0_val0).copyFrom((dynamic)other.attack_script[iter_0]);
                 attack_script.Add(iter_0_val0);
             }
             attack_element = other.attack_element;
