@@ -249,7 +249,8 @@ namespace game
 
 	public enum EnumLanguage
 	{
-		RU = 0,
+		EN = 0,
+		RU = 1,
 		ru = RU,
 	}
 

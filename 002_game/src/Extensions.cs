@@ -178,9 +178,14 @@ namespace game {
 		/// </summary>
 		public static Vector3 GetCharacterCenter(this GameObject go) {
 			var cc = go.GetComponent<CharacterController>();
-			if (cc == null)
-				return go.transform.position;
-			return go.transform.TransformPoint(cc.center);
+			return cc != null ? cc.GetCenter() : go.transform.position;
+		}
+
+		/// <summary>
+		/// The middle of the controller's capsule in the world.
+		/// </summary>
+		public static Vector3 GetCenter(this CharacterController cc) {
+			return cc.transform.TransformPoint(cc.center);
 		}
 
 		public static int GetLayerIdx(this Animator anim, string name) {

@@ -112,6 +112,12 @@ namespace game {
 			return r;
 		}
 
+		public static ConfRange Add(this ConfRange r, float v) {
+			r.min += v;
+			r.max += v;
+			return r;
+		}
+
 		/// <summary>
 		/// True with the given chance, 0 to 1.
 		/// </summary>

@@ -13,7 +13,7 @@ namespace game {
 	/// which L points at T.
 	/// </summary>
 	public static class L {
-		static EnumLanguage current = (EnumLanguage)0;
+		static EnumLanguage current = EnumLanguage.EN;
 		static bool switched;
 		static Dictionary<string, string> dict;
 
