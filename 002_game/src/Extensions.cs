@@ -79,6 +79,14 @@ namespace game {
 			return child;
 		}
 
+		public static GameObject GetChild(this GameObject go, int index) {
+			return go.transform.GetChild(index).gameObject;
+		}
+
+		public static UILabel SelectChildLabel(this Transform root, EnumFTextStyle style) {
+			return FText.SelectChildLabel(root, style);
+		}
+
 		public static Transform GetChild(this Transform t, string path) {
 			Transform child = t.Find(path);
 			if (child == null)
@@ -155,7 +163,7 @@ namespace game {
 		/// Where a point offset by (x, y, z) in the transform's local space lies in the world,
 		/// without moving anything.
 		/// </summary>
-		public static Vector3 TestLocalTranslate(this Transform t, float x, float y, float z) {
+		public static Vector3 TestLocalTranslate(this Transform t, float x, float y, float z = 0f) {
 			return t.TransformPoint(new Vector3(x, y, z));
 		}
 
@@ -212,6 +220,13 @@ namespace game {
 
 		public static Vector3 X(this Vector3 v, float x) {
 			return new Vector3(x, v.y, v.z);
+		}
+
+		/// <summary>
+		/// True when b lies wholly inside a.
+		/// </summary>
+		public static bool Contains(this Bounds a, Bounds b) {
+			return a.Contains(b.min) && a.Contains(b.max);
 		}
 
 		public static Vector4 ToVector4(this Quaternion q) {

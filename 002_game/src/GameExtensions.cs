@@ -27,8 +27,8 @@ namespace game {
 			return LimitId.Make((uint)limit, arg);
 		}
 
-		public static LimitId AsId(this uint limit, uint arg) {
-			return LimitId.Make(limit, arg);
+		public static LimitId AsId(this uint arg, EnumLimit limit) {
+			return LimitId.Make((uint)limit, arg);
 		}
 
 		public static bool isOK(MetaIoError err) {
@@ -190,6 +190,10 @@ namespace game {
 		/// </summary>
 		public static float GetMultiplier(this ConfBillingItem item) {
 			return 1f + item.profit_percent / 100f;
+		}
+
+		public static float Megabytes(this uint bytes) {
+			return bytes / (1024f * 1024f);
 		}
 
 		public static uint GetTotalSize(this List<ConfDlcItem> dlcs) {

@@ -110,7 +110,6 @@ namespace game {
 					if (IsLanguage(d.lang, l))
 						Add(res, d);
 				}
-				return true;
 			});
 
 			string path = G.conf.GetDictPath(l.ToString());
