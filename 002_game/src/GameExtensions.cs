@@ -149,7 +149,7 @@ namespace game {
 
 		// Item lists (DataItem.list).
 		public static bool IsInEquipment(this uint list) {
-			return list == (uint)EnumItemList.Equipment;
+			return list == (uint)Equipment.LIST;
 		}
 
 		public static bool IsInAbilities(this uint list) {
