@@ -12,7 +12,7 @@ namespace game
 
             GameObject pusher = null;
             // With a NONE pusher, pusher stays null, which modes 1 and 2 dereference.
-            if(conf.pusher.type != ScriptTarget.EnumType.NONE)
+            if(conf.pusher.type != EnumTargetType.NONE)
             {
                 pusher = TargetUtils.Resolve(conf.pusher, agent as GameObject);
                 if(pusher == null)

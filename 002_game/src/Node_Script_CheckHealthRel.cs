@@ -15,7 +15,7 @@ namespace game
         {
             GameObject unit = null;
             // A subject of type NONE fails outright instead of defaulting to the agent.
-            if(conf.subject.type != ScriptTarget.EnumType.NONE)
+            if(conf.subject.type != EnumTargetType.NONE)
             {
                 unit_info = "not NONE";
                 unit = TargetUtils.Resolve(conf.subject, agent as GameObject);
