@@ -362,7 +362,7 @@ namespace game
         public override BHS execute(Object agent)
         {
             Character character = agent.AsComponent<Character>();
-            if (character.equipment.GetWeaponCategory() == WeaponCategory.None)
+            if (character.equipment.GetWeaponCategory() == EnumEquipmentCategory.NONE)
                 return BHS.FAILURE;
 
             Abilities abs = character.abilities;
