@@ -6,7 +6,7 @@ namespace game
 	/// <summary>
 	/// Swaps SUCCESS and FAILURE of its child; RUNNING and any other status pass through.
 	/// </summary>
-	public class InvertNode : BehaviorTreeDecoratorNode
+	public class InvertNode : BehaviorTreeInternalNode
 	{
 		
 		
@@ -14,11 +14,13 @@ namespace game
 		{
 		}
 		
+		public override void init(UnityEngine.Object agent) {}
+		
         public override BHS execute(UnityEngine.Object agent)
         {
-            // Calls execute directly, bypassing run, so the child's own status tracking is not
-            // updated here.
-            BHS ret = children[0].execute(agent);
+            // The child goes through run, so its status is kept; deinit stops it like any
+            // internal node's children.
+            BHS ret = children[0].run(agent);
             if (ret == BHS.FAILURE)
                 return BHS.SUCCESS;
             else
