@@ -167,12 +167,12 @@ namespace game
         }
         
         /// <summary>
-        /// 8 is the header length: the 4 fields declared here plus the ones written by
+        /// 9 is the header length: the 4 fields declared here plus the ones written by
         /// base.writeFields. It must change together with writeFields.
         /// </summary>
         public int getFieldsCount()
         {
-            return 8;
+            return 9;
         }
         
         /// <summary>
@@ -186,8 +186,8 @@ namespace game
             prefab = other.prefab;
             for(int i=0;other.script!=null&&i<other.script.Count;++i)
             {
-                var val = new ScriptBase();
-                val.copyFrom(other.script[i]);
+                var val = (ScriptBase)System.Activator.CreateInstance(other.script[i].GetType());
+                ((dynamic)val).copyFrom((dynamic)other.script[i]);
                 script.Add(val);
             }
             for(int i=0;other.loot_gen!=null&&i<other.loot_gen.Count;++i)

@@ -291,11 +291,11 @@ namespace game
 		}
 			
 		/// <summary>
-		/// Returns the same count as ProtoBase even though map_id is added on top of it.
+		/// ProtoBase's 5 fields plus map_id.
 		/// </summary>
 		public new int getFieldsCount()
 		{
-			return 5;
+			return 6;
 		}
 		
 		public void copyFrom(ProtoBaseLocation other)
@@ -423,7 +423,7 @@ namespace game
 		{
 			// Counts the base location fields plus banner_sprite, stars_required, cost and
 			// in_development.
-			return 9;
+			return 10;
 		}
 		
 		public void copyFrom(ProtoGate other)
@@ -684,7 +684,7 @@ namespace game
 		{
 			// Counts the base location fields plus the nine added here, from prefab through
 			// bg_override.
-			return 14;
+			return 15;
 		}
 		
 		public void copyFrom(ProtoLocation other)
@@ -704,10 +704,9 @@ namespace game
 			}
 			for(int i2 = 0;(other.script_inline != null && i2 < other.script_inline.Count); ++i2)
 			{
-				// Each script is rebuilt as a plain ScriptBase and filled by its copyFrom, which
-				// is not the same as the generic read path.
-				ScriptBase copyFromTmp0 = new ScriptBase();
-				copyFromTmp0.copyFrom(other.script_inline[i2]);
+				// Each script is rebuilt as its own subtype and filled by that subtype's copyFrom.
+				ScriptBase copyFromTmp0 = (ScriptBase)System.Activator.CreateInstance(other.script_inline[i2].GetType());
+				((dynamic)copyFromTmp0).copyFrom((dynamic)other.script_inline[i2]);
 				this.script_inline.Add(copyFromTmp0);
 			}
 			this.ground_type = other.ground_type;

@@ -153,7 +153,7 @@ public class ConfUnitAbility : ProtoBase, IMetaStruct
 	{
 		// Field count of the outer array, including the base-class fields; it must change whenever
 		// a field is added here or in the base class.
-		return 5;
+		return 6;
 	}
 
 	public void copyFrom(ConfUnitAbility other)
@@ -164,8 +164,8 @@ public class ConfUnitAbility : ProtoBase, IMetaStruct
 		// objects.
 		for (int i = 0; (other.script != null) && (i < other.script.Count); i++)
 		{
-			ScriptBase item = new ScriptBase();
-			item.copyFrom(other.script[i]);
+			ScriptBase item = (ScriptBase)System.Activator.CreateInstance(other.script[i].GetType());
+			((dynamic)item).copyFrom((dynamic)other.script[i]);
 			script.Add(item);
 		}
 	}
