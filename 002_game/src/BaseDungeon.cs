@@ -39,6 +39,11 @@ namespace game
 			return GetBaseProto().name;
 		}
 
+		public ConfAtlasItem GetBannerSprite()
+		{
+			return GetBaseProto().banner_sprite;
+		}
+
 		public string GetMapId()
 		{
 			return GetBaseProto().map_id;

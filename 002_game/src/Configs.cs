@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 
 namespace game {
-public delegate bool ConfigCb(ConfEntry c);
+public delegate void ConfigCb(ConfEntry c);
 
 /// <summary>
 /// status is ST_UNRESOLVED until the conf is deserialized, ST_RESOLVED once it is cached, and

@@ -133,13 +133,13 @@ namespace game
 		}
 
 		/// <summary>
-		/// The gem set the weapon class uses; ALL when the weapon names none.
+		/// The gem set the weapon class uses; ALL when the weapon names none, NONE with no weapon.
 		/// </summary>
 		public EnumEquipmentCategory GetWeaponCategory()
 		{
 			ProtoWeapon w = GetWeapon();
 			if (w == null)
-				return EnumEquipmentCategory.ALL;
+				return EnumEquipmentCategory.NONE;
 			if (w.categories.Contains(EnumEquipmentCategory.MELEE_WEAPON) || w.categories.Contains(EnumEquipmentCategory.MELEE))
 				return EnumEquipmentCategory.MELEE_WEAPON;
 			if (w.categories.Contains(EnumEquipmentCategory.RANGED_WEAPON) || w.categories.Contains(EnumEquipmentCategory.RANGED))

@@ -82,7 +82,7 @@ namespace game
 			return proto.gem_sockets[items_count-1].gems;
 		}
 
-		public static InventoryItem Make(uint proto_id_, uint amount_)
+		public static InventoryItem Make(uint proto_id_, uint amount_ = 1)
 		{
 			InventoryItem this_ = new InventoryItem();
 			this_.proto_id = proto_id_;

@@ -6,19 +6,24 @@ namespace game
 	public struct ItemSocket
 	{
 		public uint proto_id;
-		public uint level;
+		public int level;
 		public float value;
 
 		public ItemSocket(uint proto_id_, uint level_, float value_ = 0f)
 		{
 			proto_id = proto_id_;
-			level = level_;
+			level = (int)level_;
 			value = value_;
 		}
 
 		public ProtoAffix affix
 		{
 			get { return proto_id == 0 ? null : G.conf.Find<ProtoAffix>(proto_id); }
+		}
+
+		public ProtoGem gem
+		{
+			get { return proto_id == 0 ? null : G.conf.Find<ProtoGem>(proto_id); }
 		}
 
 		/// <summary>
@@ -33,7 +38,7 @@ namespace game
 			if (a == null || proto == null)
 				return mod;
 			mod.type = a.modifier;
-			mod.value = AffixValueCalculator.TweakAffixValueForLevel(value, a, proto, (int)level, for_level);
+			mod.value = AffixValueCalculator.TweakAffixValueForLevel(value, a, proto, level, for_level);
 			return mod;
 		}
 

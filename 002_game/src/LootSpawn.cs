@@ -32,7 +32,7 @@ namespace game
         /// <summary>
         /// Loads the item's assets synchronously before creating it. CreateItem skips this.
         /// </summary>
-        public static InventoryItem Spawn(uint proto_id, uint amount, uint loot_level, uint level = 0)
+        public static InventoryItem Spawn(uint proto_id, uint amount, uint loot_level = 0, uint level = 0)
         {
             Assets.LoadSyncForResource(proto_id);
             var item = CreateItem(proto_id, amount, loot_level, level);

@@ -161,7 +161,7 @@ namespace game {
 			else if (conf_base as ProtoUnit != null) {
 				ProtoUnit proto = conf_base as ProtoUnit;
 				
-				GameObject prefab = proto.prefab;
+				string prefab = proto.prefab;
 				Unit unit = Entity.Reuse<Unit>(prefab);
 				unit.Init(proto);
 				

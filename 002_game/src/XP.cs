@@ -14,7 +14,7 @@ namespace game
 		public delegate void OnLevelCb(uint level);
 		public OnLevelCb OnLevel;
 
-		public int level { get; private set; }
+		public uint level { get; private set; }
 		public double current { get; private set; }
 		// gains are multiplied by tweak, then bonus is added
 		public ModVar bonus = new ModVar(0f);
@@ -36,7 +36,7 @@ namespace game
 
 		public void Init(uint level_, double xp)
 		{
-			level = (int)Math.Max(1u, level_);
+			level = Math.Max(1u, level_);
 			current = Math.Max(0.0, xp);
 		}
 
@@ -54,8 +54,8 @@ namespace game
 		// xp the current level needs to reach the next, 0 at the top
 		public double GetNextLevelDelta()
 		{
-			ConfLevel c = FindLevelConfig((uint)level);
-			return c != null && FindLevelConfig((uint)level + 1) != null ? c.xp_delta : 0.0;
+			ConfLevel c = FindLevelConfig(level);
+			return c != null && FindLevelConfig(level + 1) != null ? c.xp_delta : 0.0;
 		}
 
 		public float GetNextLevelProgress()
@@ -88,7 +88,7 @@ namespace game
 
 		public void AddLevels(int n)
 		{
-			for (int i = 0; i < n && FindLevelConfig((uint)level + 1) != null; ++i)
+			for (int i = 0; i < n && FindLevelConfig(level + 1) != null; ++i)
 			{
 				current = 0;
 				SetLevel(level + 1);
@@ -98,14 +98,14 @@ namespace game
 		public void ForceLevel(uint level_)
 		{
 			current = 0;
-			SetLevel((int)Math.Max(1u, level_));
+			SetLevel(Math.Max(1u, level_));
 		}
 
-		void SetLevel(int level_)
+		void SetLevel(uint level_)
 		{
 			level = level_;
 			if (OnLevel != null)
-				OnLevel((uint)level);
+				OnLevel(level);
 		}
 
 		/// <summary>

@@ -329,7 +329,7 @@ namespace game {
 		/// A non-negative ability_idx is a position in `all`. Otherwise the lookup is by the
 		/// ability's id.
 		/// </summary>
-		public bool Use(ActionTarget at, bool primary_hint, ActiveAbility.OnFinishCb on_finish = null) {
+		public bool Use(ActionTarget at, bool primary_hint = false, ActiveAbility.OnFinishCb on_finish = null) {
 			Ability ab;
 			if (at.ability_idx >= 0) {
 				ab = At(at.ability_idx);
