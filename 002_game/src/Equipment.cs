@@ -367,6 +367,8 @@ namespace game
 		{
 			Inventory inv = GetInventory();
 			InventoryItem item = inv.GetSlot(i);
+			if (item.proto is ProtoBooster)
+				return DrinkBooster(inv, i, item);
 			if (!item.CanBeEquipped() || FindSlot(item.proto.equipment_slot) == null || !CheckWeaponCompat(item, true))
 				return false;
 			if (!inv.ConsumeItem(i, item))
@@ -381,6 +383,18 @@ namespace game
 					Loot.DropFromInventory(transform, left);
 			}
 			Fire(EquipmentEventType.EQUIP_FROM_INV, item);
+			return true;
+		}
+
+		// a booster is not worn: one of the stack is used up and starts its timer ("Drink")
+		bool DrinkBooster(Inventory inv, int i, InventoryItem item)
+		{
+			var boosters = GetComponent<Boosters>();
+			InventoryItem one = item.GetEmpty();
+			one.old_amount = 1;
+			if (boosters == null || !inv.ConsumeItem(i, one))
+				return false;
+			boosters.Apply(one);
 			return true;
 		}
 
