@@ -27,6 +27,9 @@ namespace game
 		public delegate void OnChangeCb(EquipmentEvent e);
 		public OnChangeCb OnChange;
 
+		// equipped items are saved as list 1 (InitialData, FriendInfo, DebugUI.EquipSet)
+		public static readonly EnumItemList LIST = (EnumItemList)1;
+
 		public List<EquipmentSlot> slots = new List<EquipmentSlot>();
 		public ProtoWeapon default_weapon { get; private set; }
 		public bool auto_load_assets = true;
@@ -497,7 +500,7 @@ namespace game
 			for (int i = 0; i < slots.Count; ++i)
 			{
 				if (!slots[i].is_fake && !slots[i].Empty() && slots[i].item.old_amount > 0)
-					items.Add(slots[i].item.Save(EnumItemList.Equipment, i + 1));
+					items.Add(slots[i].item.Save(LIST, i + 1));
 			}
 		}
 
@@ -510,7 +513,7 @@ namespace game
 			}
 			for (int i = 0; i < items.Count; ++i)
 			{
-				if (items[i].list != (uint)EnumItemList.Equipment || items[i].proto_id == 0 || items[i].amount == 0)
+				if (items[i].list != (uint)LIST || items[i].proto_id == 0 || items[i].amount == 0)
 					continue;
 				Equip(InventoryItem.Load(items[i]));
 			}

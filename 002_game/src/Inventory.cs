@@ -40,6 +40,9 @@ namespace game
 			}
 		}
 
+		// the bag and the stock are saved as list 0 (InitialData, OwnedItemsAddStock)
+		public static readonly EnumItemList LIST = (EnumItemList)0;
+
 		public delegate void OnChangeCb(InventoryEvent e);
 		public OnChangeCb OnChange;
 
@@ -463,8 +466,9 @@ namespace game
 		/// Writes committed amounts only: slot i under order i + 1, stock under order 0; the
 		/// slot count goes to infos under the list's id.
 		/// </summary>
-		public void Save(List<DataItem> items, List<DataInventoryInfo> infos, EnumItemList list = EnumItemList.Inventory)
+		public void Save(List<DataItem> items, List<DataInventoryInfo> infos, EnumItemList? list_ = null)
 		{
+			EnumItemList list = list_ ?? LIST;
 			for (int i = 0; i < slots.Count; ++i)
 			{
 				if (slots[i].proto_id != 0 && slots[i].old_amount > 0)
@@ -485,8 +489,9 @@ namespace game
 			}
 		}
 
-		public void Load(List<DataItem> items, List<DataInventoryInfo> infos, EnumItemList list = EnumItemList.Inventory)
+		public void Load(List<DataItem> items, List<DataInventoryInfo> infos, EnumItemList? list_ = null)
 		{
+			EnumItemList list = list_ ?? LIST;
 			if (infos != null)
 			{
 				for (int i = 0; i < infos.Count; ++i)
