@@ -182,11 +182,13 @@ namespace game
 					m.ttl_sec -= Time.deltaTime;
 					if (m.ttl_sec <= 0)
 					{
-						// The handler runs before the stat is undone, so while it runs the stat
-						// still includes the modifier.
+						// The stat is undone first, so the handler's refresh sees it gone.
+						RemoveAt(i);
 						if (onExpired != null)
 							onExpired(m.conf);
-						RemoveAt(i);
+						// the handler may have rebuilt the list
+						if (i > active.Count)
+							i = active.Count;
 					}
 					else
 						active[i] = m;
