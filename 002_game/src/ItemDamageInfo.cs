@@ -24,7 +24,7 @@ namespace game
 		
 		public bool inject_force;
 		
-		public HitInfo(EnumHit type, ConfRange dmg_range, GameObject inflictor, bool force_knock_down = false, string prefab_hit = null, ConfAttackSoundFX sfx = null, bool show_status=true, bool damage_is_muted = false, List<ScriptBase> inject_script = null, bool force_crit_hit = false, bool inject_force = false)
+		public HitInfo(EnumHit type, ConfRange dmg_range, GameObject inflictor = null, bool force_knock_down = false, string prefab_hit = null, ConfAttackSoundFX sfx = null, bool show_status=true, bool damage_is_muted = false, List<ScriptBase> inject_script = null, bool force_crit_hit = false, bool inject_force = false)
 		{
 			this.type = type;
 			this.dmg_range = dmg_range;

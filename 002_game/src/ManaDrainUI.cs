@@ -290,7 +290,7 @@ public class ManaDrainUI: UIWindow<ManaDrainUI>
 		craft_prod.RemoveJob(job);
 
 		uint new_jewel_mana = pj.ManaToAdd();
-		var add_mana = InventoryItem.Make(EnumItemList.resource_mana, new_jewel_mana);
+		var add_mana = InventoryItem.Make((uint)EnumStock.resource_mana, new_jewel_mana);
 		Loot.DropCollectFromUI(UI.GetGroundPosition(v), add_mana, G.self.player.inventory);
 
 		ManaLimit.AddXp (pj.Mana);
