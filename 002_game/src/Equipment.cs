@@ -27,6 +27,9 @@ namespace game
 		public delegate void OnChangeCb(EquipmentEvent e);
 		public OnChangeCb OnChange;
 
+		// equipped items are saved as list 1 (InitialData, FriendInfo, DebugUI.EquipSet)
+		public static readonly EnumItemList LIST = (EnumItemList)1;
+
 		public List<EquipmentSlot> slots = new List<EquipmentSlot>();
 		public ProtoWeapon default_weapon { get; private set; }
 		public bool auto_load_assets = true;
@@ -133,13 +136,13 @@ namespace game
 		}
 
 		/// <summary>
-		/// The gem set the weapon class uses; ALL when the weapon names none.
+		/// The gem set the weapon class uses; ALL when the weapon names none, NONE with no weapon.
 		/// </summary>
 		public EnumEquipmentCategory GetWeaponCategory()
 		{
 			ProtoWeapon w = GetWeapon();
 			if (w == null)
-				return EnumEquipmentCategory.ALL;
+				return EnumEquipmentCategory.NONE;
 			if (w.categories.Contains(EnumEquipmentCategory.MELEE_WEAPON) || w.categories.Contains(EnumEquipmentCategory.MELEE))
 				return EnumEquipmentCategory.MELEE_WEAPON;
 			if (w.categories.Contains(EnumEquipmentCategory.RANGED_WEAPON) || w.categories.Contains(EnumEquipmentCategory.RANGED))
@@ -367,6 +370,8 @@ namespace game
 		{
 			Inventory inv = GetInventory();
 			InventoryItem item = inv.GetSlot(i);
+			if (item.proto is ProtoBooster)
+				return DrinkBooster(inv, i, item);
 			if (!item.CanBeEquipped() || FindSlot(item.proto.equipment_slot) == null || !CheckWeaponCompat(item, true))
 				return false;
 			if (!inv.ConsumeItem(i, item))
@@ -381,6 +386,18 @@ namespace game
 					Loot.DropFromInventory(transform, left);
 			}
 			Fire(EquipmentEventType.EQUIP_FROM_INV, item);
+			return true;
+		}
+
+		// a booster is not worn: one of the stack is used up and starts its timer ("Drink")
+		bool DrinkBooster(Inventory inv, int i, InventoryItem item)
+		{
+			var boosters = GetComponent<Boosters>();
+			InventoryItem one = item.GetEmpty();
+			one.old_amount = 1;
+			if (boosters == null || !inv.ConsumeItem(i, one))
+				return false;
+			boosters.Apply(one);
 			return true;
 		}
 
@@ -483,7 +500,7 @@ namespace game
 			for (int i = 0; i < slots.Count; ++i)
 			{
 				if (!slots[i].is_fake && !slots[i].Empty() && slots[i].item.old_amount > 0)
-					items.Add(slots[i].item.Save(EnumItemList.Equipment, i + 1));
+					items.Add(slots[i].item.Save(LIST, i + 1));
 			}
 		}
 
@@ -496,7 +513,7 @@ namespace game
 			}
 			for (int i = 0; i < items.Count; ++i)
 			{
-				if (items[i].list != (uint)EnumItemList.Equipment || items[i].proto_id == 0 || items[i].amount == 0)
+				if (items[i].list != (uint)LIST || items[i].proto_id == 0 || items[i].amount == 0)
 					continue;
 				Equip(InventoryItem.Load(items[i]));
 			}
