@@ -124,14 +124,22 @@ namespace Game.Tests
 			Assert.True(RunUntil(() => login == SocNetResult.SUCCESS));
 			Assert.Equal(EnumSocialNetwork.FB, G.self.all_soc_nets.GetMainNetwork());
 
-			// A social network's friend is mapped to the game's player holding his id.
-			List<FriendInfo> mapped = null;
-			var soc = new List<SocNetFriend> { new SocNetFriend { id = "fb778", name = "Ann", picture = string.Empty } };
-			G.self.StartCoroutine(FriendsAPI.MapFriendsToPlayers(soc, list => mapped = list));
-			Assert.True(RunUntil(() => mapped != null));
-			Assert.Single(mapped);
-			Assert.Equal(778u, mapped[0].player_id);
-			Assert.Equal("Ann", mapped[0].soc_name);
+			// The social network's friends are mapped to the game's players holding their ids.
+			FB.friends.Add(new[] { "fb778", "Ann" });
+			try
+			{
+				List<FriendInfo> found = null;
+				G.self.StartCoroutine(FriendsAPI.RequestFriends((list, errors) => found = list));
+				Assert.True(RunUntil(() => found != null));
+				var friend = found.Find(f => f.player_id == 778);
+				Assert.NotNull(friend);
+				Assert.Equal("fb778", friend.soc_id);
+				Assert.Equal("Ann", friend.soc_name);
+			}
+			finally
+			{
+				FB.friends.Clear();
+			}
 			G.self.socnet.FbLogout();
 		}
 
@@ -250,19 +258,28 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Save_WrittenChangedLoadedBackEqual()
+		public void Save_AsyncWrittenChangedLoadedBackEqual()
 		{
 			TestGame.Start();
 			var saved = InitialData.MakeDefault();
 			saved.world.player.name = "saved";
 			saved.world.player.level = 7;
-			Assert.Equal(StateError.OK, StateHelper.SaveToFile(saved, "net_test.sav", "key"));
+			bool written = false;
+			StateError result = StateError.IO_ERR;
+			StateHelper.SaveToFileAsync(saved, "net_test.sav", "key", e => { result = e; written = true; });
+			Assert.True(RunUntil(() => written));
+			Assert.Equal(StateError.OK, result);
 
 			saved.world.player.level = 8;
 			var loaded = new DataGame();
 			Assert.Equal(StateError.OK, StateHelper.LoadFromFile(ref loaded, "net_test.sav", "key"));
 			Assert.Equal("saved", loaded.world.player.name);
 			Assert.Equal(7u, loaded.world.player.level);
+
+			// Another key does not read it; a missing file is told apart from a bad one.
+			var other = new DataGame();
+			Assert.NotEqual(StateError.OK, StateHelper.LoadFromFile(ref other, "net_test.sav", "other"));
+			Assert.Equal(StateError.NO_FILE, StateHelper.LoadFromFile(ref other, "none.sav", "key"));
 		}
 	}
 }
