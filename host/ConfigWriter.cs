@@ -50,7 +50,8 @@ static class ConfigWriter {
 			type = game_asm.GetType("game." + cls.GetString(), true);
 		}
 		object obj = Activator.CreateInstance(type);
-		if (type.IsValueType && obj is IMetaStruct) { ((IMetaStruct)obj).reset(); }
+		// As a read does: reset() gives every field, nested structs too, its empty value.
+		if (obj is IMetaStruct) { ((IMetaStruct)obj).reset(); }
 		foreach (var p in e.EnumerateObject()) {
 			if (p.Name == "class") { continue; }
 			var f = type.GetField(p.Name, BindingFlags.Public | BindingFlags.Instance);
