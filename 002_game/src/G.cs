@@ -111,7 +111,6 @@ public class G : MonoBehaviour {
 	}
 
 	IEnumerator Boot() {
-		MetaHelper.Translate = L.T;
 		conf = new ExtensibleConfigs();
 		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
 		conf.LoadAll();
@@ -195,6 +194,11 @@ public class G : MonoBehaviour {
 			d.Load(w.collections.ts_dungeons[i]);
 			dungeons.Add(d);
 		}
+		var loot = conf.Get<ConfLootGenerator>("@config/loot_generator");
+		unit_loot_generator.Init(loot.unit_loot);
+		boss_loot_generator.Init(loot.boss_loot);
+		chest_loot_generator.Init(loot.chest_loot);
+		chest_coop_loot_generator.Init(loot.chest_with_friend_loot);
 		WorldNavigator.AutoOpenSpots();
 		SpecialOffers.AutoRegisterAll();
 	}
