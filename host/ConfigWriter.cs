@@ -12,7 +12,8 @@ static class ConfigWriter {
 	/// <summary>
 	/// The source is a JSON array of records: "class" names the record class, "strid" its key, the
 	/// other members set its fields. A string given for a number field is a config key and is
-	/// written as that config's id. Each record goes into the bundle as an inline entry
+	/// written as that config's id. The id is Configs.ID(strid) unless the record gives one: the
+	/// code names some configs by id alone. Each record goes into the bundle as an inline entry
 	/// [-1, id, CRC28(strid), class id, record], the array Configs.Load reads.
 	/// </summary>
 	public static int Write(string src_path, string dst_path) {
@@ -23,7 +24,7 @@ static class ConfigWriter {
 			Check(w.BeginArray(entries.GetArrayLength()));
 			foreach (var e in entries.EnumerateArray()) {
 				var conf = (ConfBase)Make(e, typeof(ConfBase));
-				conf.id = Configs.ID(conf.strid);
+				if (conf.id == 0) { conf.id = Configs.ID(conf.strid); }
 				Check(w.BeginArray(5));
 				Check(w.WriteI32(-1));
 				Check(w.WriteU32(conf.id));

@@ -9,6 +9,15 @@ static class Program {
 		if (args.Length > 0 && args[0] == "--write-configs") {
 			return ConfigWriter.Write(args.Length > 1 ? args[1] : "host/configs.json", args.Length > 2 ? args[2] : "Resources/Build/configs/packed_bundle.en");
 		}
+		// The game server and chat stand-ins on 127.0.0.1, unless they run beside (--no-servers).
+		server.RpcServer rpc = null;
+		server.ChatServer chat = null;
+		if (Array.IndexOf(args, "--no-servers") < 0) {
+			rpc = new server.RpcServer(Settings.RPC_PORT);
+			rpc.Start();
+			chat = new server.ChatServer(Settings.CHAT_PORT);
+			chat.Start();
+		}
 		var go = new GameObject("G");
 		go.AddComponent<G>();
 		// The boot runs over a few frames: configs, save, services, then the town and the HUD.
@@ -41,6 +50,8 @@ static class Program {
 			}
 		}
 		G.self.SendMessage("OnApplicationQuit");
+		if (rpc != null) { rpc.Dispose(); }
+		if (chat != null) { chat.Dispose(); }
 		return 0;
 	}
 

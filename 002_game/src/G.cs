@@ -130,11 +130,15 @@ public class G : MonoBehaviour {
 		Combat.Init(wcamera);
 
 		data = new DataGame();
-		if (StateHelper.LoadFromFile(ref data, SAVE_FILE, SAVE_SEKRET) != StateError.OK) {
+		if (StateHelper.LoadFromFile(ref data, SAVE_FILE, SAVE_SEKRET) == StateError.OK) {
+			PLAYER_ID = data.world.player.id;
+		} else {
+			// A new player: the id is made here, as no server registers players.
+			PLAYER_ID = (uint)(DateTime.UtcNow.Ticks & 0x7fffffff) | 1u;
 			data = InitialData.MakeDefault();
 			Migration.user_is_new = true;
 		}
-		PLAYER_ID = data.world.player.id;
+		RPC_TICKET = PLAYER_ID.ToString();
 		Migration.Migrate(data.world);
 
 		LoadWorld(data);
