@@ -139,10 +139,12 @@ public class G : MonoBehaviour {
 			Migration.user_is_new = true;
 		}
 		RPC_TICKET = PLAYER_ID.ToString();
+		// The migration reads the persistent flags and asks the social services.
+		pmemory.Load(data.world.env_vars);
+		StartServices();
 		Migration.Migrate(data.world);
 
 		LoadWorld(data);
-		StartServices();
 		loaded = true;
 
 		UI.Open<LoadingUI>();
@@ -165,7 +167,6 @@ public class G : MonoBehaviour {
 		player.OwnedItemsSave();
 		player.gameObject.SetActive(false);
 
-		pmemory.Load(w.env_vars);
 		user_settings.Load(w.settings);
 		ApplySoundSettings();
 		Limits.Init(conf.Get<ConfLimits>("@config/limits"), (uint)time_stamp);
