@@ -164,8 +164,10 @@ public class G : MonoBehaviour {
 		player.inventory.Load(w.collections.items, w.collections.inventories);
 		player.abilities.Load(w.collections.items);
 		player.boosters.Load(w.collections.boosters);
+		player.chest.Load(w.collections.items, w.collections.inventories, EnumItemList.Storage);
 		player.OwnedItemsSave();
 		player.gameObject.SetActive(false);
+		GoldLog.Load(g.gold_log);
 
 		user_settings.Load(w.settings);
 		ApplySoundSettings();
@@ -236,6 +238,7 @@ public class G : MonoBehaviour {
 
 	void Update() {
 		if (!loaded) { return; }
+		Limits.SetTime((uint)time_stamp);
 		Combat.Update();
 		Projectile.UpdateAll();
 		ScriptTarget.UpdateAll();
@@ -334,8 +337,16 @@ public class G : MonoBehaviour {
 		StartCoroutine(GoToLocation(loc_id, level));
 	}
 
-	public IEnumerator TryReturnToTown(bool with_loot) {
-		if (curr_loc != null) { curr_loc.LogLeave(with_loot ? "victory" : "leave"); }
+	/// <summary>
+	/// From a level the player is asked first (ReturnToTownUI lists the loot left behind).
+	/// </summary>
+	public IEnumerator TryReturnToTown(bool without_asking) {
+		if (curr_loc == null || IsInTown()) { yield break; }
+		if (!without_asking) {
+			UI.Open<ReturnToTownUI>();
+			yield break;
+		}
+		curr_loc.LogLeave("return");
 		yield return StartCoroutine(GoToLocation(TOWN_ID));
 	}
 
@@ -347,6 +358,16 @@ public class G : MonoBehaviour {
 		if (UI.Find<LoadingUI>() == null) { UI.Open<LoadingUI>(); }
 		UI.Close<MainUI>();
 		if (curr_loc != null) {
+			// A won level counts for its dungeon and keeps its loot; one left otherwise loses it.
+			bool won = !IsInTown() && level_stats.won_with_hp > 0;
+			if (won && WorldNavigator.CurrentDungeon() != null) { WorldNavigator.CurrentDungeon().CompleteLevel(); }
+			if (IsInTown() || won) {
+				player.CommitAndSaveItems();
+			} else {
+				player.OwnedItemsRollback();
+			}
+			Loot.DestroyAll();
+			Projectile.DestroyAll();
 			curr_loc.Leave();
 			for (int i = units.Count; i-- > 0;) {
 				if (units[i] != player) { Entity.Release<Unit>(units[i]); }
@@ -358,7 +379,6 @@ public class G : MonoBehaviour {
 		}
 		battle_mode = false;
 		level_stats.Reset();
-		if (!restart) { CommitOwnedItemsInTown(); }
 
 		var proto = conf.Get<ProtoLocation>(loc_id);
 		yield return StartCoroutine(Assets.Load(this, OnLoadStatus, proto.prefab_deps));
@@ -399,6 +419,7 @@ public class G : MonoBehaviour {
 		w.player.last_session_stamp = GAStats.last_session_stamp;
 		w.player.total_sessions = GAStats.total_sessions;
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
+		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);
 		DailyRewards.Save(w.collections.items);
 		LockboxRewards.Save(w.collections.items);
@@ -418,6 +439,7 @@ public class G : MonoBehaviour {
 			var td = dungeons[i] as TreasureSearchDungeon;
 			if (td != null) { w.collections.ts_dungeons.Add(td.Save()); }
 		}
+		data.gold_log = GoldLog.Save();
 		data.client_version = Settings.VERSION;
 		StateHelper.SaveToFile(data, SAVE_FILE, SAVE_SEKRET);
 	}
