@@ -1,4 +1,4 @@
-// The engine stand-in's frame loop (what Unity's player loop does): lifecycle calls, coroutines, Invoke, deferred Destroy, time.
+// The engine stand-in's frame loop (what Unity's player loop does): lifecycle calls, trigger contacts, coroutines, Invoke, deferred Destroy, time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,6 +41,12 @@ namespace UnityEngine
 		internal static void RegisterBehaviour(MonoBehaviour mb) { if (!mb.gameObject.m_isAsset) s_behaviours.Add(mb); }
 		internal static void ScheduleDestroy(Object obj, float t) => s_destroy.Add((obj, Time.time + t));
 
+		// What the player does outside the game: e.g. SendToAll("OnApplicationPause", true) when the app goes to the background.
+		public static void SendToAll(string message, object arg = null)
+		{
+			foreach (var mb in s_behaviours.ToArray()) if (!mb.m_destroyed && mb.gameObject.activeInHierarchy) CallMessage(mb, message, arg);
+		}
+
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
 		public static void Frame()
@@ -49,10 +55,15 @@ namespace UnityEngine
 			var list = s_behaviours.ToArray();
 			foreach (var mb in list)
 				if (!mb.m_started && mb.m_awoken && Live(mb)) { mb.m_started = true; var r = Call(mb, "Start"); if (r is IEnumerator e) StartCoroutine(mb, e, null); }
-			foreach (var mb in list) if (mb.m_started && Live(mb)) Call(mb, "FixedUpdate");
+			if (Time.timeScale > 0f)
+			{
+				foreach (var mb in list) if (mb.m_started && Live(mb)) Call(mb, "FixedUpdate");
+				Physics.StepTriggers();
+			}
 			foreach (var mb in list) if (mb.m_started && Live(mb)) Call(mb, "Update");
 			RunInvokes();
 			RunCoroutines(false);
+			foreach (Animator a in Object.FindObjectsOfType(typeof(Animator))) a.Tick();
 			foreach (var mb in list) if (mb.m_started && Live(mb)) Call(mb, "LateUpdate");
 			RunCoroutines(true);
 			RunDestroys();
@@ -66,9 +77,26 @@ namespace UnityEngine
 			foreach (var g in s_roots.ToArray()) if (!g.m_destroyed) g.DestroyNow();
 			s_objects.Clear(); s_roots.Clear(); s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroy.Clear();
 			Resources.ClearCache();
+			ResetStandIns();
 			Time.Reset();
 			Random.InitState(0);
 			PlayerPrefs.Reload();
+		}
+
+		// The outside libraries' stand-ins keep static state (sign-in, store, input focus); a reset starts them afresh.
+		static void ResetStandIns()
+		{
+			UICamera.hoveredObject = UICamera.selectedObject = UICamera.lastHit = null;
+			UICamera.isDragging = false;
+			FB.Reset();
+			com.playGenesis.VkUnityPlugin.VkApi.Reset();
+			AndroidInAppPurchaseManager.Reset();
+			IOSInAppPurchaseManager.Reset();
+			UM_GameServiceManager.Reset();
+			Amplitude.Reset();
+			AstarPath.active = null;
+			Physics.Reset();
+			Application.Reset();
 		}
 
 		static void RunDestroys()
