@@ -98,9 +98,10 @@ namespace game
 
         static void OnExclusiveBgClick(GameObject go)
         {
-            for (int i = windows.Count - 1; i >= 0; i--) {
-                if (windows[i].floater) {
-                    Close(windows[i]);
+            var list = Alive();
+            for (int i = list.Count - 1; i >= 0; i--) {
+                if (list[i].floater) {
+                    Close(list[i]);
                     return;
                 }
             }
@@ -175,6 +176,12 @@ namespace game
             wnd.prefabs = prefabs;
             wnd.prefab = prefabs[0];
 
+            if (wnd.instance_group != UIInstanceGroup.NONE) {
+                var same_group = Alive().FindAll(w => w.instance_group == wnd.instance_group);
+                for (int i = 0; i < same_group.Count; i++)
+                    Close(same_group[i]);
+            }
+
             _depth_counter += DEPTH_STEP;
             wnd.depth = _depth_counter;
             var panel = go.GetComponent<UIPanel>();
@@ -182,11 +189,6 @@ namespace game
                 panel = go.AddComponent<UIPanel>();
             panel.depth = _depth_counter;
 
-            if (wnd.instance_group != UIInstanceGroup.NONE) {
-                var same_group = windows.FindAll(w => w.instance_group == wnd.instance_group);
-                for (int i = 0; i < same_group.Count; i++)
-                    Close(same_group[i]);
-            }
             windows.Add(wnd);
 
             if (init != null)
