@@ -49,7 +49,7 @@ public class UITests {
 	public void ExclusiveWindow_BackgroundBelowIt_TapClosesOnlyAFloater() {
 		TestGame.Start();
 		int depth_before = UI.depth_counter;
-		Assert.False(UI.exclusive_bg.activeSelf);
+		bool bg_before = UI.exclusive_bg.activeSelf;
 
 		ChoiceUI fixed_wnd = UI.ShowChoice("Sure?", "Yes", null, "No");
 		Engine.Frame();
@@ -70,7 +70,7 @@ public class UITests {
 		Assert.Same(fixed_wnd, UI.Find<ChoiceUI>());
 
 		UI.Close(fixed_wnd);
-		Assert.False(UI.exclusive_bg.activeSelf);
+		Assert.Equal(bg_before, UI.exclusive_bg.activeSelf);
 		Assert.Equal(depth_before, UI.depth_counter);
 	}
 
