@@ -27,6 +27,33 @@ public class UITests {
 		Assert.Same(main, UI.Find<MainUI>());
 	}
 
+	// The HUD's bag button opens the inventory; a tap on the equipped item opens its info window
+	// for that item; the bag button again closes the inventory and the info with it.
+	[Fact]
+	public void BagButton_OpensInventory_TapOnItemShowsItsInfo() {
+		TestGame.Start();
+		MainUI main = UI.Find<MainUI>();
+		Assert.True(UICamera.Tap(main.btn_bag));
+		Engine.Frame();
+		EquipmentUI inventory = UI.Find<EquipmentUI>();
+		Assert.NotNull(inventory);
+
+		GameObject slot = inventory.ev.eslots[0];
+		InventoryItem item = slot.GetComponent<InventoryItemRef>().item;
+		Assert.True(UICamera.Tap(slot));
+		Engine.Frame();
+		ItemInfoUI info = UI.FindItemInfo();
+		Assert.IsType<RegularItemInfoUI>(info);
+		Assert.Same(slot, info.source);
+		Assert.True(info.item.IsEqual(item));
+		Assert.Contains(info.GetChildRecursive("floating_text").GetComponentsInChildren<UILabel>(), l => l.text == item.GetName());
+
+		Assert.True(UICamera.Tap(main.btn_bag));
+		Engine.Frame();
+		Assert.Null(UI.Find<EquipmentUI>());
+		Assert.Null(UI.FindItemInfo());
+	}
+
 	[Fact]
 	public void ErrorWindow_ShowsText_OkCallsBackAndCloses() {
 		TestGame.Start();
