@@ -102,7 +102,7 @@ namespace game {
 			if (node != null) {
 				return node;
 			}
-			if (confs.Count > 1) {
+			if (confs.Count != 1) { // an empty list (a proto with no script) is an empty sequence, which succeeds
 				var seq = new SequentialNode();
 				for(int i = 0; i < confs.Count; ++i) {
 					seq.addChild(Make(confs[i]));
