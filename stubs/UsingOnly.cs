@@ -10,3 +10,4 @@ namespace SimplePath { static class UsingOnly { } }
 namespace Magnet { static class UsingOnly { } }
 namespace Network { static class UsingOnly { } }
 namespace IO { static class UsingOnly { } }
+namespace SocNet { static class UsingOnly { } }
