@@ -384,7 +384,7 @@ public static class Combat
         var is_on_screen = IsOnScreen(noff);
         bool test_on_screen = (flags & (int)Flags.ScreenCheck) != 0;
 
-        Vector2 oppos;
+        Vector2 oppos = Vector2.zero;
         CombatUnit conflicting_unit = null;
         // A spot is retried while it is off screen (only checked when the attacker itself is off
         // screen), while it overlaps another attacker's claimed spot, or while it is not walkable.

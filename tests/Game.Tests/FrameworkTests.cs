@@ -8,8 +8,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// The game's framework layer: the config loader's compressed and binary-patched entries, and
-	// the overlap tests combat hits on.
+	// The game's framework layer: entity pools, translation, the config loader's compressed and
+	// binary-patched entries, and the overlap tests combat hits on.
 	public class FrameworkTests
 	{
 		const int BASE_ID = 101, PATCHED_ID = 102, PACKED_ID = 103;
@@ -83,6 +83,73 @@ namespace Game.Tests
 			var res = new byte[n];
 			Array.Copy(dst, res, n);
 			return res;
+		}
+
+		[Fact]
+		public void ReleasedEntityAndComponentsComeBackPurgedFromTheirPools()
+		{
+			Engine.Reset();
+			Script.RegisterAll();
+			// As ScriptTarget.Create and UpdateAll do: the target's AI runs a script until released.
+			var st = Entity.Reuse<ScriptTarget>(string.Empty);
+			AI ai = st.ai;
+			ai.Add(Script.MakeSequence(new List<ScriptBase> { new Script_RUNNING() }));
+			Assert.False(st.is_dead);
+			Entity.Release(st);
+			Assert.False(st.gameObject.activeSelf);
+			Assert.False(ai.enabled);
+
+			var again = Entity.Reuse<ScriptTarget>(string.Empty);
+			Assert.Same(st, again);
+			Assert.Same(ai, again.ai);
+			Assert.True(again.gameObject.activeSelf);
+			Assert.True(ai.enabled);
+			Assert.True(again.is_dead);
+			// While it is out, the next one is new.
+			Assert.NotSame(again, Entity.Reuse<ScriptTarget>(string.Empty));
+
+			// Components: each ReuseComponent without a released one adds another (as the three
+			// ability sets of a unit need); a released one is handed out again, purged.
+			var go = new GameObject("unit");
+			var mem = Entity.ReuseComponent<Memory>(go);
+			mem.Init();
+			mem.Set(new VarName("hp"), new DynVal(5));
+			Assert.NotSame(mem, Entity.ReuseComponent<Memory>(go));
+			EntityComponent.Release(mem);
+			Assert.Same(mem, Entity.ReuseComponent<Memory>(go));
+			Assert.Equal(0, (int)mem.GetOr(new VarName("hp"), DynVal.zero));
+			Assert.Equal(2, go.GetComponents<Memory>().Length);
+		}
+
+		[Fact]
+		public void TextTranslatesThroughTheLanguagesDictionary()
+		{
+			Engine.Reset();
+			G.conf = new ExtensibleConfigs();
+			G.conf.LoadBundle();
+			// A dictionary as the config overlay downloads it beside the bundle.
+			var ru = Dict("Отмена");
+			ru.msgs.Add(new ConfI18NMsg { msg = "Level {0}", translation = "Уровень {0}" });
+			string path = G.conf.GetDictPath(EnumLanguage.RU.ToString());
+			FS.CreateDirectory(Path.GetDirectoryName(path));
+			Assert.True(FS.FilePutContents(path, Write(ru)));
+			try
+			{
+				L.LoadDictionaryExtension();
+				L.SwitchLanguage(EnumLanguage.RU);
+				Assert.Equal("Отмена", L.T("Cancel"));
+				Assert.Equal("Уровень 5", L.T("Level {0}", 5));
+				Assert.Equal("Not in it", L.T("Not in it"));
+				// The records' localisable strings go through the same dictionary.
+				Assert.Equal("Отмена", new ConfLocalizableString { _text = "Cancel" }.text);
+				L.SwitchLanguage(EnumLanguage.EN);
+				Assert.Equal("Cancel", L.T("Cancel"));
+			}
+			finally
+			{
+				FS.DeleteFile(path);
+				L.SwitchLanguage(EnumLanguage.EN);
+			}
 		}
 
 		[Fact]
