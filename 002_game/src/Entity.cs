@@ -35,19 +35,29 @@ namespace game {
 		}
 
 		public static GameObject ReuseGameObject(string prefab, Transform parent = null) {
+			GameObject go = Reuse(prefab, prefab ?? string.Empty);
+			if (parent != null)
+				go.transform.parent = parent;
+			return go;
+		}
+
+		/// <summary>
+		/// A pooled object from the pool named key, or a new one from the prefab.
+		/// </summary>
+		static GameObject Reuse(string prefab, string key) {
 			GameObject go = null;
 			Stack<GameObject> pool;
-			if (pools.TryGetValue(prefab ?? string.Empty, out pool)) {
+			if (pools.TryGetValue(key, out pool)) {
 				// Objects destroyed while pooled (with a parent, or by a scene reset) are skipped.
 				while (pool.Count > 0 && go == null)
 					go = pool.Pop();
 			}
-			if (go == null)
+			if (go == null) {
 				go = NewGameObject(prefab);
-			else
+				prefab_of[go] = key;
+			} else {
 				go.SetActive(true);
-			if (parent != null)
-				go.transform.parent = parent;
+			}
 			return go;
 		}
 
@@ -82,7 +92,10 @@ namespace game {
 		/// A pooled object of that prefab (or a new one) with its T component purged.
 		/// </summary>
 		public static T Reuse<T>(string prefab) where T : Component {
-			T entity = EnsureComponent<T>(ReuseGameObject(prefab));
+			// Entities made from no prefab are pooled by their type, so a released one only comes
+			// back as the same kind of entity.
+			string key = string.IsNullOrEmpty(prefab) ? "<" + typeof(T).FullName + ">" : prefab;
+			T entity = EnsureComponent<T>(Reuse(prefab, key));
 			var reusable = entity as IReusable;
 			if (reusable != null)
 				reusable.Purge();
