@@ -224,7 +224,7 @@ public class ManaDrainUI: UIWindow<ManaDrainUI>
 
 		// Recipes are reloaded on every layout refresh, so FindRecipe always sees the current
 		// list.
-		recipes_protos = CraftRecipes.GetAll(EnumItemList.craft_dismantle, (IConditionEvaluator)null);
+		recipes_protos = CraftRecipes.GetAll(EnumItemList.craft_dismantle, (Character)null);
 		inv_view.RefreshInventory (null, OnInventoryItemDoubleClick);
 
 		GetChild ("btn_upgrade").SetActive (false);
@@ -290,7 +290,7 @@ public class ManaDrainUI: UIWindow<ManaDrainUI>
 		craft_prod.RemoveJob(job);
 
 		uint new_jewel_mana = pj.ManaToAdd();
-		var add_mana = InventoryItem.Make(EnumItemList.resource_mana, new_jewel_mana);
+		var add_mana = InventoryItem.Make((uint)EnumStock.resource_mana, new_jewel_mana);
 		Loot.DropCollectFromUI(UI.GetGroundPosition(v), add_mana, G.self.player.inventory);
 
 		ManaLimit.AddXp (pj.Mana);
@@ -553,6 +553,14 @@ public class ManaDrainUI: UIWindow<ManaDrainUI>
 public class ManaUpgradeUI: UIWindowBase
 {
 	public static readonly string[] PREFABS = new string[]{"potions_levelup_window"};
+
+	void Start()
+	{
+		UI.MarkAsFloater(this);
+		UI.MarkExclusive(this);
+		MakeButton("close_btn", CloseSelf);
+		MakeButton("upgrade_btn", OnUpgrade);
+	}
 	
 	void OnUpgrade (GameObject go)
 	{

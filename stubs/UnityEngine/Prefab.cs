@@ -1,8 +1,10 @@
 // The engine stand-in's prefab format (instead of Unity's serialized scenes) and the copying that Instantiate does.
 // A prefab is `<name>.prefab` under Resources/: one line per object, `path/of/child: Component Component field=value ...`;
 // the root's line has the path `.`; a field= after a component sets that component's field or property (a path to an object
-// or component of the prefab, a Resources path of another asset, a number, a quoted string, `x,y,z` for vectors, `a,b` for lists);
-// a field= before any component sets the object's own active/tag/layer. Lines starting with # are comments.
+// or component of the prefab, a Resources path of another asset, a number, a quoted string, `x,y,z` for vectors, `a,b` for lists
+// (`;` between vectors), or the text a type's static Parse(string) reads;
+// it goes to the nearest component before it on the line that has that member); active=, tag=, layer=, name= that no such
+// component has set the object's own. Lines starting with # are comments.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,22 +22,24 @@ namespace UnityEngine
 
 		internal static Type FindType(string name)
 		{
-			if (s_types == null)
+			for (int pass = 0; pass < 2; pass++)
 			{
-				s_types = new Dictionary<string, Type>();
-				foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+				if (s_types == null || pass == 1)
 				{
-					Type[] ts; try { ts = a.GetTypes(); } catch (ReflectionTypeLoadException e) { ts = e.Types.Where(t => t != null).ToArray(); }
-					foreach (var t in ts)
-						if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
-						{
-							s_types[t.FullName] = t;
-							if (!s_types.ContainsKey(t.Name) || t.Assembly != typeof(Prefab).Assembly) s_types[t.Name] = t;
-						}
+					s_types = new Dictionary<string, Type>();
+					foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+					{
+						Type[] ts; try { ts = a.GetTypes(); } catch (ReflectionTypeLoadException e) { ts = e.Types.Where(t => t != null).ToArray(); }
+						foreach (var t in ts)
+							if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
+							{
+								s_types[t.FullName] = t;
+								if (!s_types.ContainsKey(t.Name) || t.Assembly != typeof(Prefab).Assembly) s_types[t.Name] = t;
+							}
+					}
 				}
+				if (s_types.TryGetValue(name, out var r)) return r;
 			}
-			if (s_types.TryGetValue(name, out var r)) return r;
-			s_types = null;
 			return null;
 		}
 
@@ -73,7 +77,7 @@ namespace UnityEngine
 					g.transform.SetParentRaw(parent.transform);
 					return byPath[path] = g;
 				}
-				var sets = new List<(object target, string field, string value)>();
+				var sets = new List<(GameObject go, Component[] comps, string field, string value)>();
 				foreach (var raw in File.ReadAllLines(file))
 				{
 					var line = raw.Trim();
@@ -81,18 +85,19 @@ namespace UnityEngine
 					int colon = line.IndexOf(':');
 					var go = Obj(colon < 0 ? line : line.Substring(0, colon));
 					if (colon < 0) continue;
-					object target = go;
+					var comps = new List<Component>();
 					foreach (var tok in Tokens(line.Substring(colon + 1)))
 					{
 						int eq = tok.IndexOf('=');
-						if (eq > 0) { sets.Add((target, tok.Substring(0, eq), tok.Substring(eq + 1))); continue; }
+						if (eq > 0) { sets.Add((go, comps.ToArray(), tok.Substring(0, eq), tok.Substring(eq + 1))); continue; }
 						var type = FindType(tok) ?? throw new InvalidDataException($"{file}: no component type '{tok}'");
-						target = go.GetComponent(type) is Component c && type == c.GetType() ? c : go.AddComponent(type);
+						comps.Add(go.GetComponent(type) is Component c && type == c.GetType() ? c : go.AddComponent(type));
 					}
 				}
-				foreach (var (target, field, value) in sets)
+				foreach (var (g, comps, field, value) in sets)
 				{
-					if (target is GameObject g)
+					var target = comps.Reverse().FirstOrDefault(c => FindMember(c.GetType(), field) != null);
+					if (target == null)
 					{
 						switch (field)
 						{
@@ -100,7 +105,7 @@ namespace UnityEngine
 							case "tag": g.tag = value; break;
 							case "layer": g.layer = int.TryParse(value, out var l) ? l : LayerMask.NameToLayer(value); break;
 							case "name": g.name = value; break;
-							default: throw new InvalidDataException($"{file}: object field '{field}'");
+							default: throw new InvalidDataException($"{file}: no component on '{g.name}' has a member '{field}'");
 						}
 						continue;
 					}
@@ -111,16 +116,22 @@ namespace UnityEngine
 			finally { Engine.LoadingAsset = saved; }
 		}
 
-		static void SetMember(object target, string member, string value, Func<string, GameObject> find, string file)
+		static MemberInfo FindMember(Type type, string member)
 		{
-			for (var t = target.GetType(); t != null; t = t.BaseType)
+			for (var t = type; t != null; t = t.BaseType)
 			{
 				var f = t.GetField(member, Inst | BindingFlags.DeclaredOnly);
-				if (f != null) { f.SetValue(target, Parse(f.FieldType, value, find, file)); return; }
+				if (f != null) return f;
 				var p = t.GetProperty(member, Inst | BindingFlags.DeclaredOnly);
-				if (p != null && p.CanWrite) { p.SetValue(target, Parse(p.PropertyType, value, find, file)); return; }
+				if (p != null && p.CanWrite) return p;
 			}
-			throw new InvalidDataException($"{file}: {target.GetType().Name} has no member '{member}'");
+			return null;
+		}
+		static void SetMember(object target, string member, string value, Func<string, GameObject> find, string file)
+		{
+			var m = FindMember(target.GetType(), member);
+			if (m is FieldInfo f) f.SetValue(target, Parse(f.FieldType, value, find, file));
+			else if (m is PropertyInfo p) p.SetValue(target, Parse(p.PropertyType, value, find, file));
 		}
 
 		static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
@@ -156,6 +167,8 @@ namespace UnityEngine
 				}
 				return Resources.Load(v, type == typeof(Object) ? typeof(Object) : type) ?? throw new InvalidDataException($"{file}: no object or resource '{v}'");
 			}
+			var parse = type.GetMethod("Parse", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string) }, null);
+			if (parse != null && parse.ReturnType == type) return parse.Invoke(null, new object[] { v });
 			throw new InvalidDataException($"{file}: can't set a {type.Name} from '{v}'");
 		}
 	}
@@ -187,13 +200,23 @@ namespace UnityEngine
 				for (var t = src.GetType(); t != null && t != typeof(Component); t = t.BaseType)
 					foreach (var f in t.GetFields(Inst))
 					{
-						if (f.IsInitOnly || f.IsLiteral || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+						if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
 						bool engineBase = t == typeof(Behaviour) || t == typeof(MonoBehaviour);
 						if (engineBase) { if (f.Name != "m_enabled") continue; }
-						else if (t.Assembly != typeof(Cloner).Assembly && !(f.IsPublic && !f.IsNotSerialized || f.IsDefined(typeof(SerializeField))) ) continue;
+						else if (t.Assembly != typeof(Cloner).Assembly && (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !Serialized(f.FieldType))) continue;
 						f.SetValue(kv.Value, Copy(f.GetValue(src), map));
 					}
 			}
+		}
+
+		// The field types Unity keeps in a prefab (others start afresh in a copy, from the field's initializer).
+		static bool Serialized(Type t)
+		{
+			if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
+			if (t.IsArray) return t.GetArrayRank() == 1 && Serialized(t.GetElementType());
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serialized(t.GetGenericArguments()[0]);
+			if (t.Namespace == "UnityEngine" && t.IsValueType) return true;
+			return !t.IsGenericType && !t.IsAbstract && !t.IsInterface && t.IsDefined(typeof(SerializableAttribute), false);
 		}
 
 		static object Copy(object v, Dictionary<Object, Object> map)
@@ -211,7 +234,15 @@ namespace UnityEngine
 					var nl = (IList)Activator.CreateInstance(v.GetType());
 					foreach (var i in l) nl.Add(Copy(i, map));
 					return nl;
-				default: return v;
+				default:
+					var type = v.GetType();
+					if (type.IsPrimitive || type.IsEnum || !type.IsDefined(typeof(SerializableAttribute), false) || type.Namespace == "UnityEngine") return v;
+					object copy;
+					try { copy = Activator.CreateInstance(type, true); } catch (MissingMethodException) { copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type); }
+					for (var t = type; t != null && t != typeof(object); t = t.BaseType)
+						foreach (var f in t.GetFields(Inst))
+							if (!f.IsLiteral && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField))) && Serialized(f.FieldType)) f.SetValue(copy, Copy(f.GetValue(v), map));
+					return copy;
 			}
 		}
 	}
