@@ -7,6 +7,8 @@ namespace game {
 			VFX vfx = VFX.Create(Assets.R("effects/destination_point"));
 			vfx.CheckIso();
 			vfx.Init();
+			// It stays until removed, or until a ttl is given to fade it out.
+			vfx.ttl = -1;
 			return vfx;
 		}
 	}

@@ -4,11 +4,11 @@ using UnityEngine;
 
 namespace game {
 	/// <summary>
-	/// A visual effect made from a prefab. Its age counts from Init or from the last change of ttl;
-	/// with a ttl above 0 it is done once its age reaches ttl, and then removes itself unless it is
-	/// manual (its owner removes it). With a ttl of 0 it lasts until removed. Emission of its
-	/// particles stops once the age reaches emit_ttl (when above 0). Tagged effects (ntag) can be
-	/// found by tag.
+	/// A visual effect made from a prefab. Its age counts from its creation, Init or the last change
+	/// of ttl. With a ttl above 0 it is done once its age reaches ttl; with a ttl of 0 once none of
+	/// its particle systems is alive (its own end); with a negative ttl never. A done effect removes
+	/// itself unless it is manual (its owner removes it). Emission of its particles stops once the
+	/// age reaches emit_ttl (when above 0). Tagged effects (ntag) can be found by tag.
 	/// </summary>
 	public class VFX : MonoBehaviour {
 		static List<VFX> all = new List<VFX>();
@@ -34,6 +34,7 @@ namespace game {
 			GameObject go = Entity.NewGameObject(prefab);
 			VFX vfx = go.AddComponentOnce<VFX>();
 			vfx.anim = go.GetComponentInChildren<Animator>();
+			vfx.age = 0;
 			all.Add(vfx);
 			return vfx;
 		}
@@ -90,14 +91,24 @@ namespace game {
 		}
 
 		public bool IsDone() {
-			return ttl_ > 0 && age >= ttl_;
+			if (ttl_ > 0)
+				return age >= ttl_;
+			if (ttl_ < 0)
+				return false;
+			ParticleSystem[] systems = GetComponentsInChildren<ParticleSystem>(true);
+			for (int i = 0; i < systems.Length; ++i)
+				if (systems[i].IsAlive())
+					return false;
+			return true;
 		}
 
 		/// <summary>
-		/// How far through its ttl the effect is, 0 to 1; 0 without a ttl.
+		/// How far through its ttl the effect is, 0 to 1; without a ttl 0 until it is done, then 1.
 		/// </summary>
 		public float GetProgress() {
-			return ttl_ > 0 ? Mathf.Clamp01(age / ttl_) : 0f;
+			if (ttl_ > 0)
+				return Mathf.Clamp01(age / ttl_);
+			return IsDone() ? 1f : 0f;
 		}
 
 		void Update() {
