@@ -57,6 +57,11 @@ namespace game
 	public enum EnumCompareOp
 	{
 		EQ = 0,
+		NE = 1,
+		LT = 2,
+		LE = 3,
+		GT = 4,
+		GE = 5,
 	}
 
 	public enum EnumDailyRewardFilter
@@ -135,8 +140,28 @@ namespace game
 		OBSOLETE = 4,
 	}
 
+	// EvalSystem's stack machine: operands push, the others pop theirs and push the result.
 	public enum EnumEvalOpcode
 	{
+		PUSH_NUM = 0,
+		PUSH_STR = 1,
+		PUSH_VAR = 2,
+		PUSH_GVAR = 3,
+		ADD = 4,
+		SUB = 5,
+		MUL = 6,
+		DIV = 7,
+		NEG = 8,
+		EQ = 9,
+		NE = 10,
+		LT = 11,
+		LE = 12,
+		GT = 13,
+		GE = 14,
+		AND = 15,
+		OR = 16,
+		NOT = 17,
+		RANDOM = 18,
 	}
 
 	public enum EnumFTextStyle
@@ -394,6 +419,13 @@ namespace game
 		BoneGlobalUI = 2,
 		ViewportB = 3,
 		NotSet = 4,
+		ABSOLUTE = 5,
+		LOCAL = 6,
+		VAR = 7,
+		OBJECT = 8,
+		BONE = 9,
+		PLAYER = 10,
+		TARGET = 11,
 	}
 
 	public enum EnumPotionCost
@@ -412,6 +444,11 @@ namespace game
 
 	public enum EnumRotationType
 	{
+		NONE = 0,
+		CURRENT = 1,
+		VAR = 2,
+		OBJECT = 3,
+		PLAYER = 4,
 	}
 
 	// RpcError.isOk tests NONE with the field at its default, and a reset response holds SUCCESS.
@@ -502,6 +539,11 @@ namespace game
 	{
 		NONE = 0,
 		SELF = 1,
+		PLAYER = 2,
+		VAR = 3,
+		PATH = 4,
+		TARGET = 5,
+		LAST_HITTER = 6,
 	}
 
 	public enum EnumTranslate

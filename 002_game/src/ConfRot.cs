@@ -5,7 +5,7 @@ namespace game {
 	/// </summary>
 	public static class ConfRot {
 		public static class EType {
-			public const EnumRotationType BrokenDontUseIt = (EnumRotationType)0;
+			public const EnumRotationType BrokenDontUseIt = EnumRotationType.NONE;
 		}
 	}
 }

@@ -12,15 +12,6 @@ namespace game {
 			public const EnumPositionType Undefined = EnumPositionType.NotSet;
 		}
 
-		// The position types past the ones the game code names, by their config value.
-		const EnumPositionType ABSOLUTE = (EnumPositionType)5;
-		const EnumPositionType LOCAL = (EnumPositionType)6;
-		const EnumPositionType VAR = (EnumPositionType)7;
-		const EnumPositionType OBJECT = (EnumPositionType)8;
-		const EnumPositionType BONE = (EnumPositionType)9;
-		const EnumPositionType PLAYER = (EnumPositionType)10;
-		const EnumPositionType TARGET = (EnumPositionType)11;
-
 		/// <summary>
 		/// The position, or the agent's own position when it cannot be resolved.
 		/// </summary>
@@ -63,15 +54,15 @@ namespace game {
 					return false;
 				res = t.position + offset;
 				return true;
-			case ABSOLUTE:
+			case EnumPositionType.ABSOLUTE:
 				res = offset;
 				return true;
-			case LOCAL:
+			case EnumPositionType.LOCAL:
 				if (t == null)
 					return false;
 				res = t.TransformPoint(offset);
 				return true;
-			case VAR: {
+			case EnumPositionType.VAR: {
 				Memory mem = t != null ? t.GetComponent<Memory>() : null;
 				DynVal val;
 				if (mem == null || p.var == null || !mem.TryGet(p.var, out val))
@@ -79,14 +70,14 @@ namespace game {
 				res = (Vector3)val + offset;
 				return true;
 			}
-			case OBJECT: {
+			case EnumPositionType.OBJECT: {
 				GameObject go = ScriptUtils.ResolvePath(p.sval);
 				if (go == null)
 					return false;
 				res = go.transform.position + offset;
 				return true;
 			}
-			case BONE:
+			case EnumPositionType.BONE:
 			case EnumPositionType.BoneOnFrontUI:
 			case EnumPositionType.BoneGlobalUI:
 				base_t = t != null ? (string.IsNullOrEmpty(p.sval) ? t : t.FindRecursive(p.sval)) : null;
@@ -94,12 +85,12 @@ namespace game {
 					return false;
 				res = base_t.position + offset;
 				return true;
-			case PLAYER:
+			case EnumPositionType.PLAYER:
 				if (G.self == null || G.self.player == null)
 					return false;
 				res = G.self.player.transform.position + offset;
 				return true;
-			case TARGET: {
+			case EnumPositionType.TARGET: {
 				CombatUnit cu = t != null ? t.GetComponent<CombatUnit>() : null;
 				if (cu == null || cu.cutarget == null)
 					return false;

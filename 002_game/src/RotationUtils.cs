@@ -7,12 +7,6 @@ namespace game {
 	/// sval an object path.
 	/// </summary>
 	public static class RotationUtils {
-		// The rotation types by their config value; NONE (0) is "no rotation given".
-		const EnumRotationType NONE = (EnumRotationType)0;
-		const EnumRotationType CURRENT = (EnumRotationType)1;
-		const EnumRotationType VAR = (EnumRotationType)2;
-		const EnumRotationType OBJECT = (EnumRotationType)3;
-		const EnumRotationType PLAYER = (EnumRotationType)4;
 
 		/// <summary>
 		/// The rotation, or the agent's own rotation when it cannot be resolved.
@@ -34,12 +28,12 @@ namespace game {
 
 		static bool TryApply(ConfRotation r, Transform t, ref Quaternion res) {
 			switch (r.type) {
-			case CURRENT:
+			case EnumRotationType.CURRENT:
 				if (t == null)
 					return false;
 				res = t.rotation;
 				return true;
-			case VAR: {
+			case EnumRotationType.VAR: {
 				Memory mem = t != null ? t.GetComponent<Memory>() : null;
 				DynVal val;
 				if (mem == null || r.var == null || !mem.TryGet(r.var, out val))
@@ -48,14 +42,14 @@ namespace game {
 				res = new Quaternion(v.x, v.y, v.z, v.w);
 				return true;
 			}
-			case OBJECT: {
+			case EnumRotationType.OBJECT: {
 				GameObject go = ScriptUtils.ResolvePath(r.sval);
 				if (go == null)
 					return false;
 				res = go.transform.rotation;
 				return true;
 			}
-			case PLAYER:
+			case EnumRotationType.PLAYER:
 				if (G.self == null || G.self.player == null)
 					return false;
 				res = G.self.player.transform.rotation;

@@ -2,12 +2,6 @@ using UnityEngine;
 
 namespace game {
 	public static class ScriptUtils {
-		// The comparisons past EQ, by their config value.
-		const EnumCompareOp NE = (EnumCompareOp)1;
-		const EnumCompareOp LT = (EnumCompareOp)2;
-		const EnumCompareOp LE = (EnumCompareOp)3;
-		const EnumCompareOp GT = (EnumCompareOp)4;
-		const EnumCompareOp GE = (EnumCompareOp)5;
 
 		/// <summary>
 		/// The units in play that the matcher accepts, seen from self.
@@ -44,11 +38,11 @@ namespace game {
 		public static bool Compare(float a, float b, EnumCompareOp op) {
 			switch (op) {
 			case EnumCompareOp.EQ: return a == b;
-			case NE: return a != b;
-			case LT: return a < b;
-			case LE: return a <= b;
-			case GT: return a > b;
-			case GE: return a >= b;
+			case EnumCompareOp.NE: return a != b;
+			case EnumCompareOp.LT: return a < b;
+			case EnumCompareOp.LE: return a <= b;
+			case EnumCompareOp.GT: return a > b;
+			case EnumCompareOp.GE: return a >= b;
 			}
 			Log.Error("Unknown compare op " + op);
 			return false;

@@ -10,13 +10,6 @@ namespace game {
 			public const EnumTargetType Undefined = EnumTargetType.NONE;
 		}
 
-		// The target types past the ones the game code names, by their config value.
-		const EnumTargetType PLAYER = (EnumTargetType)2;
-		const EnumTargetType VAR = (EnumTargetType)3;
-		const EnumTargetType PATH = (EnumTargetType)4;
-		const EnumTargetType TARGET = (EnumTargetType)5;
-		const EnumTargetType LAST_HITTER = (EnumTargetType)6;
-
 		/// <summary>
 		/// The target object, or null when there is none.
 		/// </summary>
@@ -24,22 +17,22 @@ namespace game {
 			switch (target.type) {
 			case EnumTargetType.SELF:
 				return agent;
-			case PLAYER:
+			case EnumTargetType.PLAYER:
 				return G.self != null && G.self.player != null ? G.self.player.gameObject : null;
-			case VAR: {
+			case EnumTargetType.VAR: {
 				Memory mem = agent != null ? agent.GetComponent<Memory>() : null;
 				DynVal val;
 				if (mem == null || target.var == null || !mem.TryGet(target.var, out val))
 					return null;
 				return FindById(val.i);
 			}
-			case PATH:
+			case EnumTargetType.PATH:
 				return ScriptUtils.ResolvePath(target.sval);
-			case TARGET: {
+			case EnumTargetType.TARGET: {
 				CombatUnit cu = agent != null ? agent.GetComponent<CombatUnit>() : null;
 				return cu != null && cu.cutarget != null ? cu.cutarget.gameObject : null;
 			}
-			case LAST_HITTER: {
+			case EnumTargetType.LAST_HITTER: {
 				CombatUnit cu = agent != null ? agent.GetComponent<CombatUnit>() : null;
 				return cu != null ? cu.last_hitter.ptr : null;
 			}
