@@ -182,8 +182,8 @@ namespace game
             if (lim.ttl != 0 && ((int)(stamp - od.mtime) > lim.ttl))
             {
                 data.Remove(od);
-                od.id = 0;
-                return od.Get();
+                // An empty record: Get() would pack the arg into id and read as a live counter.
+                return new DataLimit();
             }
 
             return od.Get();

@@ -8,6 +8,14 @@ using game;
 /// the config bundle, monsters are made as SpawnActs makes them.
 /// </summary>
 public class ModelTests {
+	// the town's script spawns the hero some frames after the HUD is up
+	static void Start() {
+		TestGame.Start();
+		for (int i = 0; i < 120 && !G.self.units.Contains(G.self.player); i++) {
+			Engine.Frame();
+		}
+	}
+
 	static uint Id(string strid) {
 		return G.conf.ValidID(strid);
 	}
@@ -37,7 +45,7 @@ public class ModelTests {
 	// job 6
 	[Fact]
 	public void Fight_PlayerWeaponKillsMonster() {
-		TestGame.Start();
+		Start();
 		var player = G.self.player;
 		var dummy = SpawnDummy();
 		AttackInfo attack = player.NewAttack();
@@ -57,7 +65,7 @@ public class ModelTests {
 
 	[Fact]
 	public void Hit_MissCritAndBlock() {
-		TestGame.Start();
+		Start();
 		var attacker = SpawnDummy();
 		var target = SpawnDummy();
 		// hits from this party are never dodged by a plain monster
@@ -85,7 +93,7 @@ public class ModelTests {
 	// job 7
 	[Fact]
 	public void Ability_EquippedGemRunsAndCoolsDown() {
-		TestGame.Start();
+		Start();
 		var player = G.self.player;
 		var gem = InventoryItem.Make(Id("@item/gem/reckless_strike/reckless_strike_A"), 1);
 		player.abilities.EquipUnsafe(gem, -1, EnumEquipmentCategory.MELEE_WEAPON);
@@ -104,7 +112,7 @@ public class ModelTests {
 	// job 8, and a modifier that expires
 	[Fact]
 	public void Modifier_ChangesStatForItsTimeThenExpires() {
-		TestGame.Start();
+		Start();
 		var player = G.self.player;
 		uint max_hp = player.combat.HP_MAX;
 		player.modifiers.Add(Mod(EnumModifier.hp_boost, 50f, 1f));
@@ -117,7 +125,7 @@ public class ModelTests {
 	// job 9
 	[Fact]
 	public void Items_PickUpEquipAndUnequip() {
-		TestGame.Start();
+		Start();
 		var player = G.self.player;
 		uint axe_id = Id("@item/weapon/axe/test_axe");
 		uint sword_id = player.equipment.GetWeaponItem().proto_id;
@@ -139,7 +147,7 @@ public class ModelTests {
 
 	[Fact]
 	public void Items_FullBag_SwapsOnEquipAndKeepsWhatCannotGoBack() {
-		TestGame.Start();
+		Start();
 		var player = G.self.player;
 		var inv = player.inventory;
 		inv.AddItem(InventoryItem.Make(Id("@item/weapon/axe/test_axe"), 1));
@@ -155,7 +163,7 @@ public class ModelTests {
 
 	[Fact]
 	public void Items_StackOverflowsWhatNoSlotHolds() {
-		TestGame.Start();
+		Start();
 		var inv = G.self.player.inventory;
 		FillBag(inv, 1);
 		uint potion = Id("@item/potion/lvl_1");
@@ -168,7 +176,7 @@ public class ModelTests {
 	// job 10, a drop from a loot table
 	[Fact]
 	public void Loot_MonsterDropsFromTheConfigTable() {
-		TestGame.Start();
+		Start();
 		var gen = new LootGenerator();
 		gen.Init(G.conf.Get<ConfLootGenerator>("@config/loot_generator").chest_loot);
 		var dummy = SpawnDummy();
@@ -185,7 +193,7 @@ public class ModelTests {
 	// job 11
 	[Fact]
 	public void Experience_KillGivesXPAndTheLevelRaisesHP() {
-		TestGame.Start();
+		Start();
 		var player = G.self.player;
 		uint max_hp = player.combat.HP_MAX;
 		XP.CollectFromUnit(SpawnDummy());
@@ -195,7 +203,7 @@ public class ModelTests {
 
 	[Fact]
 	public void Experience_LevelUpExactlyAtTheThreshold() {
-		TestGame.Start();
+		Start();
 		var xp = G.self.player.xp;
 		var levels = new List<uint>();
 		xp.OnLevel += l => levels.Add(l);
@@ -210,7 +218,7 @@ public class ModelTests {
 	// job 12, and a recipe that lacks an ingredient
 	[Fact]
 	public void Crafting_PotionJobYieldsItsProductWhenItsTimeIsUp() {
-		TestGame.Start();
+		Start();
 		var recipe = G.conf.Get<ProtoRecipe>("@recipe/potion/lvl_1");
 		RecipeJob job = G.self.player.potion_prod.NewJob(recipe);
 		Assert.NotNull(job);
@@ -233,7 +241,7 @@ public class ModelTests {
 	// job 13
 	[Fact]
 	public void Economy_RewardSpendAndBagUpgradePrices() {
-		TestGame.Start();
+		Start();
 		var inv = G.self.player.inventory;
 		uint gold = inv.GetTotalAmount(EnumStock.GOLD);
 		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GOLD, 100);
@@ -253,7 +261,7 @@ public class ModelTests {
 	// job 14
 	[Fact]
 	public void Limits_DungeonReplayCooldownCountsAndExpires() {
-		TestGame.Start();
+		Start();
 		var d = WorldNavigator.FindDungeon(Id("@location/fields/01_farmlands")) as Dungeon;
 		Assert.False(Limits.Reached(d.GetReplayLimit()));
 		d.SetReplayLimit();
@@ -265,7 +273,7 @@ public class ModelTests {
 	// job 15
 	[Fact]
 	public void WorldMap_DungeonOpensPlaysAndGivesAStar() {
-		TestGame.Start();
+		Start();
 		var d = WorldNavigator.FindDungeon(Id("@location/fields/01_farmlands")) as Dungeon;
 		Assert.NotNull(d);
 		var info = WorldNavigator.CalculateCompletion();
