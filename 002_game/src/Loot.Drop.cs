@@ -114,6 +114,9 @@ namespace game
 			if (item.IsEmpty())
 				return;
 			InventoryItem left = inv.AddItem(item);
+			// collected through a window: owned at once
+			inv.Commit(item);
+			G.CommitOwnedItemsInTown();
 			if ((opts & (int)Opt.CB_OPT_NO_PICKUP_SOUND) == 0)
 				PlayPickupSound(item);
 			if (!left.IsEmpty())
@@ -164,7 +167,11 @@ namespace game
 			InventoryItem left = player.inventory.AddItem(item);
 			bool taken = left.amount < item.amount || left.IsEmpty();
 			if (taken)
+			{
 				PlayPickupSound(item);
+				// loot is the player's own at once in town; in a dungeon it stays new until the return
+				G.CommitOwnedItemsInTown();
+			}
 			if (left.IsEmpty())
 			{
 				Remove();
