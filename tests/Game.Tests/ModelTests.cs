@@ -173,6 +173,33 @@ public class ModelTests {
 		Assert.Equal(inv.TOTAL_SLOTS, inv.CountBusySlots());
 	}
 
+	[Fact]
+	public void Items_SaveAndLoadKeepSlotsAndOwnedItemsOnly() {
+		Start();
+		var player = G.self.player;
+		var inv = player.inventory;
+		uint potion = Id("@item/potion/lvl_1");
+		uint helmet = Id("@item/armor/cloth/helmet_1");
+		uint weapon = player.equipment.GetWeaponItem().proto_id;
+		inv.UpgradeSlots();
+		inv.AddItem(InventoryItem.Make(potion, 3), new Inventory.Index(4));
+		inv.CommitNew();
+		inv.AddItem(InventoryItem.Make(helmet, 1));
+		var items = new List<DataItem>();
+		var infos = new List<DataInventoryInfo>();
+		player.equipment.Save(ref items);
+		inv.Save(items, infos);
+
+		inv.Init(6, 21, 3, "@config/inventory_upgrade/player");
+		player.equipment.Load(items);
+		inv.Load(items, infos);
+		Assert.Equal(9, inv.TOTAL_SLOTS);
+		Assert.Equal(potion, inv.GetSlot(4).proto_id);
+		Assert.Equal(3, inv.GetSlot(4).amount);
+		Assert.Equal(0u, inv.GetTotalAmount(helmet));
+		Assert.Equal(weapon, player.equipment.GetWeaponItem().proto_id);
+	}
+
 	// job 10, a drop from a loot table
 	[Fact]
 	public void Loot_MonsterDropsFromTheConfigTable() {
