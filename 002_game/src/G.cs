@@ -111,7 +111,6 @@ public class G : MonoBehaviour {
 	}
 
 	IEnumerator Boot() {
-		MetaHelper.Translate = L.T;
 		conf = new ExtensibleConfigs();
 		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
 		conf.LoadAll();
@@ -131,15 +130,21 @@ public class G : MonoBehaviour {
 		Combat.Init(wcamera);
 
 		data = new DataGame();
-		if (StateHelper.LoadFromFile(ref data, SAVE_FILE, SAVE_SEKRET) != StateError.OK) {
+		if (StateHelper.LoadFromFile(ref data, SAVE_FILE, SAVE_SEKRET) == StateError.OK) {
+			PLAYER_ID = data.world.player.id;
+		} else {
+			// A new player: the id is made here, as no server registers players.
+			PLAYER_ID = (uint)(DateTime.UtcNow.Ticks & 0x7fffffff) | 1u;
 			data = InitialData.MakeDefault();
 			Migration.user_is_new = true;
 		}
-		PLAYER_ID = data.world.player.id;
+		RPC_TICKET = PLAYER_ID.ToString();
+		// The migration reads the persistent flags and asks the social services.
+		pmemory.Load(data.world.env_vars);
+		StartServices();
 		Migration.Migrate(data.world);
 
 		LoadWorld(data);
-		StartServices();
 		loaded = true;
 
 		UI.Open<LoadingUI>();
@@ -159,10 +164,11 @@ public class G : MonoBehaviour {
 		player.inventory.Load(w.collections.items, w.collections.inventories);
 		player.abilities.Load(w.collections.items);
 		player.boosters.Load(w.collections.boosters);
+		player.chest.Load(w.collections.items, w.collections.inventories, EnumItemList.Storage);
 		player.OwnedItemsSave();
 		player.gameObject.SetActive(false);
+		GoldLog.Load(g.gold_log);
 
-		pmemory.Load(w.env_vars);
 		user_settings.Load(w.settings);
 		ApplySoundSettings();
 		Limits.Init(conf.Get<ConfLimits>("@config/limits"), (uint)time_stamp);
@@ -195,6 +201,11 @@ public class G : MonoBehaviour {
 			d.Load(w.collections.ts_dungeons[i]);
 			dungeons.Add(d);
 		}
+		var loot = conf.Get<ConfLootGenerator>("@config/loot_generator");
+		unit_loot_generator.Init(loot.unit_loot);
+		boss_loot_generator.Init(loot.boss_loot);
+		chest_loot_generator.Init(loot.chest_loot);
+		chest_coop_loot_generator.Init(loot.chest_with_friend_loot);
 		WorldNavigator.AutoOpenSpots();
 		SpecialOffers.AutoRegisterAll();
 	}
@@ -227,6 +238,7 @@ public class G : MonoBehaviour {
 
 	void Update() {
 		if (!loaded) { return; }
+		Limits.SetTime((uint)time_stamp);
 		Combat.Update();
 		Projectile.UpdateAll();
 		ScriptTarget.UpdateAll();
@@ -325,8 +337,16 @@ public class G : MonoBehaviour {
 		StartCoroutine(GoToLocation(loc_id, level));
 	}
 
-	public IEnumerator TryReturnToTown(bool with_loot) {
-		if (curr_loc != null) { curr_loc.LogLeave(with_loot ? "victory" : "leave"); }
+	/// <summary>
+	/// From a level the player is asked first (ReturnToTownUI lists the loot left behind).
+	/// </summary>
+	public IEnumerator TryReturnToTown(bool without_asking) {
+		if (curr_loc == null || IsInTown()) { yield break; }
+		if (!without_asking) {
+			UI.Open<ReturnToTownUI>();
+			yield break;
+		}
+		curr_loc.LogLeave("return");
 		yield return StartCoroutine(GoToLocation(TOWN_ID));
 	}
 
@@ -338,6 +358,16 @@ public class G : MonoBehaviour {
 		if (UI.Find<LoadingUI>() == null) { UI.Open<LoadingUI>(); }
 		UI.Close<MainUI>();
 		if (curr_loc != null) {
+			// A won level counts for its dungeon and keeps its loot; one left otherwise loses it.
+			bool won = !IsInTown() && level_stats.won_with_hp > 0;
+			if (won && WorldNavigator.CurrentDungeon() != null) { WorldNavigator.CurrentDungeon().CompleteLevel(); }
+			if (IsInTown() || won) {
+				player.CommitAndSaveItems();
+			} else {
+				player.OwnedItemsRollback();
+			}
+			Loot.DestroyAll();
+			Projectile.DestroyAll();
 			curr_loc.Leave();
 			for (int i = units.Count; i-- > 0;) {
 				if (units[i] != player) { Entity.Release<Unit>(units[i]); }
@@ -349,7 +379,6 @@ public class G : MonoBehaviour {
 		}
 		battle_mode = false;
 		level_stats.Reset();
-		if (!restart) { CommitOwnedItemsInTown(); }
 
 		var proto = conf.Get<ProtoLocation>(loc_id);
 		yield return StartCoroutine(Assets.Load(this, OnLoadStatus, proto.prefab_deps));
@@ -390,6 +419,7 @@ public class G : MonoBehaviour {
 		w.player.last_session_stamp = GAStats.last_session_stamp;
 		w.player.total_sessions = GAStats.total_sessions;
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
+		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);
 		DailyRewards.Save(w.collections.items);
 		LockboxRewards.Save(w.collections.items);
@@ -409,6 +439,7 @@ public class G : MonoBehaviour {
 			var td = dungeons[i] as TreasureSearchDungeon;
 			if (td != null) { w.collections.ts_dungeons.Add(td.Save()); }
 		}
+		data.gold_log = GoldLog.Save();
 		data.client_version = Settings.VERSION;
 		StateHelper.SaveToFile(data, SAVE_FILE, SAVE_SEKRET);
 	}

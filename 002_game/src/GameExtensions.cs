@@ -27,8 +27,8 @@ namespace game {
 			return LimitId.Make((uint)limit, arg);
 		}
 
-		public static LimitId AsId(this uint limit, uint arg) {
-			return LimitId.Make(limit, arg);
+		public static LimitId AsId(this uint arg, EnumLimit limit) {
+			return LimitId.Make((uint)limit, arg);
 		}
 
 		public static bool isOK(MetaIoError err) {
@@ -112,6 +112,12 @@ namespace game {
 			return r;
 		}
 
+		public static ConfRange Add(this ConfRange r, float v) {
+			r.min += v;
+			r.max += v;
+			return r;
+		}
+
 		/// <summary>
 		/// True with the given chance, 0 to 1.
 		/// </summary>
@@ -143,7 +149,7 @@ namespace game {
 
 		// Item lists (DataItem.list).
 		public static bool IsInEquipment(this uint list) {
-			return list == (uint)EnumItemList.Equipment;
+			return list == (uint)Equipment.LIST;
 		}
 
 		public static bool IsInAbilities(this uint list) {
@@ -184,6 +190,10 @@ namespace game {
 		/// </summary>
 		public static float GetMultiplier(this ConfBillingItem item) {
 			return 1f + item.profit_percent / 100f;
+		}
+
+		public static float Megabytes(this uint bytes) {
+			return bytes / (1024f * 1024f);
 		}
 
 		public static uint GetTotalSize(this List<ConfDlcItem> dlcs) {
