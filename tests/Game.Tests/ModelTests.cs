@@ -287,6 +287,17 @@ public class ModelTests {
 
 	// job 14
 	[Fact]
+	public void DailyRewards_OneUnlocksEachNewDay() {
+		Start();
+		DailyRewards.Refresh();
+		Assert.Equal(2, DailyRewards.Count);
+		Assert.Equal(1u, DailyRewards.CountUnlocked());
+		Assert.Equal(Id("@item/potion/lvl_1"), DailyRewards.Get(0).item.proto_id);
+		DailyRewards.Refresh();
+		Assert.Equal(1u, DailyRewards.CountUnlocked());
+	}
+
+	[Fact]
 	public void Limits_DungeonReplayCooldownCountsAndExpires() {
 		Start();
 		var d = WorldNavigator.FindDungeon(Id("@location/fields/01_farmlands")) as Dungeon;
