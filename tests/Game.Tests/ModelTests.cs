@@ -200,6 +200,21 @@ public class ModelTests {
 		Assert.Equal(weapon, player.equipment.GetWeaponItem().proto_id);
 	}
 
+	[Fact]
+	public void Items_NewLootFallsAtDeathAndComesBackOnRevive() {
+		Start();
+		var player = G.self.player;
+		uint potion = Id("@item/potion/lvl_1");
+		player.inventory.AddItem(InventoryItem.Make(potion, 3));
+		int before = G.self.loots.Count;
+		DropLootHelper.DropForRevive(player.gameObject);
+		Assert.Equal(0u, player.inventory.GetTotalAmount(potion));
+		Assert.Equal(before + 1, G.self.loots.Count);
+		Loot.Revive();
+		Assert.Equal(3u, player.inventory.GetTotalAmount(potion));
+		Assert.Equal(before, G.self.loots.Count);
+	}
+
 	// job 10, a drop from a loot table
 	[Fact]
 	public void Loot_MonsterDropsFromTheConfigTable() {
