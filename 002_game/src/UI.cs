@@ -47,7 +47,7 @@ namespace game
         /// <summary>
         /// Panel depth of the topmost window.
         /// </summary>
-        public static int depth_counter { get { return _depth_counter; } }
+        public static int depth_counter { get { Setup(); return _depth_counter; } }
 
         public static float scale_factor { get { return 1.0f / root.pixelSizeAdjustment; } }
 
@@ -98,9 +98,10 @@ namespace game
 
         static void OnExclusiveBgClick(GameObject go)
         {
-            for (int i = windows.Count - 1; i >= 0; i--) {
-                if (windows[i].floater) {
-                    Close(windows[i]);
+            var list = Alive();
+            for (int i = list.Count - 1; i >= 0; i--) {
+                if (list[i].floater) {
+                    Close(list[i]);
                     return;
                 }
             }
@@ -153,12 +154,10 @@ namespace game
         {
             Setup();
 
-            // A window that allows no second instance is handed back as it is.
-            for (int i = 0; i < Alive().Count; i++) {
-                UIWindowBase w = windows[i];
-                if (w.GetType() == t && !w.MULTUPLE_INSTANCES_ALLOWED)
-                    return w;
-            }
+            // A window that allows no second instance is replaced: the open one closes first.
+            var same = Alive().FindAll(w => w.GetType() == t && !w.MULTUPLE_INSTANCES_ALLOWED);
+            for (int i = 0; i < same.Count; i++)
+                Close(same[i]);
 
             string[] prefabs = GetPrefabs(t);
             var tpl = Resources.Load(prefabs[0]) as GameObject;
@@ -177,6 +176,12 @@ namespace game
             wnd.prefabs = prefabs;
             wnd.prefab = prefabs[0];
 
+            if (wnd.instance_group != UIInstanceGroup.NONE) {
+                var same_group = Alive().FindAll(w => w.instance_group == wnd.instance_group);
+                for (int i = 0; i < same_group.Count; i++)
+                    Close(same_group[i]);
+            }
+
             _depth_counter += DEPTH_STEP;
             wnd.depth = _depth_counter;
             var panel = go.GetComponent<UIPanel>();
@@ -184,11 +189,6 @@ namespace game
                 panel = go.AddComponent<UIPanel>();
             panel.depth = _depth_counter;
 
-            if (wnd.instance_group != UIInstanceGroup.NONE) {
-                var same_group = windows.FindAll(w => w.instance_group == wnd.instance_group);
-                for (int i = 0; i < same_group.Count; i++)
-                    Close(same_group[i]);
-            }
             windows.Add(wnd);
 
             if (init != null)
