@@ -13,5 +13,6 @@ public static class RpcCode
     public const int CHECK_IAP_ANDROID = 115;
     public const int CHECK_IAP_IOS = 116;
     public const int APPLY_PENDING = 117;
+    public const int SYNC_WALL = 118;
 }
 }

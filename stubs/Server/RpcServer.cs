@@ -25,6 +25,7 @@ namespace server
 		public readonly Dictionary<string, string> push_tokens = new Dictionary<string, string>();
 		public readonly List<DataPending> pendings = new List<DataPending>();
 		public readonly List<string> stats = new List<string>();
+		public readonly List<DataWall> wall = new List<DataWall>();
 		readonly HashSet<string> payloads = new HashSet<string>();
 
 		HttpListener listener;
@@ -230,6 +231,24 @@ namespace server
 				}
 				pendings.RemoveAt(idx);
 				return new RPC_RSP_APPLY_PENDING();
+			}
+			case RpcCode.SYNC_WALL:
+			{
+				var req = Read<RPC_REQ_SYNC_WALL>(reader);
+				if (req == null)
+					return null;
+				// Posts are kept; the sender gets back the posts addressed to him.
+				var senders = new HashSet<uint>();
+				for (int i = 0; i < req.outgoing.Count; ++i)
+				{
+					var msg = req.outgoing[i];
+					msg.id = (uint)wall.Count + 1;
+					wall.Add(msg);
+					senders.Add(msg.player_id);
+				}
+				var rsp = new RPC_RSP_SYNC_WALL();
+				rsp.incoming.AddRange(wall.FindAll(x => senders.Contains(x.recipient_id)));
+				return rsp;
 			}
 			}
 			error = "unknown rpc " + code;
