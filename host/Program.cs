@@ -13,10 +13,14 @@ static class Program {
 		server.RpcServer rpc = null;
 		server.ChatServer chat = null;
 		if (Array.IndexOf(args, "--no-servers") < 0) {
-			rpc = new server.RpcServer(Settings.RPC_PORT);
-			rpc.Start();
-			chat = new server.ChatServer(Settings.CHAT_PORT);
-			chat.Start();
+			try {
+				rpc = new server.RpcServer(Settings.RPC_PORT);
+				rpc.Start();
+				chat = new server.ChatServer(Settings.CHAT_PORT);
+				chat.Start();
+			} catch (Exception e) {
+				Console.WriteLine("server stand-ins not started (" + e.Message + "): the game runs without them");
+			}
 		}
 		var go = new GameObject("G");
 		go.AddComponent<G>();

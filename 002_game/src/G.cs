@@ -296,8 +296,8 @@ public class G : MonoBehaviour {
 	}
 
 	public void ApplySoundSettings() {
-		Sound.sounds_enabled = user_settings.GetBool((uint)EnumUserSetting.SOUNDS);
-		Sound.music_enabled = user_settings.GetBool((uint)EnumUserSetting.MUSIC);
+		Sound.sounds_enabled = user_settings.GetBool((uint)EnumUserSetting.SOUNDS, 1);
+		Sound.music_enabled = user_settings.GetBool((uint)EnumUserSetting.MUSIC, 1);
 	}
 
 	public void SetLighting(bool value) {
