@@ -94,6 +94,12 @@ static class Program {
 				if (wnd == null) { return; }
 				string wpath = PathOf(t);
 				Console.WriteLine("window " + wnd.GetType().Name + " (" + wpath + ")");
+				if (wnd is MainUI && G.self.player != null) {
+					// The HUD draws these two as bars, not as text.
+					var p = G.self.player;
+					Console.WriteLine("  player_health_bar: " + (int)p.combat.HP + "/" + (int)p.combat.HP_MAX);
+					Console.WriteLine("  player_xp_bar: level " + p.xp.level + ", " + (int)(p.xp.GetNextLevelProgress() * 100) + "% to the next");
+				}
 				Walk(t, c => {
 					var label = c.GetComponent<UILabel>();
 					if (label != null && c.gameObject.activeInHierarchy) {
