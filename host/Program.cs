@@ -25,10 +25,9 @@ static class Program {
 		var go = new GameObject("G");
 		go.AddComponent<G>();
 		// The boot runs over a few frames: configs, save, services, then the town and the HUD.
-		for (int i = 0; i < 300 && UI.Find<MainUI>() == null; i++) {
+		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
 			Engine.Frame();
 		}
-		Engine.Frames(2);
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			line = line.Trim();

@@ -7,11 +7,12 @@ public class StartTests {
 		TestGame.Start();
 		var player = G.self.player;
 		Assert.NotNull(player);
-		var proto = G.conf.Get<ProtoUnit>("@unit/character");
-		Assert.Same(proto, player.proto);
+		Assert.Equal("@unit/character", player.proto.strid);
 		Assert.Equal(1, (int)player.xp.level);
-		Assert.Equal(player.combat.GetMaxHP(), player.combat.HP);
-		Assert.True(player.combat.HP > 0);
+		// A player's health is its level's base stats.
+		var stats = G.conf.Get<ConfBaseStats>("@config/base_stats");
+		Assert.Equal(stats.items.Find(s => s.level == 1).hp, player.combat.HP_MAX);
+		Assert.Equal(player.combat.HP_MAX, player.combat.HP);
 		Assert.True(G.self.IsInTown());
 		Assert.NotNull(UI.Find<MainUI>());
 		Assert.Contains(G.self.units, u => u == player);

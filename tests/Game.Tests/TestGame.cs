@@ -26,7 +26,8 @@ public static class TestGame {
 		PlayerPrefs.DeleteAll();
 		var go = new GameObject("G");
 		go.AddComponent<G>();
-		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null); i++) {
+		// Up means the town's script has spawned the player too.
+		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
 			Engine.Frame();
 		}
 		Engine.Frames(2);
