@@ -38,3 +38,41 @@ public class StartTests {
 		return data.Count;
 	}
 }
+
+public class StartLocationTests {
+	static void GoTo(uint loc_id) {
+		G.self.TryGoToLocation(loc_id);
+		for (int i = 0; i < 300 && !(G.self.curr_loc_id == loc_id && UI.Find<MainUI>() != null && G.self.units.Contains(G.self.player)); i++) {
+			UnityEngine.Engine.Frame();
+		}
+	}
+
+	static void ReturnToTown() {
+		G.self.StartCoroutine(G.self.TryReturnToTown(true));
+		for (int i = 0; i < 300 && !(G.self.IsInTown() && UI.Find<MainUI>() != null && G.self.units.Contains(G.self.player)); i++) {
+			UnityEngine.Engine.Frame();
+		}
+	}
+
+	[Fact]
+	public void LevelLeftWithoutWinning_LosesItsLoot_WonLevel_KeepsIt() {
+		TestGame.Start();
+		uint level = G.conf.ValidID("@location/fields/01_farmlands/a_level_01");
+		uint potion = G.conf.ValidID("@item/potion/lvl_1");
+
+		GoTo(level);
+		Assert.Equal(level, G.self.curr_loc_id);
+		Assert.False(G.self.IsInTown());
+		Assert.Equal(2, G.self.units.Count);
+		G.self.player.inventory.AddItem(InventoryItem.Make(potion, 1));
+		ReturnToTown();
+		Assert.True(G.self.IsInTown());
+		Assert.Equal(0u, G.self.player.inventory.GetTotalAmount(potion));
+
+		GoTo(level);
+		G.self.player.inventory.AddItem(InventoryItem.Make(potion, 1));
+		G.self.level_stats.won_with_hp = G.self.player.combat.HP;
+		ReturnToTown();
+		Assert.Equal(1u, G.self.player.inventory.GetTotalAmount(potion));
+	}
+}
