@@ -103,6 +103,7 @@ public class G : MonoBehaviour {
 
 	void Awake() {
 		self = this;
+		BOT_RUNNING = Settings.BOT_TEST_MODE;
 		start_stamp = (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds - Time.realtimeSinceStartup;
 	}
 
@@ -388,6 +389,7 @@ public class G : MonoBehaviour {
 		yield return null;
 		curr_loc.Enter();
 		curr_loc.LogEnter();
+		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
 		PlayActualMusic();
 		UI.Close<LoadingUI>();
 		TrySaveLocal();
@@ -476,14 +478,19 @@ public class G : MonoBehaviour {
 		PlayerPrefs.DeleteAll();
 	}
 
+	/// <summary>
+	/// The bot's run ends with a fresh save; its runner starts the next game.
+	/// </summary>
 	public static void BotStartsNewGame() {
+		Bot.FinishGame(self.PLAYER_ID);
 		ResetGame();
-		self.loaded = false;
-		self.StartCoroutine(self.Boot());
+		Application.Quit();
 	}
 
+	/// <summary>
+	/// Android's immersive full screen after a keyboard: a call into the device, none here.
+	/// </summary>
 	public static void AndroidMakeImmersive() {
-		if (Application.platform != RuntimePlatform.Android) { return; }
 	}
 
 	public static void ProfileMemory() {
