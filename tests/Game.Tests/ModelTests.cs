@@ -131,7 +131,7 @@ public class ModelTests {
 		uint sword_id = player.equipment.GetWeaponItem().proto_id;
 		Loot loot = Loot.Drop(player.transform, InventoryItem.Make(axe_id, 1));
 		Assert.Contains(loot, G.self.loots);
-		Assert.True(loot.Pickup());
+		UICamera.Tap(loot.icon);
 		Assert.DoesNotContain(loot, G.self.loots);
 
 		var idx = player.inventory.FindItemIdx(new Inventory.SearchConstraint(i => i.proto_id == axe_id));
