@@ -36,9 +36,10 @@ namespace game
 			return Math.Min(Math.Max(value, min), max);
 		}
 
+		// back to the default without telling the listener (AI.Reset sets a new one right after)
 		public void Reset()
 		{
-			Set(def);
+			value = def;
 		}
 
 		// one roll against the value taken as a chance 0..1
