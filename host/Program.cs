@@ -13,18 +13,21 @@ static class Program {
 		server.RpcServer rpc = null;
 		server.ChatServer chat = null;
 		if (Array.IndexOf(args, "--no-servers") < 0) {
-			rpc = new server.RpcServer(Settings.RPC_PORT);
-			rpc.Start();
-			chat = new server.ChatServer(Settings.CHAT_PORT);
-			chat.Start();
+			try {
+				rpc = new server.RpcServer(Settings.RPC_PORT);
+				rpc.Start();
+				chat = new server.ChatServer(Settings.CHAT_PORT);
+				chat.Start();
+			} catch (Exception e) {
+				Console.WriteLine("server stand-ins not started (" + e.Message + "): the game runs without them");
+			}
 		}
 		var go = new GameObject("G");
 		go.AddComponent<G>();
 		// The boot runs over a few frames: configs, save, services, then the town and the HUD.
-		for (int i = 0; i < 300 && UI.Find<MainUI>() == null; i++) {
+		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
 			Engine.Frame();
 		}
-		Engine.Frames(2);
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			line = line.Trim();
@@ -90,6 +93,12 @@ static class Program {
 				if (wnd == null) { return; }
 				string wpath = PathOf(t);
 				Console.WriteLine("window " + wnd.GetType().Name + " (" + wpath + ")");
+				if (wnd is MainUI && G.self.player != null) {
+					// The HUD draws these two as bars, not as text.
+					var p = G.self.player;
+					Console.WriteLine("  player_health_bar: " + (int)p.combat.HP + "/" + (int)p.combat.HP_MAX);
+					Console.WriteLine("  player_xp_bar: level " + p.xp.level + ", " + (int)(p.xp.GetNextLevelProgress() * 100) + "% to the next");
+				}
 				Walk(t, c => {
 					var label = c.GetComponent<UILabel>();
 					if (label != null && c.gameObject.activeInHierarchy) {
