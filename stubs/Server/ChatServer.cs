@@ -1,10 +1,11 @@
 // Stand-in for the game's chat server: WebSocket on 127.0.0.1, binary frames [class id, record] of the game's NetChat* records.
+extern alias wss;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using WebSocketSharp;
-using WebSocketSharp.Server;
+using wss::WebSocketSharp;
+using wss::WebSocketSharp.Server;
 using game;
 
 namespace server

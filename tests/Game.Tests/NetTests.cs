@@ -19,10 +19,20 @@ namespace Game.Tests
 		readonly RpcServer rpc;
 		readonly string files;
 
+		readonly int port = Settings.RPC_PORT;
+		readonly string dlc_root = Settings.DLC_HTTP_ROOT;
+		readonly List<string> stats_servers = Settings.SYLAVEX_SERVERS;
+
+		/// <summary>
+		/// The stand-in takes a free port, and the settings that name the server point at it.
+		/// </summary>
 		public NetTests()
 		{
 			files = Path.Combine(Path.GetTempPath(), "net_tests_" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(files);
+			Settings.RPC_PORT = FreePort();
+			Settings.DLC_HTTP_ROOT = "http://127.0.0.1:" + Settings.RPC_PORT + "/dlc/";
+			Settings.SYLAVEX_SERVERS = new List<string> { "http://127.0.0.1:" + Settings.RPC_PORT + "/s/" };
 			rpc = new RpcServer(Settings.RPC_PORT, files);
 			rpc.Start();
 		}
@@ -30,8 +40,20 @@ namespace Game.Tests
 		public void Dispose()
 		{
 			rpc.Dispose();
+			Settings.RPC_PORT = port;
+			Settings.DLC_HTTP_ROOT = dlc_root;
+			Settings.SYLAVEX_SERVERS = stats_servers;
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			Directory.Delete(files, true);
+		}
+
+		static int FreePort()
+		{
+			var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			l.Start();
+			int free = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return free;
 		}
 
 		/// <summary>
@@ -151,7 +173,7 @@ namespace Game.Tests
 		public void Chat_TwoClientsInOneRoom()
 		{
 			Engine.Reset();
-			using (var server = new ChatServer(Settings.CHAT_PORT))
+			using (var server = new ChatServer(FreePort()))
 			{
 				server.Start();
 				var host = new GameObject("chat_host").AddComponent<Host>();
