@@ -282,8 +282,10 @@ namespace Game.Tests
 		[Fact]
 		public void Save_AsyncWrittenChangedLoadedBackEqual()
 		{
-			TestGame.Start();
-			var saved = InitialData.MakeDefault();
+			Engine.Reset();
+			Engine.PersistentDataPath = files;
+			var saved = new DataGame();
+			saved.reset();
 			saved.world.player.name = "saved";
 			saved.world.player.level = 7;
 			bool written = false;
