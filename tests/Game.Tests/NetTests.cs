@@ -235,6 +235,8 @@ namespace Game.Tests
 
 				G.self.StartCoroutine(Billing.Buy(sku));
 				Assert.True(RunUntil(() => UI.Find<ErrorMessageUI>() != null));
+				// The store's purchase went to the server's check, was refused and consumed: nothing credited.
+				Assert.Empty(AndroidInAppPurchaseManager.instance.inventory.purchases);
 				Assert.Equal(gems, G.self.player.inventory.GetTotalGems());
 				Assert.Null(UI.Find<BillingSuccessUI>());
 			}
