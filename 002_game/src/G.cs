@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Pathfinding;
+using Rotorz.Tile;
 
 namespace game {
 
@@ -123,6 +124,7 @@ public class G : MonoBehaviour {
 		pmemory = gameObject.AddComponent<Memory>();
 		pmemory.Init();
 		ai = gameObject.AddComponent<BaseAI>();
+		astar = gameObject.AddComponent<AstarPath>();
 
 		var cam = new GameObject("wcamera");
 		cam.AddComponent<Camera>();
@@ -375,8 +377,11 @@ public class G : MonoBehaviour {
 			}
 			units.Clear();
 			player.gameObject.SetActive(false);
+			Assets.Unload(curr_loc.proto.prefab_deps);
 			Location.Deassemble(curr_loc);
 			curr_loc = null;
+			// The configs the location's units let go of.
+			conf.PurgeMarkedToRelease();
 		}
 		battle_mode = false;
 		level_stats.Reset();
@@ -384,6 +389,12 @@ public class G : MonoBehaviour {
 		var proto = conf.Get<ProtoLocation>(loc_id);
 		yield return StartCoroutine(Assets.Load(this, OnLoadStatus, proto.prefab_deps));
 		curr_loc = Location.Assemble(proto, level);
+		// The walkable grid comes from the location's tiles.
+		var tiles = curr_loc.GetComponentInChildren<TileSystem>();
+		if (tiles != null) {
+			RotorzGraph.Init(astar, tiles);
+			grid_graph = astar.astarData.graphs[0] as GridGraph;
+		}
 		UI.Open<MainUI>();
 		// MainUI's Start runs first, so the spawned player finds the HUD set up.
 		yield return null;
