@@ -18,8 +18,12 @@ public static class TestGame {
 
 	public static void Start(bool keep_data) {
 		Engine.Reset();
-		if (!keep_data && Directory.Exists(data_path)) {
-			Directory.Delete(data_path, true);
+		if (!keep_data) {
+			if (Directory.Exists(data_path)) {
+				Directory.Delete(data_path, true);
+			}
+			// Where an earlier test fixed the game's data folder elsewhere.
+			FS.DeleteFile(G.SAVE_FILE);
 		}
 		Directory.CreateDirectory(data_path);
 		Engine.PersistentDataPath = data_path;
