@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Pathfinding;
 using Rotorz.Tile;
@@ -30,7 +29,7 @@ public class G : MonoBehaviour {
 	public static readonly VarName VK_LOGIN_REWARD_GIVEN = new VarName("VK_LOGIN_REWARD_GIVEN");
 
 	public static readonly string SAVE_FILE = "game.sav";
-	static readonly string SAVE_SEKRET = "save:" + Settings.VERSION_CODE;
+	static readonly string SAVE_SEKRET = "game-save";
 
 	static double start_stamp;
 	/// <summary>
