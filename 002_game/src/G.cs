@@ -256,6 +256,7 @@ public class G : MonoBehaviour {
 			GAStats.OnPause();
 			NStats.OnPause();
 		} else {
+			if (IsInTown()) { DailyRewards.Refresh(); }
 			Notify.CancelAll();
 			GAStats.OnResume();
 			NStats.OnResume();
@@ -400,6 +401,8 @@ public class G : MonoBehaviour {
 		yield return null;
 		curr_loc.Enter();
 		curr_loc.LogEnter();
+		// A new day's reward unlocks when the player is in town.
+		if (IsInTown()) { DailyRewards.Refresh(); }
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
 		PlayActualMusic();
 		UI.Close<LoadingUI>();
