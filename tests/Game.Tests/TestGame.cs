@@ -18,15 +18,20 @@ public static class TestGame {
 
 	public static void Start(bool keep_data) {
 		Engine.Reset();
-		if (!keep_data && Directory.Exists(data_path)) {
-			Directory.Delete(data_path, true);
+		if (!keep_data) {
+			if (Directory.Exists(data_path)) {
+				Directory.Delete(data_path, true);
+			}
+			// Where an earlier test fixed the game's data folder elsewhere.
+			FS.DeleteFile(G.SAVE_FILE);
 		}
 		Directory.CreateDirectory(data_path);
 		Engine.PersistentDataPath = data_path;
 		PlayerPrefs.DeleteAll();
 		var go = new GameObject("G");
 		go.AddComponent<G>();
-		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null); i++) {
+		// Up means the town's script has spawned the player too.
+		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
 			Engine.Frame();
 		}
 		Engine.Frames(2);
