@@ -279,6 +279,18 @@ namespace Game.Tests
 			Assert.True(RunUntil(() => G.self.dlc_task.done));
 			Assert.Null(G.self.dlc_task.error);
 			Assert.True(Assets.IsCached(item));
+
+			// A bundle the server does not hold ends the task with an error.
+			G.self.dlc_task.Take();
+			var missing = new ConfDlcItem();
+			missing.dlc = "net_missing";
+			missing.path = "net_missing.bundle";
+			missing.version = 1;
+			missing.size = 1;
+			G.self.dlc_task.Start(0, new List<ConfDlcItem> { missing });
+			Assert.True(RunUntil(() => G.self.dlc_task.done));
+			Assert.False(string.IsNullOrEmpty(G.self.dlc_task.error));
+			Assert.False(Assets.IsCached(missing));
 		}
 
 		[Fact]
