@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Pathfinding;
+using Rotorz.Tile;
 
 namespace game {
 
@@ -29,7 +29,7 @@ public class G : MonoBehaviour {
 	public static readonly VarName VK_LOGIN_REWARD_GIVEN = new VarName("VK_LOGIN_REWARD_GIVEN");
 
 	public static readonly string SAVE_FILE = "game.sav";
-	static readonly string SAVE_SEKRET = "save:" + Settings.VERSION_CODE;
+	static readonly string SAVE_SEKRET = "game-save";
 
 	static double start_stamp;
 	/// <summary>
@@ -123,6 +123,7 @@ public class G : MonoBehaviour {
 		pmemory = gameObject.AddComponent<Memory>();
 		pmemory.Init();
 		ai = gameObject.AddComponent<BaseAI>();
+		astar = gameObject.AddComponent<AstarPath>();
 
 		var cam = new GameObject("wcamera");
 		cam.AddComponent<Camera>();
@@ -255,6 +256,7 @@ public class G : MonoBehaviour {
 			GAStats.OnPause();
 			NStats.OnPause();
 		} else {
+			if (IsInTown()) { DailyRewards.Refresh(); }
 			Notify.CancelAll();
 			GAStats.OnResume();
 			NStats.OnResume();
@@ -358,6 +360,7 @@ public class G : MonoBehaviour {
 	public IEnumerator GoToLocation(uint loc_id, uint level = 0, bool restart = false) {
 		if (UI.Find<LoadingUI>() == null) { UI.Open<LoadingUI>(); }
 		UI.Close<MainUI>();
+		if (restart && curr_loc != null) { level = curr_loc.level; }
 		if (curr_loc != null) {
 			// A won level counts for its dungeon and keeps its loot; one left otherwise loses it.
 			bool won = !IsInTown() && level_stats.won_with_hp > 0;
@@ -375,8 +378,11 @@ public class G : MonoBehaviour {
 			}
 			units.Clear();
 			player.gameObject.SetActive(false);
+			Assets.Unload(curr_loc.proto.prefab_deps);
 			Location.Deassemble(curr_loc);
 			curr_loc = null;
+			// The configs the location's units let go of.
+			conf.PurgeMarkedToRelease();
 		}
 		battle_mode = false;
 		level_stats.Reset();
@@ -384,11 +390,19 @@ public class G : MonoBehaviour {
 		var proto = conf.Get<ProtoLocation>(loc_id);
 		yield return StartCoroutine(Assets.Load(this, OnLoadStatus, proto.prefab_deps));
 		curr_loc = Location.Assemble(proto, level);
+		// The walkable grid comes from the location's tiles.
+		var tiles = curr_loc.GetComponentInChildren<TileSystem>();
+		if (tiles != null) {
+			RotorzGraph.Init(astar, tiles);
+			grid_graph = astar.astarData.graphs[0] as GridGraph;
+		}
 		UI.Open<MainUI>();
 		// MainUI's Start runs first, so the spawned player finds the HUD set up.
 		yield return null;
 		curr_loc.Enter();
 		curr_loc.LogEnter();
+		// A new day's reward unlocks when the player is in town.
+		if (IsInTown()) { DailyRewards.Refresh(); }
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
 		PlayActualMusic();
 		UI.Close<LoadingUI>();
