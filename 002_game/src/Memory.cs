@@ -158,6 +158,7 @@ public class Memory : MonoBehaviour, IReleasable, IReusable
 			d.player_id = player_id;
 			d.id = kv.key.n;
 			d.name = string.Empty;
+			d.s = string.Empty; // a number has no string; Load reads s.Length
 			d.x = kv.val._v.x;
 			d.y = kv.val._v.y;
 			d.z = kv.val._v.z;
