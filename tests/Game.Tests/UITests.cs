@@ -133,6 +133,21 @@ public class UITests {
 		Assert.True(a == null);
 	}
 
+	// Windows of one instance group replace each other: the storage closes the inventory.
+	[Fact]
+	public void InstanceGroup_NewWindowClosesTheOther() {
+		TestGame.Start();
+		EquipmentUI inventory = UI.Open<EquipmentUI>();
+		Engine.Frame();
+		StorageUI storage = UI.Open<StorageUI>();
+		Assert.True(inventory.released);
+		Assert.Same(storage, UI.Find<StorageUI>());
+		Assert.Null(UI.Find<EquipmentUI>());
+		Engine.Frame();
+		Assert.True(inventory == null);
+		UI.Close(storage);
+	}
+
 	// Close runs the window's release and its OnClosed once, however often it is called.
 	[Fact]
 	public void Close_ReleasesOnce() {
