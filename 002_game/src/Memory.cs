@@ -152,6 +152,7 @@ public class Memory : MonoBehaviour, IReleasable, IReusable
 		for (int i = 0; i < scope.vars.Count; i++)
 		{
 			var d = new DataVar();
+			d.reset();
 
 			var kv = scope.vars[i];
 
@@ -173,8 +174,7 @@ public class Memory : MonoBehaviour, IReleasable, IReusable
 	}
 
 	/// <summary>
-	/// Keys are rebuilt as LOCAL with an empty name, so only the saved id identifies them. A null
-	/// d.s throws.
+	/// Keys are rebuilt as LOCAL with an empty name, so only the saved id identifies them.
 	/// </summary>
 	public void Load(List<DataVar> data)
 	{

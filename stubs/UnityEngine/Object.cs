@@ -87,7 +87,9 @@ namespace UnityEngine
 				if (type.IsInstanceOfType(go)) r.Add(go);
 				foreach (var c in go.m_components) if (type.IsInstanceOfType(c) && !c.m_destroyed) r.Add(c);
 			}
-			return r.ToArray();
+			var a = (Object[])Array.CreateInstance(type, r.Count);
+			r.CopyTo(a);
+			return a;
 		}
 	}
 
