@@ -126,6 +126,16 @@ namespace Game.Tests
 				Assert.NotNull(friend);
 				Assert.True(friend.from_game);
 				Assert.Equal("Friend", friend.name);
+
+				// Invite by id: the invite is posted on that player's wall at the server.
+				UI.Open<InviteByIdUI>();
+				Engine.Frames(2);
+				var invite = UI.Find<InviteByIdUI>();
+				invite.GetChild("txt_name").GetComponent<UIInput>().value = "777";
+				UICamera.Tap(invite.GetChild("ok_btn"));
+				Assert.True(RunUntil(() => { lock (rpc) return rpc.wall.Count == 1; }));
+				Assert.Equal(777u, rpc.wall[0].recipient_id);
+				Assert.Equal(G.self.player.name, rpc.wall[0].payload[0]);
 			}
 			finally
 			{
