@@ -90,20 +90,23 @@ namespace Game.Tests
 			// The start registers the push token (Push.Init) with the server.
 			Assert.True(RunUntil(() => { lock (rpc) return rpc.push_tokens.Count == 1; }));
 
+			// A reward held on the server: the player claims it, the server applies it, it is credited.
 			var pending = new DataPending();
 			pending.id = 5;
+			pending.proto_id = Configs.ID("@stock/gold");
+			pending.amount = 10;
 			rpc.pendings.Add(pending);
-
-			var apply = new RPC_APPLY_PENDING();
-			apply.req.ticket = G.RPC_TICKET;
-			apply.req.id = 5;
-			G.self.StartCoroutine(G.self.rpc.Call(apply));
-			Assert.True(RunUntil(apply.isDone));
-			Assert.True(apply.isSuccess());
+			var gold = G.self.player.inventory.GetTotalAmount(pending.proto_id);
+			PendingsUI.Enqueue(new List<DataPending> { pending });
+			Assert.True(RunUntil(() => UI.Find<PendingsUI>() != null));
+			Engine.Frames(2);
+			UICamera.Tap(UI.Find<PendingsUI>().GetChild("get_btn"));
+			Assert.True(RunUntil(() => UI.Find<PendingsUI>() == null));
 			Assert.Empty(rpc.pendings);
+			Assert.Equal(gold + 10, G.self.player.inventory.GetTotalAmount(pending.proto_id));
 
 			// The same pending again: the server answers an error code, the call fails.
-			apply.reset();
+			var apply = new RPC_APPLY_PENDING();
 			apply.req.ticket = G.RPC_TICKET;
 			apply.req.id = 5;
 			G.self.StartCoroutine(G.self.rpc.Call(apply));
