@@ -263,9 +263,6 @@ namespace Game.Tests
 		public void Analytics_EventsPostedToLoopback()
 		{
 			TestGame.Start();
-			// NStats takes the ticket as the install id.
-			if (G.RPC_TICKET.Length == 0)
-				G.RPC_TICKET = "net-test";
 			NStats.Event("test/net_event", 1);
 			Assert.True(RunUntil(() => { lock (rpc.stats) return rpc.stats.Exists(s => s.Contains("net_event")); }, 30000));
 		}
