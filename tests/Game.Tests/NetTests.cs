@@ -12,7 +12,7 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// Network and outside services (jobs 16 to 22) through the game's own classes, against the
-	/// server stand-ins (stubs/Server) on 127.0.0.1 at the ports from Settings.
+	/// server stand-ins (stubs/Server) on 127.0.0.1.
 	/// </summary>
 	public class NetTests : IDisposable
 	{
@@ -22,6 +22,7 @@ namespace Game.Tests
 		readonly int port = Settings.RPC_PORT;
 		readonly string dlc_root = Settings.DLC_HTTP_ROOT;
 		readonly List<string> stats_servers = Settings.SYLAVEX_SERVERS;
+		readonly string data_path = Engine.PersistentDataPath;
 
 		/// <summary>
 		/// The stand-in takes a free port, and the settings that name the server point at it.
@@ -43,6 +44,7 @@ namespace Game.Tests
 			Settings.RPC_PORT = port;
 			Settings.DLC_HTTP_ROOT = dlc_root;
 			Settings.SYLAVEX_SERVERS = stats_servers;
+			Engine.PersistentDataPath = data_path;
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			Directory.Delete(files, true);
 		}
