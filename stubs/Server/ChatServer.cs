@@ -1,18 +1,18 @@
 // Stand-in for the game's chat server: WebSocket on 127.0.0.1, binary frames [class id, record] of the game's NetChat* records.
-extern alias wss;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using wss::WebSocketSharp;
-using wss::WebSocketSharp.Server;
+using System.Net.WebSockets;
+using System.Threading;
+using System.Threading.Tasks;
 using game;
 
 namespace server
 {
 	/// <summary>
 	/// Login, rooms entered and left (each with its last HISTORY messages), messages broadcast to the room,
-	/// private messages kept for an absent player until he checks them.
+	/// private messages kept for an absent player until he checks them. WebSockets of System.Net's HttpListener.
 	/// </summary>
 	public class ChatServer : IDisposable
 	{
@@ -20,7 +20,7 @@ namespace server
 		public const string PATH = "/chat";
 
 		public readonly int port;
-		WebSocketServer ws;
+		HttpListener listener;
 
 		class Room
 		{
@@ -30,24 +30,18 @@ namespace server
 		readonly Dictionary<string, Room> rooms = new Dictionary<string, Room>();
 		readonly Dictionary<uint, List<NetChatMsg>> privates = new Dictionary<uint, List<NetChatMsg>>();
 		readonly Dictionary<uint, Session> online = new Dictionary<uint, Session>();
+		readonly List<Session> sessions = new List<Session>();
 
-		class Session : WebSocketBehavior
+		class Session
 		{
-			public ChatServer server;
+			public WebSocket ws;
 			public uint pid;
 			public string nick;
+			Task sending = Task.CompletedTask;
 
-			protected override void OnMessage(MessageEventArgs e)
-			{
-				if (e.RawData != null)
-					server.Receive(this, e.RawData);
-			}
-
-			protected override void OnClose(CloseEventArgs e)
-			{
-				server.Leave(this);
-			}
-
+			/// <summary>
+			/// Frames go out in the order they are posted.
+			/// </summary>
 			public void Post(IMetaStruct m)
 			{
 				var stream = new MemoryStream();
@@ -56,8 +50,9 @@ namespace server
 				writer.WriteU32(m.CLASS_ID());
 				m.write(writer);
 				writer.EndArray();
-				if (State == WebSocketState.Open)
-					Send(stream.ToArray());
+				var data = new ArraySegment<byte>(stream.ToArray());
+				lock (this)
+					sending = sending.ContinueWith(_ => ws.SendAsync(data, WebSocketMessageType.Binary, true, CancellationToken.None)).Unwrap();
 			}
 		}
 
@@ -70,22 +65,77 @@ namespace server
 
 		public void Start()
 		{
-			ws = new WebSocketServer(IPAddress.Loopback, port);
-			ws.AddWebSocketService<Session>(PATH, () => new Session { server = this });
-			ws.Start();
+			listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			Task.Run(Accept);
 		}
 
 		public void Stop()
 		{
-			if (ws == null)
+			if (listener == null)
 				return;
-			ws.Stop();
-			ws = null;
+			listener.Close();
+			listener = null;
+			lock (this)
+				foreach (var s in sessions)
+					s.ws.Abort();
 		}
 
 		public void Dispose()
 		{
 			Stop();
+		}
+
+		async Task Accept()
+		{
+			var l = listener;
+			while (true)
+			{
+				HttpListenerContext ctx;
+				try { ctx = await l.GetContextAsync(); }
+				catch (Exception) { return; }
+				if (ctx.Request.Url.AbsolutePath != PATH || !ctx.Request.IsWebSocketRequest)
+				{
+					ctx.Response.StatusCode = 404;
+					ctx.Response.Close();
+					continue;
+				}
+				_ = Serve(ctx);
+			}
+		}
+
+		async Task Serve(HttpListenerContext ctx)
+		{
+			var s = new Session();
+			try
+			{
+				s.ws = (await ctx.AcceptWebSocketAsync(null)).WebSocket;
+				lock (this)
+					sessions.Add(s);
+				var buf = new byte[16 * 1024];
+				var msg = new MemoryStream();
+				while (s.ws.State == WebSocketState.Open)
+				{
+					var r = await s.ws.ReceiveAsync(new ArraySegment<byte>(buf), CancellationToken.None);
+					if (r.MessageType == WebSocketMessageType.Close)
+					{
+						await s.ws.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, string.Empty, CancellationToken.None);
+						break;
+					}
+					msg.Write(buf, 0, r.Count);
+					if (!r.EndOfMessage)
+						continue;
+					Receive(s, msg.ToArray());
+					msg.SetLength(0);
+				}
+			}
+			catch (Exception)
+			{
+			}
+			Leave(s);
+			lock (this)
+				sessions.Remove(s);
 		}
 
 		static string Key(NetChatRoomId r)
