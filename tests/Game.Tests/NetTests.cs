@@ -141,6 +141,12 @@ namespace Game.Tests
 				Assert.True(RunUntil(() => { lock (rpc) return rpc.wall.Count == 1; }));
 				Assert.Equal(777u, rpc.wall[0].recipient_id);
 				Assert.Equal(G.self.player.name, rpc.wall[0].payload[0]);
+
+				// A stranger: an online player of about the player's rating.
+				rpc.AddPlayer(Player(779, "Stranger", G.self.player.TotalRating()));
+				var online = new List<FriendInfo>();
+				G.self.StartCoroutine(FriendsAPI.RequestOnlinePlayers(5, online));
+				Assert.True(RunUntil(() => online.Exists(f => f.player_id == 779)));
 			}
 			finally
 			{
