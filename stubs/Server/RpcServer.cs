@@ -11,12 +11,17 @@ namespace server
 	/// <summary>
 	/// POST /rpc: one RPC (codes from game.RpcCode); an unknown code or a refused call answers [-1, message].
 	/// POST /s/: analytics lines, kept in stats. GET /any/path: a file under files_root (DLC bundles, extra configs).
-	/// Players are the ones a test or the host added; IAP checks are always refused, the purchase being unpaid.
+	/// Players are the ones a test or the host added; IAP checks are refused, the purchase being unpaid;
+	/// wall posts (friend invites) are kept.
 	/// </summary>
 	public class RpcServer : IDisposable
 	{
 		public const int ERROR_CODE = -1;
 		public const int IAP_UNPAID = 1;
+		/// <summary>
+		/// IAP checks answer unpaid unless a test's own call sets this.
+		/// </summary>
+		public bool iap_paid;
 
 		public readonly int port;
 		public string files_root;
@@ -207,7 +212,7 @@ namespace server
 				if (Read<RPC_REQ_CHECK_IAP_ANDROID>(reader) == null)
 					return null;
 				var rsp = new RPC_RSP_CHECK_IAP_ANDROID();
-				rsp.error = IAP_UNPAID;
+				rsp.error = iap_paid ? 0 : IAP_UNPAID;
 				return rsp;
 			}
 			case RpcCode.CHECK_IAP_IOS:
@@ -215,7 +220,7 @@ namespace server
 				if (Read<RPC_REQ_CHECK_IAP_IOS>(reader) == null)
 					return null;
 				var rsp = new RPC_RSP_CHECK_IAP_IOS();
-				rsp.error = IAP_UNPAID;
+				rsp.error = iap_paid ? 0 : IAP_UNPAID;
 				return rsp;
 			}
 			case RpcCode.APPLY_PENDING:

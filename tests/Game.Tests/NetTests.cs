@@ -243,7 +243,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Billing_RefusedBuy_ShowsErrorAndCreditsNothing()
+		public void Billing_RefusedBuyCreditsNothing_PaidBuyIsCredited()
 		{
 			TestGame.Start();
 			Application.platform = RuntimePlatform.Android;
@@ -252,14 +252,21 @@ namespace Game.Tests
 			{
 				Billing.Init(G.self, G.self.rpc);
 				var sku = Billing.GetConfig().groups[0].items[0].id;
-				var gems = G.self.player.inventory.GetTotalGems();
+				var gems = G.self.player.inventory.GetPaidGems();
 
 				G.self.StartCoroutine(Billing.Buy(sku));
 				Assert.True(RunUntil(() => UI.Find<ErrorMessageUI>() != null));
 				// The store's purchase went to the server's check, was refused and consumed: nothing credited.
 				Assert.Empty(AndroidInAppPurchaseManager.instance.inventory.purchases);
-				Assert.Equal(gems, G.self.player.inventory.GetTotalGems());
+				Assert.Equal(gems, G.self.player.inventory.GetPaidGems());
 				Assert.Null(UI.Find<BillingSuccessUI>());
+
+				// Once the server (a test's own call) finds it paid, the item's reward is credited and shown.
+				UI.Close<ErrorMessageUI>();
+				rpc.iap_paid = true;
+				G.self.StartCoroutine(Billing.Buy(sku));
+				Assert.True(RunUntil(() => UI.Find<BillingSuccessUI>() != null));
+				Assert.Equal(gems + Billing.GetSummGoldBySKU(sku), G.self.player.inventory.GetPaidGems());
 			}
 			finally
 			{
