@@ -236,6 +236,13 @@ namespace Game.Tests
 				Assert.True(RunUntil(() => privates != null));
 				Assert.Equal("psst", privates[0].msg);
 
+				// Who enters later gets the room's history.
+				List<NetChatMsg> history = null;
+				carol.OnRoomEnter += (rid, hist) => history = hist;
+				carol.EnterToGlobalRoom();
+				Assert.True(RunUntil(() => history != null));
+				Assert.Equal("hello", history[0].msg);
+
 				alice.Stop();
 				bob.Stop();
 				carol.Stop();
