@@ -13,8 +13,9 @@ static class ConfigWriter {
 	/// The source is a JSON array of records: "class" names the record class, "strid" its key, the
 	/// other members set its fields. A string given for a number field is a config key and is
 	/// written as that config's id. The id is Configs.ID(strid) unless the record gives one: the
-	/// code names some configs by id alone. Each record goes into the bundle as an inline entry
-	/// [-1, id, CRC28(strid), class id, record], the array Configs.Load reads.
+	/// code names some configs by id alone. Each record goes into the bundle as a raw entry
+	/// [0, id, CRC28(strid), class id, bin(record)], the array Configs.Load reads: resolved on first
+	/// use, and again after a release.
 	/// </summary>
 	public static int Write(string src_path, string dst_path) {
 		using (var doc = JsonDocument.Parse(File.ReadAllText(src_path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true })) {
@@ -26,11 +27,13 @@ static class ConfigWriter {
 				var conf = (ConfBase)Make(e, typeof(ConfBase));
 				if (conf.id == 0) { conf.id = Configs.ID(conf.strid); }
 				Check(w.BeginArray(5));
-				Check(w.WriteI32(-1));
+				Check(w.WriteI32(0));
 				Check(w.WriteU32(conf.id));
 				Check(w.WriteU32(Hash.CRC28(conf.strid)));
 				Check(w.WriteI32((int)((IMetaStruct)conf).CLASS_ID()));
-				Check(((IMetaStruct)conf).write(w));
+				var record = new MemoryStream();
+				Check(((IMetaStruct)conf).write(new MsgPackDataWriter(record)));
+				WriteBin(ms, record.ToArray());
 				Check(w.EndArray());
 			}
 			Check(w.EndArray());
@@ -39,6 +42,13 @@ static class ConfigWriter {
 			Console.WriteLine("Written " + entries.GetArrayLength() + " configs, " + ms.Length + " bytes to " + dst_path);
 		}
 		return 0;
+	}
+
+	// msgpack bin 32: 0xc6, the length big-endian, the bytes
+	static void WriteBin(Stream s, byte[] bytes) {
+		s.WriteByte(0xc6);
+		for (int shift = 24; shift >= 0; shift -= 8) { s.WriteByte((byte)(bytes.Length >> shift)); }
+		s.Write(bytes, 0, bytes.Length);
 	}
 
 	static void Check(MetaIoError err) {
