@@ -370,6 +370,7 @@ public class G : MonoBehaviour {
 			} else {
 				player.OwnedItemsRollback();
 			}
+			PromoEvents.RemoveRegionModifiers();
 			Loot.DestroyAll();
 			Projectile.DestroyAll();
 			curr_loc.Leave();
@@ -401,8 +402,10 @@ public class G : MonoBehaviour {
 		yield return null;
 		curr_loc.Enter();
 		curr_loc.LogEnter();
-		// A new day's reward unlocks when the player is in town.
+		// A new day's reward unlocks when the player is in town; a region's promo modifiers hold
+		// in its dungeons.
 		if (IsInTown()) { DailyRewards.Refresh(); }
+		PromoEvents.ApplyRegionModifiers();
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
 		PlayActualMusic();
 		UI.Close<LoadingUI>();
