@@ -76,3 +76,49 @@ public class StartLocationTests {
 		Assert.Equal(1u, G.self.player.inventory.GetTotalAmount(potion));
 	}
 }
+
+public class StartConfigsTests {
+	// A bundle as Configs.Load reads it: inline entries [-1, id, CRC28(strid), class id, record].
+	static byte[] Bundle(params ConfBase[] confs) {
+		var ms = new System.IO.MemoryStream();
+		var w = new MsgPackDataWriter(ms);
+		w.BeginArray(confs.Length);
+		foreach (var c in confs) {
+			w.BeginArray(5);
+			w.WriteI32(-1);
+			w.WriteU32(c.id);
+			w.WriteU32(c.strid.Length == 0 ? 0 : Hash.CRC28(c.strid));
+			w.WriteI32((int)((IMetaStruct)c).CLASS_ID());
+			((IMetaStruct)c).write(w);
+			w.EndArray();
+		}
+		w.EndArray();
+		return ms.ToArray();
+	}
+
+	[Fact]
+	public void OverlayOnDisk_OverridesTheBundle_WhichStillAnswersTheRest() {
+		TestGame.Start();
+		var unit = new ProtoUnit();
+		unit.reset();
+		unit.strid = "@unit/character";
+		unit.id = Configs.ID(unit.strid);
+		unit.max_health = 777;
+		byte[] bundle = Bundle(unit);
+		var meta = new ConfExternalConfigBundleInfo();
+		meta.reset();
+		meta.checksum = Hash.CRC28(bundle);
+		meta.max_client_ver = Settings.VERSION_CODE;
+		// What an earlier run downloaded beside the save.
+		FS.CreateDirectory("ext_cfg/");
+		FS.FilePutContents("ext_cfg/bundle.bytes", bundle);
+		FS.FilePutContents("ext_cfg/meta.bytes", Bundle(meta));
+
+		TestGame.Start(true);
+		for (int i = 0; i < 300 && G.conf.Get<ProtoUnit>("@unit/character").max_health != 777; i++) {
+			UnityEngine.Engine.Frame();
+		}
+		Assert.Equal(777u, G.conf.Get<ProtoUnit>("@unit/character").max_health);
+		Assert.Equal("location/town", G.conf.Get<ProtoLocation>(G.TOWN_ID).prefab);
+	}
+}
