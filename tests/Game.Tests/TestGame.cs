@@ -24,6 +24,8 @@ public static class TestGame {
 			}
 			// Where an earlier test fixed the game's data folder elsewhere.
 			FS.DeleteFile(G.SAVE_FILE);
+			FS.DeleteFile("ext_cfg/bundle.bytes");
+			FS.DeleteFile("ext_cfg/meta.bytes");
 		}
 		Directory.CreateDirectory(data_path);
 		Engine.PersistentDataPath = data_path;
