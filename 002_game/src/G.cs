@@ -103,6 +103,7 @@ public class G : MonoBehaviour {
 
 	void Awake() {
 		self = this;
+		status = GameStatus.LOADING;
 		BOT_RUNNING = Settings.BOT_TEST_MODE;
 		start_stamp = (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds - Time.realtimeSinceStartup;
 	}

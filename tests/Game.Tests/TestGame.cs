@@ -26,10 +26,10 @@ public static class TestGame {
 			FS.DeleteFile(G.SAVE_FILE);
 			FS.DeleteFile("ext_cfg/bundle.bytes");
 			FS.DeleteFile("ext_cfg/meta.bytes");
+			PlayerPrefs.DeleteAll();
 		}
 		Directory.CreateDirectory(data_path);
 		Engine.PersistentDataPath = data_path;
-		PlayerPrefs.DeleteAll();
 		var go = new GameObject("G");
 		go.AddComponent<G>();
 		// Up means the town's script has spawned the player too.
