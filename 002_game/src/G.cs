@@ -204,6 +204,8 @@ public class G : MonoBehaviour {
 			d.Load(w.collections.ts_dungeons[i]);
 			dungeons.Add(d);
 		}
+		// The friend the player had hired comes back asleep, ready to be summoned.
+		if (w.hired_friend.Count > 0) { FriendCharacter.Hire(FriendInfo.Load(w.hired_friend[0])); }
 		var loot = conf.Get<ConfLootGenerator>("@config/loot_generator");
 		unit_loot_generator.Init(loot.unit_loot);
 		boss_loot_generator.Init(loot.boss_loot);
@@ -451,6 +453,19 @@ public class G : MonoBehaviour {
 		FriendsList.Save(ref w.friend_ids);
 		Billing.Save(ref w.client_billing);
 		Notify.Save(ref data.notifications);
+		w.hired_friend.Clear();
+		var hired = FriendCharacter.GetFriendInfo();
+		if (FriendCharacter.IsHired() && hired != null) {
+			var friend = new DataSomePlayer();
+			friend.reset();
+			friend.player.id = hired.player_id;
+			friend.player.level = hired.level;
+			friend.player.name = hired.name;
+			friend.player.fb_id = hired.from_fb ? hired.soc_id : string.Empty;
+			friend.player.vk_id = hired.from_vk ? hired.soc_id : string.Empty;
+			friend.equip.AddRange(hired.eq_items);
+			w.hired_friend.Add(friend);
+		}
 		for (int i = 0; i < regions.Count; i++) { w.collections.regions.Add(regions[i].Save()); }
 		for (int i = 0; i < gates.Count; i++) { w.collections.gates.Add(gates[i].Save()); }
 		for (int i = 0; i < dungeons.Count; i++) {

@@ -122,3 +122,22 @@ public class StartConfigsTests {
 		Assert.Equal("location/town", G.conf.Get<ProtoLocation>(G.TOWN_ID).prefab);
 	}
 }
+
+public class StartFriendTests {
+	[Fact]
+	public void HiredFriend_ComesBackAfterARestart() {
+		TestGame.Start();
+		var finfo = new FriendInfo();
+		finfo.player_id = 4242;
+		finfo.level = 1;
+		finfo.name = "Buddy";
+		finfo.soc_id = string.Empty;
+		finfo.eq_items = new System.Collections.Generic.List<DataItem>();
+		FriendCharacter.Hire(finfo);
+		G.self.SaveLocal();
+
+		TestGame.Start(true);
+		Assert.True(FriendCharacter.IsHired(4242));
+		Assert.Equal("Buddy", FriendCharacter.GetFriendInfo().name);
+	}
+}
