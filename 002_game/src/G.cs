@@ -211,6 +211,7 @@ public class G : MonoBehaviour {
 		boss_loot_generator.Init(loot.boss_loot);
 		chest_loot_generator.Init(loot.chest_loot);
 		chest_coop_loot_generator.Init(loot.chest_with_friend_loot);
+		WorldNavigator.last_dungeon = w.player.last_dungeon;
 		WorldNavigator.AutoOpenSpots();
 		SpecialOffers.AutoRegisterAll();
 	}
@@ -440,6 +441,7 @@ public class G : MonoBehaviour {
 		player.Save(ref w.player);
 		w.player.last_session_stamp = GAStats.last_session_stamp;
 		w.player.total_sessions = GAStats.total_sessions;
+		w.player.last_dungeon = WorldNavigator.last_dungeon;
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
 		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);
