@@ -103,6 +103,7 @@ public class G : MonoBehaviour {
 
 	void Awake() {
 		self = this;
+		status = GameStatus.LOADING;
 		BOT_RUNNING = Settings.BOT_TEST_MODE;
 		start_stamp = (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds - Time.realtimeSinceStartup;
 	}
@@ -203,11 +204,14 @@ public class G : MonoBehaviour {
 			d.Load(w.collections.ts_dungeons[i]);
 			dungeons.Add(d);
 		}
+		// The friend the player had hired comes back asleep, ready to be summoned.
+		if (w.hired_friend.Count > 0) { FriendCharacter.Hire(FriendInfo.Load(w.hired_friend[0])); }
 		var loot = conf.Get<ConfLootGenerator>("@config/loot_generator");
 		unit_loot_generator.Init(loot.unit_loot);
 		boss_loot_generator.Init(loot.boss_loot);
 		chest_loot_generator.Init(loot.chest_loot);
 		chest_coop_loot_generator.Init(loot.chest_with_friend_loot);
+		WorldNavigator.last_dungeon = w.player.last_dungeon;
 		WorldNavigator.AutoOpenSpots();
 		SpecialOffers.AutoRegisterAll();
 	}
@@ -370,6 +374,7 @@ public class G : MonoBehaviour {
 			} else {
 				player.OwnedItemsRollback();
 			}
+			PromoEvents.RemoveRegionModifiers();
 			Loot.DestroyAll();
 			Projectile.DestroyAll();
 			curr_loc.Leave();
@@ -401,8 +406,10 @@ public class G : MonoBehaviour {
 		yield return null;
 		curr_loc.Enter();
 		curr_loc.LogEnter();
-		// A new day's reward unlocks when the player is in town.
+		// A new day's reward unlocks when the player is in town; a region's promo modifiers hold
+		// in its dungeons.
 		if (IsInTown()) { DailyRewards.Refresh(); }
+		PromoEvents.ApplyRegionModifiers();
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
 		PlayActualMusic();
 		UI.Close<LoadingUI>();
@@ -434,6 +441,7 @@ public class G : MonoBehaviour {
 		player.Save(ref w.player);
 		w.player.last_session_stamp = GAStats.last_session_stamp;
 		w.player.total_sessions = GAStats.total_sessions;
+		w.player.last_dungeon = WorldNavigator.last_dungeon;
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
 		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);
@@ -447,6 +455,19 @@ public class G : MonoBehaviour {
 		FriendsList.Save(ref w.friend_ids);
 		Billing.Save(ref w.client_billing);
 		Notify.Save(ref data.notifications);
+		w.hired_friend.Clear();
+		var hired = FriendCharacter.GetFriendInfo();
+		if (FriendCharacter.IsHired() && hired != null) {
+			var friend = new DataSomePlayer();
+			friend.reset();
+			friend.player.id = hired.player_id;
+			friend.player.level = hired.level;
+			friend.player.name = hired.name;
+			friend.player.fb_id = hired.from_fb ? hired.soc_id : string.Empty;
+			friend.player.vk_id = hired.from_vk ? hired.soc_id : string.Empty;
+			friend.equip.AddRange(hired.eq_items);
+			w.hired_friend.Add(friend);
+		}
 		for (int i = 0; i < regions.Count; i++) { w.collections.regions.Add(regions[i].Save()); }
 		for (int i = 0; i < gates.Count; i++) { w.collections.gates.Add(gates[i].Save()); }
 		for (int i = 0; i < dungeons.Count; i++) {
