@@ -509,7 +509,7 @@ namespace game
 	{
 		none = 0,
 		NONE = none,
-		nothing = 1,
+		nothing = none,
 	}
 
 	public enum EnumStatsProvider
