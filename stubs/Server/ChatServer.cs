@@ -63,6 +63,12 @@ namespace server
 
 		public string Uri { get { return "ws://127.0.0.1:" + port + PATH; } }
 
+		public bool IsOnline(uint pid)
+		{
+			lock (this)
+				return online.ContainsKey(pid);
+		}
+
 		public void Start()
 		{
 			listener = new HttpListener();
