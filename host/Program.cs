@@ -29,7 +29,7 @@ static class Program {
 			Engine.Frame();
 		}
 		string line;
-		while ((line = Console.ReadLine()) != null) {
+		while (!Application.isQuitting && (line = Console.ReadLine()) != null) {
 			line = line.Trim();
 			int sp = line.IndexOf(' ');
 			string cmd = sp < 0 ? line : line.Substring(0, sp);
@@ -52,7 +52,8 @@ static class Program {
 				Console.WriteLine("commands: tap <object path>, frames <n>, screen, quit");
 			}
 		}
-		G.self.SendMessage("OnApplicationQuit");
+		// As on a device: every object hears OnApplicationQuit, and G saves.
+		Application.Quit();
 		if (rpc != null) { rpc.Dispose(); }
 		if (chat != null) { chat.Dispose(); }
 		return 0;

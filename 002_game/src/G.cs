@@ -486,8 +486,10 @@ public class G : MonoBehaviour {
 		yield break;
 	}
 
+	/// <summary>
+	/// OnApplicationQuit saves.
+	/// </summary>
 	public void Quit() {
-		SaveLocal();
 		Application.Quit();
 	}
 
