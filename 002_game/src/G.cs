@@ -382,6 +382,10 @@ public class G : MonoBehaviour {
 				if (units[i] != player) { Entity.Release<Unit>(units[i]); }
 			}
 			units.Clear();
+			for (int i = 0; i < chests.Count; i++) {
+				if (chests[i] != null) { Entity.Release<Chest>(chests[i]); }
+			}
+			chests.Clear();
 			player.gameObject.SetActive(false);
 			Assets.Unload(curr_loc.proto.prefab_deps);
 			Location.Deassemble(curr_loc);
