@@ -180,6 +180,9 @@ public class G : MonoBehaviour {
 		PotionCraftRecipesList.Load(w.potion_craft_level);
 		DailyRewards.Load(w.collections.items);
 		LockboxRewards.Load(w.collections.items);
+		// A lockbox that lands in the bag gets its rewards rolled.
+		player.inventory.OnChange -= LockboxRewards.OnInventoryChanged;
+		player.inventory.OnChange += LockboxRewards.OnInventoryChanged;
 		FriendsList.Load(w.friend_ids);
 		Billing.Load(w.client_billing);
 		Notify.Load(g.notifications);
@@ -450,6 +453,7 @@ public class G : MonoBehaviour {
 		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);
 		DailyRewards.Save(w.collections.items);
+		LockboxRewards.Cleanup();
 		LockboxRewards.Save(w.collections.items);
 		pmemory.Save(w.env_vars);
 		user_settings.Save(ref w.settings);
