@@ -235,6 +235,7 @@ public class G : MonoBehaviour {
 		GAStats.TrackSession();
 		NStats.Init();
 		NStats.UpdatePlayerInfo(data.world.player);
+		NStats.TrackMemory();
 		AmpStats.Init();
 		AmpStats.StartSession();
 		Sound.Init();
@@ -417,6 +418,7 @@ public class G : MonoBehaviour {
 		// in its dungeons.
 		if (IsInTown()) { DailyRewards.Refresh(); }
 		PromoEvents.ApplyRegionModifiers();
+		if (WorldNavigator.CurrentDungeon() != null) { NStats.StartDungeon(curr_loc.short_name); }
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
 		PlayActualMusic();
 		UI.Close<LoadingUI>();
