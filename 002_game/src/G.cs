@@ -133,13 +133,16 @@ public class G : MonoBehaviour {
 		Combat.Init(wcamera);
 
 		data = new DataGame();
+		uint start_loc = TOWN_ID;
 		if (StateHelper.LoadFromFile(ref data, SAVE_FILE, SAVE_SEKRET) == StateError.OK) {
 			PLAYER_ID = data.world.player.id;
 		} else {
-			// A new player: the id is made here, as no server registers players.
+			// A new player: the id is made here, as no server registers players. The kit of the
+			// start location, if it has one, else the default start.
 			PLAYER_ID = (uint)(DateTime.UtcNow.Ticks & 0x7fffffff) | 1u;
-			data = InitialData.MakeDefault();
+			data = InitialData.MakeSetForLocation();
 			Migration.user_is_new = true;
+			start_loc = conf.ValidID(Settings.START_LOCATION);
 		}
 		RPC_TICKET = PLAYER_ID.ToString();
 		// The migration reads the persistent flags and asks the social services.
@@ -152,7 +155,7 @@ public class G : MonoBehaviour {
 
 		UI.Open<LoadingUI>();
 		yield return null;
-		yield return StartCoroutine(GoToLocation(TOWN_ID));
+		yield return StartCoroutine(GoToLocation(start_loc));
 		status = GameStatus.LOADED;
 	}
 
