@@ -12,7 +12,7 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// Network and outside services (jobs 16 to 22) through the game's own classes, against the
-	/// server stand-ins (stubs/Server) on 127.0.0.1 at the ports from Settings.
+	/// server stand-ins (stubs/Server) on 127.0.0.1.
 	/// </summary>
 	public class NetTests : IDisposable
 	{
@@ -22,6 +22,7 @@ namespace Game.Tests
 		readonly int port = Settings.RPC_PORT;
 		readonly string dlc_root = Settings.DLC_HTTP_ROOT;
 		readonly List<string> stats_servers = Settings.SYLAVEX_SERVERS;
+		readonly string data_path = Engine.PersistentDataPath;
 
 		/// <summary>
 		/// The stand-in takes a free port, and the settings that name the server point at it.
@@ -43,6 +44,7 @@ namespace Game.Tests
 			Settings.RPC_PORT = port;
 			Settings.DLC_HTTP_ROOT = dlc_root;
 			Settings.SYLAVEX_SERVERS = stats_servers;
+			Engine.PersistentDataPath = data_path;
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			Directory.Delete(files, true);
 		}
@@ -90,20 +92,23 @@ namespace Game.Tests
 			// The start registers the push token (Push.Init) with the server.
 			Assert.True(RunUntil(() => { lock (rpc) return rpc.push_tokens.Count == 1; }));
 
+			// A reward held on the server: the player claims it, the server applies it, it is credited.
 			var pending = new DataPending();
 			pending.id = 5;
+			pending.proto_id = Configs.ID("@stock/gold");
+			pending.amount = 10;
 			rpc.pendings.Add(pending);
-
-			var apply = new RPC_APPLY_PENDING();
-			apply.req.ticket = G.RPC_TICKET;
-			apply.req.id = 5;
-			G.self.StartCoroutine(G.self.rpc.Call(apply));
-			Assert.True(RunUntil(apply.isDone));
-			Assert.True(apply.isSuccess());
+			var gold = G.self.player.inventory.GetTotalAmount(pending.proto_id);
+			PendingsUI.Enqueue(new List<DataPending> { pending });
+			Assert.True(RunUntil(() => UI.Find<PendingsUI>() != null));
+			Engine.Frames(2);
+			UICamera.Tap(UI.Find<PendingsUI>().GetChild("get_btn"));
+			Assert.True(RunUntil(() => UI.Find<PendingsUI>() == null));
 			Assert.Empty(rpc.pendings);
+			Assert.Equal(gold + 10, G.self.player.inventory.GetTotalAmount(pending.proto_id));
 
 			// The same pending again: the server answers an error code, the call fails.
-			apply.reset();
+			var apply = new RPC_APPLY_PENDING();
 			apply.req.ticket = G.RPC_TICKET;
 			apply.req.id = 5;
 			G.self.StartCoroutine(G.self.rpc.Call(apply));
@@ -136,6 +141,12 @@ namespace Game.Tests
 				Assert.True(RunUntil(() => { lock (rpc) return rpc.wall.Count == 1; }));
 				Assert.Equal(777u, rpc.wall[0].recipient_id);
 				Assert.Equal(G.self.player.name, rpc.wall[0].payload[0]);
+
+				// A stranger: an online player of about the player's rating.
+				rpc.AddPlayer(Player(779, "Stranger", G.self.player.TotalRating()));
+				var online = new List<FriendInfo>();
+				G.self.StartCoroutine(FriendsAPI.RequestOnlinePlayers(5, online));
+				Assert.True(RunUntil(() => online.Exists(f => f.player_id == 779)));
 			}
 			finally
 			{
@@ -225,6 +236,13 @@ namespace Game.Tests
 				Assert.True(RunUntil(() => privates != null));
 				Assert.Equal("psst", privates[0].msg);
 
+				// Who enters later gets the room's history.
+				List<NetChatMsg> history = null;
+				carol.OnRoomEnter += (rid, hist) => history = hist;
+				carol.EnterToGlobalRoom();
+				Assert.True(RunUntil(() => history != null));
+				Assert.Equal("hello", history[0].msg);
+
 				alice.Stop();
 				bob.Stop();
 				carol.Stop();
@@ -232,7 +250,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Billing_RefusedBuy_ShowsErrorAndCreditsNothing()
+		public void Billing_RefusedBuyCreditsNothing_PaidBuyIsCredited()
 		{
 			TestGame.Start();
 			Application.platform = RuntimePlatform.Android;
@@ -241,14 +259,21 @@ namespace Game.Tests
 			{
 				Billing.Init(G.self, G.self.rpc);
 				var sku = Billing.GetConfig().groups[0].items[0].id;
-				var gems = G.self.player.inventory.GetTotalGems();
+				var gems = G.self.player.inventory.GetPaidGems();
 
 				G.self.StartCoroutine(Billing.Buy(sku));
 				Assert.True(RunUntil(() => UI.Find<ErrorMessageUI>() != null));
 				// The store's purchase went to the server's check, was refused and consumed: nothing credited.
 				Assert.Empty(AndroidInAppPurchaseManager.instance.inventory.purchases);
-				Assert.Equal(gems, G.self.player.inventory.GetTotalGems());
+				Assert.Equal(gems, G.self.player.inventory.GetPaidGems());
 				Assert.Null(UI.Find<BillingSuccessUI>());
+
+				// Once the server (a test's own call) finds it paid, the item's reward is credited and shown.
+				UI.Close<ErrorMessageUI>();
+				rpc.iap_paid = true;
+				G.self.StartCoroutine(Billing.Buy(sku));
+				Assert.True(RunUntil(() => UI.Find<BillingSuccessUI>() != null));
+				Assert.Equal(gems + Billing.GetSummGoldBySKU(sku), G.self.player.inventory.GetPaidGems());
 			}
 			finally
 			{
@@ -260,9 +285,6 @@ namespace Game.Tests
 		public void Analytics_EventsPostedToLoopback()
 		{
 			TestGame.Start();
-			// NStats takes the ticket as the install id.
-			if (G.RPC_TICKET.Length == 0)
-				G.RPC_TICKET = "net-test";
 			NStats.Event("test/net_event", 1);
 			Assert.True(RunUntil(() => { lock (rpc.stats) return rpc.stats.Exists(s => s.Contains("net_event")); }, 30000));
 		}
