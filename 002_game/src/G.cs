@@ -415,6 +415,7 @@ public class G : MonoBehaviour {
 		UI.Open<MainUI>();
 		// MainUI's Start runs first, so the spawned player finds the HUD set up.
 		yield return null;
+		UI.Find<MainUI>().EnableChat(Settings.USE_SERVER);
 		curr_loc.Enter();
 		curr_loc.LogEnter();
 		// A new day's reward unlocks when the player is in town; a region's promo modifiers hold
