@@ -133,13 +133,16 @@ public class G : MonoBehaviour {
 		Combat.Init(wcamera);
 
 		data = new DataGame();
+		uint start_loc = TOWN_ID;
 		if (StateHelper.LoadFromFile(ref data, SAVE_FILE, SAVE_SEKRET) == StateError.OK) {
 			PLAYER_ID = data.world.player.id;
 		} else {
-			// A new player: the id is made here, as no server registers players.
+			// A new player: the id is made here, as no server registers players. The kit of the
+			// start location, if it has one, else the default start.
 			PLAYER_ID = (uint)(DateTime.UtcNow.Ticks & 0x7fffffff) | 1u;
-			data = InitialData.MakeDefault();
+			data = InitialData.MakeSetForLocation();
 			Migration.user_is_new = true;
+			start_loc = conf.ValidID(Settings.START_LOCATION);
 		}
 		RPC_TICKET = PLAYER_ID.ToString();
 		// The migration reads the persistent flags and asks the social services.
@@ -152,7 +155,7 @@ public class G : MonoBehaviour {
 
 		UI.Open<LoadingUI>();
 		yield return null;
-		yield return StartCoroutine(GoToLocation(TOWN_ID));
+		yield return StartCoroutine(GoToLocation(start_loc));
 		status = GameStatus.LOADED;
 	}
 
@@ -180,6 +183,9 @@ public class G : MonoBehaviour {
 		PotionCraftRecipesList.Load(w.potion_craft_level);
 		DailyRewards.Load(w.collections.items);
 		LockboxRewards.Load(w.collections.items);
+		// A lockbox that lands in the bag gets its rewards rolled.
+		player.inventory.OnChange -= LockboxRewards.OnInventoryChanged;
+		player.inventory.OnChange += LockboxRewards.OnInventoryChanged;
 		FriendsList.Load(w.friend_ids);
 		Billing.Load(w.client_billing);
 		Notify.Load(g.notifications);
@@ -232,6 +238,7 @@ public class G : MonoBehaviour {
 		GAStats.TrackSession();
 		NStats.Init();
 		NStats.UpdatePlayerInfo(data.world.player);
+		NStats.TrackMemory();
 		AmpStats.Init();
 		AmpStats.StartSession();
 		Sound.Init();
@@ -382,6 +389,10 @@ public class G : MonoBehaviour {
 				if (units[i] != player) { Entity.Release<Unit>(units[i]); }
 			}
 			units.Clear();
+			for (int i = 0; i < chests.Count; i++) {
+				if (chests[i] != null) { Entity.Release<Chest>(chests[i]); }
+			}
+			chests.Clear();
 			player.gameObject.SetActive(false);
 			Assets.Unload(curr_loc.proto.prefab_deps);
 			Location.Deassemble(curr_loc);
@@ -404,12 +415,14 @@ public class G : MonoBehaviour {
 		UI.Open<MainUI>();
 		// MainUI's Start runs first, so the spawned player finds the HUD set up.
 		yield return null;
+		UI.Find<MainUI>().EnableChat(Settings.USE_SERVER);
 		curr_loc.Enter();
 		curr_loc.LogEnter();
 		// A new day's reward unlocks when the player is in town; a region's promo modifiers hold
 		// in its dungeons.
 		if (IsInTown()) { DailyRewards.Refresh(); }
 		PromoEvents.ApplyRegionModifiers();
+		if (WorldNavigator.CurrentDungeon() != null) { NStats.StartDungeon(curr_loc.short_name); }
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
 		PlayActualMusic();
 		UI.Close<LoadingUI>();
@@ -446,6 +459,7 @@ public class G : MonoBehaviour {
 		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);
 		DailyRewards.Save(w.collections.items);
+		LockboxRewards.Cleanup();
 		LockboxRewards.Save(w.collections.items);
 		pmemory.Save(w.env_vars);
 		user_settings.Save(ref w.settings);
@@ -486,8 +500,10 @@ public class G : MonoBehaviour {
 		yield break;
 	}
 
+	/// <summary>
+	/// OnApplicationQuit saves.
+	/// </summary>
 	public void Quit() {
-		SaveLocal();
 		Application.Quit();
 	}
 
