@@ -152,7 +152,6 @@ public class Memory : MonoBehaviour, IReleasable, IReusable
 		for (int i = 0; i < scope.vars.Count; i++)
 		{
 			var d = new DataVar();
-			d.reset();
 
 			var kv = scope.vars[i];
 
