@@ -29,7 +29,12 @@ namespace game
             if (iref == null || !iref.item.IsValid())
                 return;
 
+            // A second click on the slot whose info is open closes it, so a double click (two
+            // clicks, then OnDoubleClick) reaches the view's double-click action with no info open.
+            var open = UI.FindItemInfo();
             UI.CloseItemInfo();
+            if (open != null && open.source == gameObject)
+                return;
             if (iref.item.proto is ProtoGem)
                 UI.Open<AbilityItemInfoUI>(Setup);
             else
