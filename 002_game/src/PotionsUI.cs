@@ -59,6 +59,20 @@ public class PotionsUI : UIWindow<PotionsUI>
         GetChild("txt_jobs").SetText(string.Format("{0}/{1}", prod.jobs.Count, prod.TOTAL_SLOTS));
     }
 
+    /// <summary>
+    /// Brews whose time is up go to the bag while the healer's window is open.
+    /// </summary>
+    void Update()
+    {
+        for (int i = prod.jobs.Count - 1; i >= 0; i--) {
+            RecipeJob job = prod.jobs[i];
+            if (!job.ready)
+                continue;
+            prod.RemoveJob(job);
+            Loot.DropCollectFromUI(UI.GetGroundPosition(transform.position), job.item, G.self.player.inventory);
+        }
+    }
+
     void OnBrew(GameObject btn)
     {
         ProtoRecipe r = PotionCraftRecipesList.GetAll()[btn.GetParent().GetIndex()];
