@@ -1,0 +1,155 @@
+using UnityEngine;
+using Xunit;
+using game;
+
+/// <summary>
+/// Jobs 7, 9, 12 and 13 through the windows the player uses, on the started game: taps on the
+/// HUD, the bag, the shop and the healer's window.
+/// </summary>
+public class JobsItemsTests {
+	static void Start() {
+		TestGame.Start();
+		for (int i = 0; i < 120 && !G.self.units.Contains(G.self.player); i++) {
+			Engine.Frame();
+		}
+	}
+
+	static void Tap(GameObject go) {
+		Assert.NotNull(go);
+		Assert.True(UICamera.Tap(go));
+		Engine.Frames(2);
+	}
+
+	// the active one of a template's copies (the template itself is hidden)
+	static GameObject Active(GameObject parent, string name) {
+		foreach (Transform t in parent.transform) {
+			if (t.name == name && t.gameObject.activeSelf) {
+				return t.gameObject;
+			}
+		}
+		return null;
+	}
+
+	static void PickUp(string strid) {
+		Loot loot = Loot.Drop(G.self.player.transform, InventoryItem.Make(G.conf.ValidID(strid), 1));
+		Tap(loot.icon);
+	}
+
+	static uint Amount(EnumStock stock) {
+		return G.self.player.inventory.GetTotalAmount(stock);
+	}
+
+	// job 7: a gem picked up, equipped by a double click in the bag, then the HUD's slot runs it
+	[Fact]
+	public void Ability_GemEquippedInTheBag_HudSlotRunsItAndShowsItsCooldown() {
+		Start();
+		PickUp("@item/gem/reckless_strike/reckless_strike_A");
+		MainUI main = UI.Find<MainUI>();
+		Tap(main.btn_bag);
+		EquipmentUI bag = UI.Find<EquipmentUI>();
+		GameObject gem = Active(bag.GetChild("front/window"), "inventory_item");
+		Tap(gem);
+		Assert.IsType<AbilityItemInfoUI>(UI.FindItemInfo());
+		// a double click's second click closes the info, then the double click equips
+		Assert.True(UICamera.DoubleTap(gem));
+		Engine.Frames(2);
+		Ability ab = G.self.player.abilities.At(0);
+		Assert.Equal(G.conf.ValidID("@ability/reckless_strike"), ab.proto.id);
+		Tap(bag.GetChild("front/window/close_btn"));
+
+		Engine.Frames((int)(ab.cooldown_ms / 1000f / Engine.FixedStep) + 2);
+		Assert.False(ab.is_cooling);
+		GameObject slot = main.GetChild("slots/slot1");
+		Tap(slot);
+		Assert.True(ab.is_cooling);
+		Assert.True(slot.GetChild("cooldown").GetComponent<UISprite>().fillAmount > 0.9f);
+		Engine.Frames(60);
+		float fill = slot.GetChild("cooldown").GetComponent<UISprite>().fillAmount;
+		Assert.True(fill > 0f && fill < 0.9f);
+	}
+
+	// job 9: a picked-up axe equipped from its info window in the bag; the doll's damage follows
+	[Fact]
+	public void Items_EquipFromTheBagsInfoWindow_DollAndStatsChange() {
+		Start();
+		PickUp("@item/weapon/axe/test_axe");
+		MainUI main = UI.Find<MainUI>();
+		Tap(main.btn_bag);
+		EquipmentUI bag = UI.Find<EquipmentUI>();
+		Tap(Active(bag.GetChild("front/window"), "inventory_item"));
+		ItemInfoUI info = UI.FindItemInfo();
+		Assert.Equal(L.T("Equip"), info.GetChild("btn_equip/txt_equip").GetComponent<UILabel>().text);
+		Tap(info.GetChild("btn_equip"));
+		Engine.Frames(2);
+		Assert.Equal(G.conf.ValidID("@item/weapon/axe/test_axe"), G.self.player.equipment.GetWeaponItem().proto_id);
+		Assert.Equal("20", bag.GetChild("front/window/txt_damage").GetComponent<UILabel>().text);
+		Tap(main.btn_bag);
+		Assert.Null(UI.Find<EquipmentUI>());
+	}
+
+	// job 12: a brew at the healer's is paid in gold and its potion reaches the bag when its time is up
+	[Fact]
+	public void Potions_BrewIsPaidAndItsPotionReachesTheBagInTime() {
+		Start();
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GOLD, 100);
+		PotionsUI wnd = UI.Open<PotionsUI>();
+		Engine.Frames(2);
+		GameObject row = Active(wnd.GetChild("grid"), "recipe");
+		uint price = uint.Parse(row.GetChild("txt_price").GetComponent<UILabel>().text);
+		Assert.True(price > 0);
+		Tap(row.GetChild("brew_btn"));
+		Assert.Equal(100 - price, Amount(EnumStock.GOLD));
+		Assert.Equal("1/1", wnd.GetChild("txt_jobs").GetComponent<UILabel>().text);
+		uint potion = G.conf.ValidID("@item/potion/lvl_1");
+		Assert.Equal(0u, G.self.player.inventory.GetTotalAmount(potion));
+
+		Engine.Frames((int)(G.self.player.potion_prod.jobs[0].proto.time / Engine.FixedStep) + 5);
+		Assert.Equal(1u, G.self.player.inventory.GetTotalAmount(potion));
+		Assert.Equal("0/1", wnd.GetChild("txt_jobs").GetComponent<UILabel>().text);
+		Tap(wnd.GetChild("close_btn"));
+	}
+
+	// job 13: the shop sells for gems and buys for gold; the bag's expansion costs gems, which stay spent
+	[Fact]
+	public void Shop_BuySellAndBagExpansion_MoveTheCurrencies() {
+		Start();
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GEM, 100);
+		PickUp("@item/weapon/axe/test_axe");
+		ShopUI shop = UI.Open<ShopUI>();
+		Engine.Frames(2);
+		var item = G.conf.Get<ConfShop>("@config/shop").boosters[0];
+		GameObject row = Active(shop.GetChild("market/scroll_view/grid"), "item");
+		Tap(row.GetChild("buy_btn"));
+		Tap(shop.GetChild("market_confirm/buy_btn"));
+		Assert.Equal(100 - item.price, Amount(EnumStock.GEM));
+		Assert.Equal((uint)item.item.amount, G.self.player.inventory.GetTotalAmount(item.item.proto_id));
+
+		uint axe = G.conf.ValidID("@item/weapon/axe/test_axe");
+		var idx = G.self.player.inventory.FindItemIdx(new Inventory.SearchConstraint(i => i.proto_id == axe));
+		uint price = CostCalc.GetSellPrice(G.self.player.inventory.GetSlot(idx.i));
+		Assert.True(price > 0);
+		Tap(shop.GetChild("market/tab3"));
+		foreach (Transform t in shop.GetChild("market").transform) {
+			var r = t.GetComponent<InventoryItemRef>();
+			if (t.gameObject.activeSelf && r != null && r.item.proto_id == axe) {
+				Tap(t.gameObject);
+			}
+		}
+		Tap(UI.FindItemInfo().GetChild("btn_equip"));
+		Assert.Equal(price, Amount(EnumStock.GOLD));
+		Assert.Equal(0u, G.self.player.inventory.GetTotalAmount(axe));
+		Tap(shop.GetChild("market/close_btn"));
+
+		uint gems = Amount(EnumStock.GEM);
+		int slots = G.self.player.inventory.TOTAL_SLOTS;
+		uint cost = G.self.player.inventory.GetUpgradeCost();
+		MainUI main = UI.Find<MainUI>();
+		Tap(main.btn_bag);
+		Tap(UI.Find<EquipmentUI>().GetChild("front/window/btn_upgrade"));
+		Tap(UI.Find<ExpandInventoryUI>().GetChild("upgrade_btn"));
+		Engine.Frames(2);
+		Assert.Equal(slots + G.self.player.inventory.SLOTS_PER_UPGRADE, G.self.player.inventory.TOTAL_SLOTS);
+		Assert.Equal(gems - cost, Amount(EnumStock.GEM));
+		Tap(main.btn_bag);
+	}
+}
