@@ -193,10 +193,16 @@ namespace Game.Tests
 		[Fact]
 		public void Chat_TwoClientsInOneRoom()
 		{
-			Engine.Reset();
-			using (var server = new ChatServer(FreePort()))
+			int chat_port = Settings.CHAT_PORT;
+			Settings.CHAT_PORT = FreePort();
+			using (var server = new ChatServer(Settings.CHAT_PORT))
 			{
 				server.Start();
+				// The game's own chat logs the player in once the HUD is up.
+				TestGame.Start();
+				Settings.CHAT_PORT = chat_port;
+				Assert.True(RunUntil(() => server.IsOnline(G.self.PLAYER_ID)));
+
 				var host = new GameObject("chat_host").AddComponent<Host>();
 				var alice = new Chat();
 				var bob = new Chat();
