@@ -371,6 +371,8 @@ public class G : MonoBehaviour {
 	public IEnumerator GoToLocation(uint loc_id, uint level = 0, bool restart = false) {
 		if (UI.Find<LoadingUI>() == null) { UI.Open<LoadingUI>(); }
 		UI.Close<MainUI>();
+		// The map, pause and return windows the trip started from stay behind (their buttons leave them open).
+		UI.CloseFloaters();
 		if (restart && curr_loc != null) { level = curr_loc.level; }
 		if (curr_loc != null) {
 			// A won level counts for its dungeon and keeps its loot; one left otherwise loses it.

@@ -1,0 +1,63 @@
+using UnityEngine;
+using Xunit;
+using game;
+
+/// <summary>
+/// Jobs 14, 15, 23 and 24 as a player runs them from the started game, through the windows.
+/// </summary>
+public class JobsWorldTests {
+	static void FramesUntil(System.Func<bool> done) {
+		for (int i = 0; i < 300 && !done(); i++) {
+			Engine.Frame();
+		}
+	}
+
+	// job 15: the map's dungeon spot opens its info, Play loads the level and its monster spawns,
+	// the pause window's town button brings the player back; then the gate after the cleared
+	// dungeon is unlocked for gems.
+	[Fact]
+	public void WorldMap_PlayDungeonReturnToTown_UnlockGate() {
+		TestGame.Start();
+		MapUI map = UI.Open<MapUI>();
+		Engine.Frame();
+		Assert.True(UICamera.Tap(map.GetChild("farmlands")));
+		Engine.Frame();
+		DungeonInfoUI info = UI.Find<DungeonInfoUI>();
+		Assert.Equal("Farmlands", info.GetChild("window/txt_title").GetComponent<UILabel>().text);
+
+		uint level = G.conf.ValidID("@location/fields/01_farmlands/a_level_01");
+		Assert.True(UICamera.Tap(info.GetChild("window/btn_play")));
+		FramesUntil(() => G.self.curr_loc_id == level && UI.Find<MainUI>() != null && G.self.units.Count == 2);
+		Assert.Equal(level, G.self.curr_loc_id);
+		Assert.Null(UI.Find<MapUI>());
+		Assert.Contains(G.self.units, u => u.proto.strid == "@unit/test/dummy" && u.party == EnumParty.OPPONENT);
+
+		Assert.True(UICamera.Tap(UI.Find<MainUI>().GetChild("pause")));
+		Engine.Frame();
+		PauseUI pause = UI.Find<PauseUI>();
+		Assert.Equal(0f, G.time_scale);
+		// what the level's victory node records
+		G.self.level_stats.won_with_hp = G.self.player.combat.HP;
+		Assert.True(UICamera.Tap(pause.GetChild("window/town_btn")));
+		Engine.Frame();
+		Assert.True(UICamera.Tap(UI.Find<ReturnToTownUI>().GetChild("return_btn")));
+		FramesUntil(() => G.self.IsInTown() && UI.Find<MainUI>() != null && G.self.units.Contains(G.self.player));
+		Assert.True(G.self.IsInTown());
+		Assert.Null(UI.Find<PauseUI>());
+		Assert.NotEqual(0f, G.time_scale);
+		Assert.Equal(1, WorldNavigator.CalculateCompletion().stars_collected);
+
+		map = UI.Open<MapUI>();
+		Engine.Frame();
+		Economics.Reward(EnumEventContext.ANY, EnumStock.GEM, 15);
+		Assert.True(UICamera.Tap(map.GetChild("gate_1")));
+		Engine.Frame();
+		GateUnlockUI unlock = UI.Find<GateUnlockUI>();
+		Assert.Equal("10", unlock.GetChild("btn_unlock/txt_price").GetComponent<UILabel>().text);
+		Assert.True(UICamera.Tap(unlock.GetChild("btn_unlock")));
+		Engine.Frames(30);
+		Assert.True(WorldNavigator.FindGate(G.conf.ValidID("@location/fields/gate")).opened);
+		Assert.Equal(5u, G.self.player.inventory.GetTotalAmount(EnumStock.GEM));
+		Assert.Null(UI.Find<GateUnlockUI>());
+	}
+}
