@@ -51,9 +51,17 @@ public class DailyRewardUI : UIWindow<DailyRewardUI>
     void OnReward(GameObject slot)
     {
         int idx = slot.GetIndex();
-        if (!DailyRewards.Get(idx).IsUnlocked())
+        DailyReward dr = DailyRewards.Get(idx);
+        if (!dr.IsUnlocked())
             return;
-        UI.Open<LockboxUI>(wnd => wnd.daily_reward_index = idx);
+        if (dr.item.proto is ProtoLockbox) {
+            // LockboxUI reads the box from lockbox_item, else from the bag slot inventory_index.
+            UI.Open<LockboxUI>(wnd => { wnd.lockbox_item = dr.item; wnd.daily_reward_index = idx; });
+            return;
+        }
+        // Any other reward goes to the bag at once.
+        dr.Claim();
+        Loot.DropCollectFromUI(Vector3.zero, dr.item, G.self.player.inventory);
     }
 
     public override void OnRelease()

@@ -252,6 +252,8 @@ public class G : MonoBehaviour {
 	void Update() {
 		if (!loaded) { return; }
 		Limits.SetTime((uint)time_stamp);
+		// The device's back key asks before quitting.
+		if (Input.GetKeyDown(KeyCode.Escape)) { QuitAlertUI.Show(); }
 		Combat.Update();
 		Projectile.UpdateAll();
 		ScriptTarget.UpdateAll();

@@ -60,4 +60,67 @@ public class JobsWorldTests {
 		Assert.Equal(5u, G.self.player.inventory.GetTotalAmount(EnumStock.GEM));
 		Assert.Null(UI.Find<GateUnlockUI>());
 	}
+
+	// job 24: sounds switched off in the options, the quit alert's Quit saves, the next start
+	// comes back with sounds off; the alert's resume closes it and keeps the game running.
+	[Fact]
+	public void Options_SoundsOffSurvivesQuitAndRestart() {
+		TestGame.Start();
+		Assert.True(Sound.sounds_enabled);
+		Assert.True(UICamera.Tap(UI.Find<MainUI>().GetChild("options")));
+		Engine.Frame();
+		OptionsUI options = UI.Find<OptionsUI>();
+		Assert.True(UICamera.Tap(options.GetChild("options/sounds_switch")));
+		Assert.False(Sound.sounds_enabled);
+		Assert.True(UICamera.Tap(options.GetChild("close_btn")));
+		Engine.Frame();
+
+		QuitAlertUI.Show();
+		Engine.Frame();
+		Assert.True(UICamera.Tap(UI.Find<QuitAlertUI>().GetChild("resume_btn")));
+		Assert.Null(UI.Find<QuitAlertUI>());
+		Assert.False(Application.isQuitting);
+		QuitAlertUI.Show();
+		Engine.Frame();
+		Assert.True(UICamera.Tap(UI.Find<QuitAlertUI>().GetChild("exit_btn")));
+		Assert.True(Application.isQuitting);
+
+		TestGame.Start(true);
+		Assert.False(Sound.sounds_enabled);
+		Assert.True(Sound.music_enabled);
+		Assert.True(UICamera.Tap(UI.Find<MainUI>().GetChild("options")));
+		Engine.Frame();
+		Assert.False(UI.Find<OptionsUI>().GetChild("options/sounds_switch").GetComponent<GameUISwitch>().state);
+	}
+
+	// job 14: the start unlocks today's reward; in the daily rewards window (opened as the offer's
+	// Script_OpenUI opens it) a locked day gives nothing, the open day goes to the bag and shows
+	// as claimed, and a second tap gives nothing more.
+	[Fact]
+	public void DailyRewardsWindow_ClaimsTodaysRewardOnce() {
+		TestGame.Start();
+		uint potion = G.conf.ValidID("@item/potion/lvl_1");
+		var inv = G.self.player.inventory;
+		uint had = inv.GetTotalAmount(potion);
+		var wnd = (DailyRewardUI)UI.OpenByPrefab("daily_reward_window");
+		Engine.Frame();
+		GameObject grid = wnd.GetChild("grid");
+		GameObject today = grid.transform.GetChild(1).gameObject;
+		GameObject tomorrow = grid.transform.GetChild(2).gameObject;
+		Assert.Equal("1", today.GetChild("txt_day").GetComponent<UILabel>().text);
+		Assert.False(today.GetChild("lock").activeSelf);
+		Assert.True(tomorrow.GetChild("lock").activeSelf);
+
+		Assert.True(UICamera.Tap(tomorrow));
+		Assert.True(UICamera.Tap(today));
+		Engine.Frames(5);
+		Assert.Equal(had + 2, inv.GetTotalAmount(potion));
+		Assert.True(DailyRewards.Get(0).IsClaimed());
+		Assert.False(DailyRewards.Get(1).IsUnlocked());
+		Assert.True(grid.transform.GetChild(1).gameObject.GetChild("claimed").activeSelf);
+		Assert.True(UICamera.Tap(grid.transform.GetChild(1).gameObject));
+		Engine.Frames(5);
+		Assert.Equal(had + 2, inv.GetTotalAmount(potion));
+		UI.Close(wnd);
+	}
 }
