@@ -250,6 +250,8 @@ namespace game
             try {
                 wnd.OnRelease();
             } finally {
+                // Destroy waits for the frame's end: a released window gets no more Update.
+                wnd.gameObject.SetActive(false);
                 UnityEngine.Object.Destroy(wnd.gameObject);
 
                 int top = INITIAL_DEPTH;
