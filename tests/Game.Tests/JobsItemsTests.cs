@@ -152,4 +152,32 @@ public class JobsItemsTests {
 		Assert.Equal(gems - cost, Amount(EnumStock.GEM));
 		Tap(main.btn_bag);
 	}
+
+	// job 10: a lockbox from the shop shows the rewards its loot table rolled and, bought, gives one of them
+	[Fact]
+	public void Lockbox_FromTheShop_GivesOneOfItsRolledRewards() {
+		Start();
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GEM, 100);
+		ShopUI shop = UI.Open<ShopUI>();
+		Engine.Frames(2);
+		Tap(shop.GetChild("market/tab2"));
+		Tap(Active(shop.GetChild("market/scroll_view/grid"), "item").GetChild("buy_btn"));
+		LockboxUI box = UI.Find<LockboxUI>();
+		var shown = new System.Collections.Generic.List<uint>();
+		foreach (var r in box.GetComponentsInChildren<InventoryItemRef>()) {
+			shown.Add(r.item.proto_id);
+		}
+		Assert.NotEmpty(shown);
+		var table = new System.Collections.Generic.List<uint> { G.conf.ValidID("@item/potion/lvl_1"), G.conf.ValidID("@item/armor/cloth/helmet_1") };
+		Assert.All(shown, id => Assert.Contains(id, table));
+
+		Tap(box.GetChild("open_again_btn"));
+		Engine.Frames(60);
+		Assert.Equal(100u - G.conf.Get<ConfShop>("@config/shop").lockboxes[0].price, Amount(EnumStock.GEM));
+		Assert.Equal(1, G.self.player.inventory.CountBusySlots());
+		Assert.Contains(G.self.player.inventory.GetSlot(0).proto_id, shown);
+		UI.Close<LockboxUI>();
+		UI.Close<ShopUI>();
+		Engine.Frames(2);
+	}
 }
