@@ -17,6 +17,9 @@ public static class TestGame {
 	}
 
 	public static void Start(bool keep_data) {
+		// Windows left open by an earlier test are closed as the game closes them, so the counts
+		// they keep in statics (CountersUI's pushes) are given back before the engine resets.
+		UI.Close<UIWindowBase>();
 		Engine.Reset();
 		if (!keep_data) {
 			if (Directory.Exists(data_path)) {
