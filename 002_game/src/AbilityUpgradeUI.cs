@@ -93,6 +93,22 @@ public class AbilityUpgradeUI : UIWindow<AbilityUpgradeUI>
         Refresh();
     }
 
+    /// <summary>
+    /// Upgraded gems whose time is up go to the bag while the mage's window is open.
+    /// </summary>
+    void Update()
+    {
+        CraftProduction prod = G.self.player.ability_upgrade_prod;
+        for (int i = prod.jobs.Count - 1; i >= 0; i--) {
+            CraftJob job = prod.jobs[i];
+            if (!job.ready)
+                continue;
+            prod.RemoveJob(job);
+            Loot.DropCollectFromUI(UI.GetGroundPosition(transform.position), job.product, G.self.player.inventory);
+            Refresh();
+        }
+    }
+
     void OnUpgrade(GameObject go)
     {
         if (current_craft == null)

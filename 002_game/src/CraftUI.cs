@@ -63,6 +63,15 @@ public class CraftUI : UIWindow<CraftUI>
     void Update()
     {
         ev.Update();
+        // Upgraded items whose time is up go to the bag while the smith's window is open.
+        CraftProduction prod = G.self.player.craft_prod;
+        for (int i = prod.jobs.Count - 1; i >= 0; i--) {
+            CraftJob job = prod.jobs[i];
+            if (!job.ready)
+                continue;
+            prod.RemoveJob(job);
+            Loot.DropCollectFromUI(UI.GetGroundPosition(transform.position), job.product, G.self.player.inventory);
+        }
     }
 
     void LateUpdate()
