@@ -68,6 +68,7 @@ namespace UnityEngine
 			RunCoroutines(true);
 			RunDestroys();
 			s_behaviours.RemoveAll(b => b.m_destroyed);
+			Input.EndFrame();
 			Time.EndFrame();
 		}
 		static bool Live(MonoBehaviour mb) => !mb.m_destroyed && mb.enabled && mb.gameObject.activeInHierarchy;
@@ -88,6 +89,7 @@ namespace UnityEngine
 		{
 			UICamera.hoveredObject = UICamera.selectedObject = UICamera.lastHit = null;
 			UICamera.isDragging = false;
+			Input.EndFrame();
 			FB.Reset();
 			com.playGenesis.VkUnityPlugin.VkApi.Reset();
 			AndroidInAppPurchaseManager.Reset();

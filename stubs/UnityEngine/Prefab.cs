@@ -4,7 +4,8 @@
 // or component of the prefab, a Resources path of another asset, a number, a quoted string, `x,y,z` for vectors, `a,b` for lists
 // (`;` between vectors), or the text a type's static Parse(string) reads;
 // it goes to the nearest component before it on the line that has that member); active=, tag=, layer=, name= that no such
-// component has set the object's own. Lines starting with # are comments.
+// component has set the object's own. A path segment may end in ~N to hold a second sibling of the same name
+// (`content/txt_level~2` is named txt_level). Lines starting with # are comments.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -73,7 +74,9 @@ namespace UnityEngine
 					if (byPath.TryGetValue(path, out var g)) return g;
 					int i = path.LastIndexOf('/');
 					var parent = i < 0 ? root : Obj(path.Substring(0, i));
-					g = new GameObject(path.Substring(i + 1), true);
+					var seg = path.Substring(i + 1);
+					int same = seg.IndexOf('~');
+					g = new GameObject(same < 0 ? seg : seg.Substring(0, same), true);
 					g.transform.SetParentRaw(parent.transform);
 					return byPath[path] = g;
 				}
