@@ -219,6 +219,8 @@ namespace game {
 				} else {
 					FillRegularChestLoot(chest, proto);
 				}
+				// A running promo event's chest rewards for this region.
+				PromoEvents.FillExtraRewards(chest);
 				
 				chest.transform.position = pos;
 				chest.transform.rotation = rot;

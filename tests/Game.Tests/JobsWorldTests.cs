@@ -59,6 +59,7 @@ public class JobsWorldTests {
 		Assert.True(WorldNavigator.FindGate(G.conf.ValidID("@location/fields/gate")).opened);
 		Assert.Equal(5u, G.self.player.inventory.GetTotalAmount(EnumStock.GEM));
 		Assert.Null(UI.Find<GateUnlockUI>());
+		UI.Close(map);
 	}
 
 	// job 24: sounds switched off in the options, the quit alert's Quit saves, the next start
