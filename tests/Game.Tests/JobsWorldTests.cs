@@ -12,14 +12,16 @@ public class JobsWorldTests {
 		}
 	}
 
-	// job 15: the map's dungeon spot opens its info, Play loads the level and its monster spawns,
+	// job 15: the town guard's icon opens the map, its dungeon spot opens the dungeon's info, Play loads the level and its monster spawns,
 	// the pause window's town button brings the player back; then the gate after the cleared
 	// dungeon is unlocked for gems.
 	[Fact]
 	public void WorldMap_PlayDungeonReturnToTown_UnlockGate() {
 		TestGame.Start();
-		MapUI map = UI.Open<MapUI>();
+		// the town's guard
+		Assert.True(UICamera.Tap(UI.Find<NPCIndicators>().GetChild("guard_icon")));
 		Engine.Frame();
+		MapUI map = UI.Find<MapUI>();
 		Assert.True(UICamera.Tap(map.GetChild("farmlands")));
 		Engine.Frame();
 		DungeonInfoUI info = UI.Find<DungeonInfoUI>();
@@ -47,8 +49,11 @@ public class JobsWorldTests {
 		Assert.NotEqual(0f, G.time_scale);
 		Assert.Equal(1, WorldNavigator.CalculateCompletion().stars_collected);
 
-		map = UI.Open<MapUI>();
+		FramesUntil(() => UI.Find<NPCIndicators>() != null);
 		Engine.Frame();
+		Assert.True(UICamera.Tap(UI.Find<NPCIndicators>().GetChild("guard_icon")));
+		Engine.Frame();
+		map = UI.Find<MapUI>();
 		Economics.Reward(EnumEventContext.ANY, EnumStock.GEM, 15);
 		Assert.True(UICamera.Tap(map.GetChild("gate_1")));
 		Engine.Frame();
