@@ -375,7 +375,10 @@ public class G : MonoBehaviour {
 		UI.Close<MainUI>();
 		// The map, pause and return windows the trip started from stay behind (their buttons leave them open).
 		UI.CloseFloaters();
+		// The town's NPC icons (its script opens them again on each entry).
+		UI.Close<NPCIndicators>();
 		if (restart && curr_loc != null) { level = curr_loc.level; }
+		uint from_loc_id = curr_loc_id;
 		if (curr_loc != null) {
 			// A won level counts for its dungeon and keeps its loot; one left otherwise loses it.
 			bool won = !IsInTown() && level_stats.won_with_hp > 0;
@@ -430,6 +433,10 @@ public class G : MonoBehaviour {
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
 		PlayActualMusic();
 		UI.Close<LoadingUI>();
+		// A dungeon's level shows the dungeon's progress, then its title (StartLevelUI).
+		if (WorldNavigator.FindDungeonForLocation(loc_id) != null) {
+			UI.Open<ChangeLevelUI>(w => { w.from_location = from_loc_id; w.to_location = loc_id; w.may_close = true; });
+		}
 		TrySaveLocal();
 	}
 

@@ -33,6 +33,10 @@ public class JobsWorldTests {
 		Assert.Equal(level, G.self.curr_loc_id);
 		Assert.Null(UI.Find<MapUI>());
 		Assert.Contains(G.self.units, u => u.proto.strid == "@unit/test/dummy" && u.party == EnumParty.OPPONENT);
+		// the dungeon's progress, then the level's title
+		FramesUntil(() => UI.Find<StartLevelUI>() != null);
+		Engine.Frame();
+		Assert.Equal("Farmlands", UI.Find<StartLevelUI>().GetChild("txt_dungeon_title").GetComponent<UILabel>().text);
 
 		Assert.True(UICamera.Tap(UI.Find<MainUI>().GetChild("pause")));
 		Engine.Frame();
