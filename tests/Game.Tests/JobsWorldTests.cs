@@ -103,7 +103,7 @@ public class JobsWorldTests {
 		Assert.False(UI.Find<OptionsUI>().GetChild("options/sounds_switch").GetComponent<GameUISwitch>().state);
 	}
 
-	// job 14: the start unlocks today's reward; in the daily rewards window (opened as the offer's
+	// job 14: the start unlocks today's reward and marks its offer; in the daily rewards window (opened as the offer's
 	// Script_OpenUI opens it) a locked day gives nothing, the open day goes to the bag and shows
 	// as claimed, and a second tap gives nothing more.
 	[Fact]
@@ -112,6 +112,9 @@ public class JobsWorldTests {
 		uint potion = G.conf.ValidID("@item/potion/lvl_1");
 		var inv = G.self.player.inventory;
 		uint had = inv.GetTotalAmount(potion);
+		// the daily reward offer, registered at the start, is on and fresh with today's reward
+		SpecialOffer offer = SpecialOffers.Find("@script/offer/daily_reward");
+		Assert.True(offer.active && offer.fresh);
 		var wnd = (DailyRewardUI)UI.OpenByPrefab("daily_reward_window");
 		Engine.Frame();
 		GameObject grid = wnd.GetChild("grid");
