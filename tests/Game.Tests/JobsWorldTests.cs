@@ -71,7 +71,7 @@ public class JobsWorldTests {
 		UI.Close(map);
 	}
 
-	// job 24: sounds switched off in the options, the quit alert's Quit saves, the next start
+	// job 24: sounds switched off in the options, the back key's quit alert: Quit saves, the next start
 	// comes back with sounds off; the alert's resume closes it and keeps the game running.
 	[Fact]
 	public void Options_SoundsOffSurvivesQuitAndRestart() {
@@ -85,13 +85,15 @@ public class JobsWorldTests {
 		Assert.True(UICamera.Tap(options.GetChild("close_btn")));
 		Engine.Frame();
 
-		QuitAlertUI.Show();
-		Engine.Frame();
+		// the device's back key
+		Input.PressKey(KeyCode.Escape);
+		Engine.Frames(2);
 		Assert.True(UICamera.Tap(UI.Find<QuitAlertUI>().GetChild("resume_btn")));
 		Assert.Null(UI.Find<QuitAlertUI>());
 		Assert.False(Application.isQuitting);
-		QuitAlertUI.Show();
-		Engine.Frame();
+		// the device's back key
+		Input.PressKey(KeyCode.Escape);
+		Engine.Frames(2);
 		Assert.True(UICamera.Tap(UI.Find<QuitAlertUI>().GetChild("exit_btn")));
 		Assert.True(Application.isQuitting);
 
