@@ -33,6 +33,10 @@ public class JobsWorldTests {
 		Assert.Equal(level, G.self.curr_loc_id);
 		Assert.Null(UI.Find<MapUI>());
 		Assert.Contains(G.self.units, u => u.proto.strid == "@unit/test/dummy" && u.party == EnumParty.OPPONENT);
+		// the dungeon's progress, then the level's title
+		FramesUntil(() => UI.Find<StartLevelUI>() != null);
+		Engine.Frame();
+		Assert.Equal("Farmlands", UI.Find<StartLevelUI>().GetChild("txt_dungeon_title").GetComponent<UILabel>().text);
 
 		Assert.True(UICamera.Tap(UI.Find<MainUI>().GetChild("pause")));
 		Engine.Frame();
@@ -67,7 +71,7 @@ public class JobsWorldTests {
 		UI.Close(map);
 	}
 
-	// job 24: sounds switched off in the options, the quit alert's Quit saves, the next start
+	// job 24: sounds switched off in the options, the back key's quit alert: Quit saves, the next start
 	// comes back with sounds off; the alert's resume closes it and keeps the game running.
 	[Fact]
 	public void Options_SoundsOffSurvivesQuitAndRestart() {
@@ -81,13 +85,15 @@ public class JobsWorldTests {
 		Assert.True(UICamera.Tap(options.GetChild("close_btn")));
 		Engine.Frame();
 
-		QuitAlertUI.Show();
-		Engine.Frame();
+		// the device's back key
+		Input.PressKey(KeyCode.Escape);
+		Engine.Frames(2);
 		Assert.True(UICamera.Tap(UI.Find<QuitAlertUI>().GetChild("resume_btn")));
 		Assert.Null(UI.Find<QuitAlertUI>());
 		Assert.False(Application.isQuitting);
-		QuitAlertUI.Show();
-		Engine.Frame();
+		// the device's back key
+		Input.PressKey(KeyCode.Escape);
+		Engine.Frames(2);
 		Assert.True(UICamera.Tap(UI.Find<QuitAlertUI>().GetChild("exit_btn")));
 		Assert.True(Application.isQuitting);
 
@@ -99,7 +105,7 @@ public class JobsWorldTests {
 		Assert.False(UI.Find<OptionsUI>().GetChild("options/sounds_switch").GetComponent<GameUISwitch>().state);
 	}
 
-	// job 14: the start unlocks today's reward; in the daily rewards window (opened as the offer's
+	// job 14: the start unlocks today's reward and marks its offer; in the daily rewards window (opened as the offer's
 	// Script_OpenUI opens it) a locked day gives nothing, the open day goes to the bag and shows
 	// as claimed, and a second tap gives nothing more.
 	[Fact]
@@ -108,6 +114,9 @@ public class JobsWorldTests {
 		uint potion = G.conf.ValidID("@item/potion/lvl_1");
 		var inv = G.self.player.inventory;
 		uint had = inv.GetTotalAmount(potion);
+		// the daily reward offer, registered at the start, is on and fresh with today's reward
+		SpecialOffer offer = SpecialOffers.Find("@script/offer/daily_reward");
+		Assert.True(offer.active && offer.fresh);
 		var wnd = (DailyRewardUI)UI.OpenByPrefab("daily_reward_window");
 		Engine.Frame();
 		GameObject grid = wnd.GetChild("grid");
