@@ -48,8 +48,12 @@ static class Program {
 					UICamera.Tap(target);
 					Engine.Frame();
 				}
+			} else if (cmd == "key") {
+				// A device key, e.g. the back key (Escape) that opens the quit alert.
+				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+				Engine.Frame();
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path>, key <key name>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
