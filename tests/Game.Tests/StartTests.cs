@@ -75,6 +75,21 @@ public class StartLocationTests {
 		ReturnToTown();
 		Assert.Equal(1u, G.self.player.inventory.GetTotalAmount(potion));
 	}
+
+	// job 6 from play: the level's monster and the hero fight through their own scripts
+	[Fact]
+	public void InTheDungeon_MonsterHitsThePlayer_AndTheHeroKillsIt() {
+		TestGame.Start();
+		GoTo(G.conf.ValidID("@location/fields/01_farmlands/a_level_01"));
+		Unit player = G.self.player;
+		Unit monster = G.self.units.Find(u => u != player);
+		for (int i = 0; i < 3000 && monster.combat.HP > 0; i++) {
+			UnityEngine.Engine.Frame();
+		}
+		Assert.True(player.combat.HP < player.combat.HP_MAX);
+		Assert.Equal(0u, monster.combat.HP);
+		Assert.Equal(1u, player.combat.kills);
+	}
 }
 
 public class StartConfigsTests {

@@ -21,6 +21,10 @@ public static class TestGame {
 		// they keep in statics (CountersUI's pushes) are given back before the engine resets.
 		UI.Close<UIWindowBase>();
 		Engine.Reset();
+		// The reset (here or in a test of its own) drops units without the release that takes them
+		// out of Combat's list (a static) when the game leaves a location, so the list is emptied
+		// and the next game's units seek their targets among their own alone.
+		((System.Collections.IList)typeof(Combat).GetField("units", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
 		if (!keep_data) {
 			if (Directory.Exists(data_path)) {
 				Directory.Delete(data_path, true);
