@@ -4,7 +4,8 @@
 // or component of the prefab, a Resources path of another asset, a number, a quoted string, `x,y,z` for vectors, `a,b` for lists
 // (`;` between vectors), or the text a type's static Parse(string) reads;
 // it goes to the nearest component before it on the line that has that member); active=, tag=, layer=, name= that no such
-// component has set the object's own. A path segment may end in ~N to hold a second sibling of the same name
+// component has set the object's own (active= always is); `active=false` is the inactive mark: the object starts hidden (Unity's unticked box) until
+// the code shows it with SetActive(true). A path segment may end in ~N to hold a second sibling of the same name
 // (`content/txt_level~2` is named txt_level). Lines starting with # are comments.
 using System;
 using System.Collections;
@@ -99,7 +100,7 @@ namespace UnityEngine
 				}
 				foreach (var (g, comps, field, value) in sets)
 				{
-					var target = comps.Reverse().FirstOrDefault(c => FindMember(c.GetType(), field) != null);
+					var target = field == "active" ? null : comps.Reverse().FirstOrDefault(c => FindMember(c.GetType(), field) != null);
 					if (target == null)
 					{
 						switch (field)
