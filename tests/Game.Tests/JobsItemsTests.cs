@@ -7,21 +7,21 @@ using game;
 /// HUD, the bag, the shop and the healer's window.
 /// </summary>
 public class JobsItemsTests {
-	static void Start() {
+	internal static void Start() {
 		TestGame.Start();
 		for (int i = 0; i < 120 && !G.self.units.Contains(G.self.player); i++) {
 			Engine.Frame();
 		}
 	}
 
-	static void Tap(GameObject go) {
+	internal static void Tap(GameObject go) {
 		Assert.NotNull(go);
 		Assert.True(UICamera.Tap(go));
 		Engine.Frames(2);
 	}
 
 	// the active one of a template's copies (the template itself is hidden)
-	static GameObject Active(GameObject parent, string name) {
+	internal static GameObject Active(GameObject parent, string name) {
 		foreach (Transform t in parent.transform) {
 			if (t.name == name && t.gameObject.activeSelf) {
 				return t.gameObject;

@@ -7,28 +7,9 @@ using game;
 /// confirm panel, the tavern and the storage chest, offers, boosters, upgrades and the language.
 /// </summary>
 public class TownTests {
-	static void Start() {
-		TestGame.Start();
-		for (int i = 0; i < 120 && !G.self.units.Contains(G.self.player); i++) {
-			Engine.Frame();
-		}
-	}
-
-	static void Tap(GameObject go) {
-		Assert.NotNull(go);
-		Assert.True(UICamera.Tap(go));
-		Engine.Frames(2);
-	}
-
-	// the active one of a template's copies (the template itself is hidden)
-	static GameObject Active(GameObject parent, string name) {
-		foreach (Transform t in parent.transform) {
-			if (t.name == name && t.gameObject.activeSelf) {
-				return t.gameObject;
-			}
-		}
-		return null;
-	}
+	static void Start() { JobsItemsTests.Start(); }
+	static void Tap(GameObject go) { JobsItemsTests.Tap(go); }
+	static GameObject Active(GameObject parent, string name) { return JobsItemsTests.Active(parent, name); }
 
 	// the shop's confirm panel stays hidden until a buy button asks for it, and its close hides it again
 	[Fact]
