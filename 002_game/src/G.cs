@@ -109,7 +109,23 @@ public class G : MonoBehaviour {
 	}
 
 	void Start() {
+		UICamera.genericEventHandler = gameObject;
 		StartCoroutine(Boot());
+	}
+
+	// A tap on the world (NGUI hands G a copy of every event): a chest opens (Chest.Interact, "called
+	// by clicking"); a trigger collider becomes the interaction trigger the location's script waits
+	// for, until the frame ends.
+	void OnClick() {
+		GameObject go = UICamera.currentTouch.current;
+		Chest chest = go.GetComponentInParent<Chest>();
+		if (chest != null) { chest.Interact(); return; }
+		Collider c = go.GetComponent<Collider>();
+		if (c != null && c.isTrigger) { user_interaction_trigger = c; }
+	}
+
+	void LateUpdate() {
+		user_interaction_trigger = null;
 	}
 
 	IEnumerator Boot() {

@@ -7,6 +7,8 @@ public class UICamera : MonoBehaviour
 {
 	public class MouseOrTouch { public Vector2 pos, delta; public GameObject current, pressed, dragged; public int clickCount; }
 	public static GameObject hoveredObject, selectedObject, lastHit;
+	// NGUI's handler that gets a copy of every event (the game's world taps)
+	public static GameObject genericEventHandler;
 	public static MouseOrTouch currentTouch;
 	public static int currentTouchID = -1;
 	public static Camera currentCamera;
@@ -23,7 +25,11 @@ public class UICamera : MonoBehaviour
 		currentTouch = new MouseOrTouch { current = hovered ?? go, pressed = go, clickCount = 1 };
 		currentTouchID = -1;
 		hoveredObject = lastHit = hovered ?? go;
-		try { go.SendMessage(msg, arg, SendMessageOptions.DontRequireReceiver); }
+		try
+		{
+			go.SendMessage(msg, arg, SendMessageOptions.DontRequireReceiver);
+			if (genericEventHandler != null && genericEventHandler != go) genericEventHandler.SendMessage(msg, arg, SendMessageOptions.DontRequireReceiver);
+		}
 		finally { currentTouch = null; }
 	}
 	// What NGUI does on a click of this object: press, release, select and click; false if the object can't be hit.

@@ -87,7 +87,7 @@ namespace UnityEngine
 		// The outside libraries' stand-ins keep static state (sign-in, store, input focus); a reset starts them afresh.
 		static void ResetStandIns()
 		{
-			UICamera.hoveredObject = UICamera.selectedObject = UICamera.lastHit = null;
+			UICamera.hoveredObject = UICamera.selectedObject = UICamera.lastHit = UICamera.genericEventHandler = null;
 			UICamera.isDragging = false;
 			Input.EndFrame();
 			FB.Reset();

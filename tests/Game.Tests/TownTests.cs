@@ -25,4 +25,62 @@ public class TownTests {
 		Assert.False(confirm.activeSelf);
 		UI.Close(shop);
 	}
+
+	// the storage chest spawned in the town opens the storage on a tap, and again after it closed; a tap on
+	// the tavern opens the friends window, whose rows, once signed in, show the friends who play
+	[Fact]
+	public void Town_StorageChestAndTavernOpenTheirWindows() {
+		// a friend on the social network who plays
+		int port = Settings.RPC_PORT;
+		var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		l.Start();
+		Settings.RPC_PORT = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		var rpc = new server.RpcServer(Settings.RPC_PORT);
+		var friend = new DataPlayer();
+		friend.reset();
+		friend.id = 779;
+		friend.name = "Ann";
+		friend.level = 3;
+		friend.rating = 40;
+		friend.fb_id = "fb779";
+		rpc.Start();
+		rpc.AddPlayer(friend);
+		try {
+			Start();
+			FB.friends.Add(new[] { "fb779", "Ann" });
+			GameObject chest = G.self.chests.Find(c => c.proto.id == Chest.TOWN_CHEST_ID).gameObject.GetChild("storage_chest");
+			Tap(chest);
+			Assert.NotNull(UI.Find<StorageUI>());
+			UI.Close<StorageUI>();
+			Engine.Frames(2);
+			Tap(chest);
+			Assert.NotNull(UI.Find<StorageUI>());
+			UI.Close<StorageUI>();
+
+			Tap(G.self.curr_loc.gameObject.GetChild("tavern"));
+			FriendsUI tavern = UI.Find<FriendsUI>();
+			Assert.False(tavern.GetChild("scroll_view/grid/string").activeSelf);
+			Tap(tavern.GetChild("connect_btn"));
+			GameObject grid = tavern.GetChild("scroll_view/grid");
+			for (int i = 0; i < 300 && Active(grid, "string") == null; i++) {
+				System.Threading.Thread.Sleep(5);
+				Engine.Frame();
+			}
+			var rows = new System.Collections.Generic.List<string>();
+			foreach (Transform t in grid.transform) {
+				if (t.gameObject.activeSelf) {
+					rows.Add(t.gameObject.GetChild("txt_place").GetComponent<UILabel>().text + " " + t.gameObject.GetChild("txt_name").GetComponent<UILabel>().text);
+				}
+			}
+			Assert.Equal(2, rows.Count);
+			Assert.Contains(rows, r => r.EndsWith(" Ann(Ann)"));
+			UI.Close(tavern);
+		} finally {
+			FB.friends.Clear();
+			G.self.socnet.FbLogout();
+			rpc.Dispose();
+			Settings.RPC_PORT = port;
+		}
+	}
 }
