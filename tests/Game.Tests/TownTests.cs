@@ -83,4 +83,23 @@ public class TownTests {
 			Settings.RPC_PORT = port;
 		}
 	}
+
+	// the offers the start registers: today's daily rewards open by themselves once the town is up, the
+	// starter pack once they close
+	[Fact]
+	public void Offers_DailyRewardsThenStarterPackOpenByThemselves() {
+		// the offers an earlier test's start registered (a static list) would keep their finished scripts
+		SpecialOffers.Clear();
+		Start();
+		for (int i = 0; i < 10 && UI.Find<DailyRewardUI>() == null; i++) {
+			Engine.Frame();
+		}
+		DailyRewardUI daily = UI.Find<DailyRewardUI>();
+		Assert.NotNull(daily);
+		Assert.Null(UI.Find<StarterPackUI>());
+		Tap(daily.GetChild("close_btn"));
+		Engine.Frames(2);
+		Assert.NotNull(UI.Find<StarterPackUI>());
+		Tap(UI.Find<StarterPackUI>().GetChild("close_btn"));
+	}
 }
