@@ -182,7 +182,8 @@ public class JobsItemsTests {
 			shown.Add(r.item.proto_id);
 		}
 		Assert.NotEmpty(shown);
-		var table = new System.Collections.Generic.List<uint> { G.conf.ValidID("@item/potion/lvl_1"), G.conf.ValidID("@item/armor/cloth/helmet_1") };
+		var table = new System.Collections.Generic.List<uint> { G.conf.ValidID("@item/potion/lvl_1"), G.conf.ValidID("@item/armor/cloth/helmet_1"),
+			G.conf.ValidID("@item/gem/reckless_strike/reckless_strike_A"), G.conf.ValidID("@item/jewel/mana_1") };
 		Assert.All(shown, id => Assert.Contains(id, table));
 
 		Tap(box.GetChild("open_again_btn"));

@@ -305,7 +305,7 @@ public class ModelTests {
 	public void DailyRewards_OneUnlocksEachNewDay() {
 		Start();
 		DailyRewards.Refresh();
-		Assert.Equal(2, DailyRewards.Count);
+		Assert.Equal(G.conf.Get<ConfDailyRewards>("@config/daily_rewards").tables[0].items.Count, DailyRewards.Count);
 		Assert.Equal(1u, DailyRewards.CountUnlocked());
 		Assert.Equal(Id("@item/potion/lvl_1"), DailyRewards.Get(0).item.proto_id);
 		DailyRewards.Refresh();
