@@ -102,4 +102,67 @@ public class TownTests {
 		Assert.NotNull(UI.Find<StarterPackUI>());
 		Tap(UI.Find<StarterPackUI>().GetChild("close_btn"));
 	}
+
+	// a health elixir bought in the shop and drunk from the bag: the booster panel shows it and max health is up
+	// for its time in the dungeon, then back; a potion worn in the potion slot binds the HUD's heal button,
+	// whose tap uses one up
+	[Fact]
+	public void Booster_BoughtAndDrunk_MaxHealthUpForItsTime_PotionHealsFromTheHud() {
+		Start();
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GEM, 100);
+		ShopUI shop = UI.Open<ShopUI>();
+		Engine.Frames(2);
+		uint elixir = G.conf.ValidID("@item/booster/health_1");
+		foreach (Transform t in shop.GetChild("market/scroll_view/grid").transform) {
+			if (t.gameObject.activeSelf && t.GetComponentInChildren<ItemComponent>().item.proto_id == elixir) {
+				Tap(t.gameObject.GetChild("buy_btn"));
+			}
+		}
+		Tap(shop.GetChild("market_confirm/buy_btn"));
+		Tap(shop.GetChild("market/close_btn"));
+		Assert.Equal(1u, G.self.player.inventory.GetTotalAmount(elixir));
+
+		uint hp = G.self.player.combat.HP_MAX;
+		MainUI main = UI.Find<MainUI>();
+		Tap(main.btn_bag);
+		EquipmentUI bag = UI.Find<EquipmentUI>();
+		Tap(Active(bag.GetChild("front/window"), "inventory_item"));
+		Tap(UI.FindItemInfo().GetChild("btn_equip"));
+		uint potion = G.conf.ValidID("@item/potion/lvl_1");
+		G.self.player.inventory.AddItem(InventoryItem.Make(potion, 2));
+		Tap(main.btn_bag);
+		Tap(main.btn_bag);
+		bag = UI.Find<EquipmentUI>();
+		// the bag's slots in order, the potions' among them
+		int idx = G.self.player.inventory.FindItemIdx(new Inventory.SearchConstraint(i => i.proto_id == potion)).i;
+		var slots = new System.Collections.Generic.List<GameObject>();
+		foreach (Transform t in bag.GetChild("front/window").transform) {
+			if (t.name == "inventory_item" && t.gameObject.activeSelf) {
+				slots.Add(t.gameObject);
+			}
+		}
+		Tap(slots[idx]);
+		Tap(UI.FindItemInfo().GetChild("btn_equip"));
+		Assert.Equal(2u, G.self.player.equipment.GetAmount(potion));
+		Tap(main.btn_bag);
+		Assert.Equal(0u, G.self.player.inventory.GetTotalAmount(elixir));
+		Assert.Equal(hp + 50, G.self.player.combat.HP_MAX);
+		Assert.True(UI.Find<BoosterPanel>().GetChild("frame1").activeSelf);
+
+		uint level = G.conf.ValidID("@location/fields/01_farmlands/a_level_01");
+		G.self.TryGoToLocation(level);
+		for (int i = 0; i < 300 && (G.self.curr_loc_id != level || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
+			Engine.Frame();
+		}
+		Assert.Equal(hp + 50, G.self.player.combat.HP_MAX);
+		Engine.Frames((int)(10 / Engine.FixedStep) + 5);
+		Assert.Equal(hp, G.self.player.combat.HP_MAX);
+
+		main = UI.Find<MainUI>();
+		G.self.player.combat.SetHP(50);
+		Tap(main.GetChild("heal_panel"));
+		Engine.Frames((int)(1 / Engine.FixedStep) + 5);
+		Assert.Equal(1u, G.self.player.equipment.GetAmount(potion));
+		Assert.True(G.self.player.combat.HP > 50);
+	}
 }
