@@ -152,8 +152,21 @@ public class CraftUI : UIWindow<CraftUI>
             UI.ShowError(L.T("Can't upgrade"), L.T("Empty job slot required"));
             return;
         }
-        if (!Economics.Spend(EnumEventContext.CRAFTING, EnumStock.gold, current_craft.cost))
+        // Short of the recipe's rating, the rest is bought for gems, and the upgrade starts then.
+        if (!CheckRatingCollected(true)) {
+            if (!Economics.CheckSpend(EnumStock.gold, current_craft.cost))
+                return;
+            uint have = (uint)EquipUtils.CountInventoryValue(ev.inv_view.inv, EnumInventoryValue.VALUE);
+            RatingBuyUI.Show(price => Economics.Spend(EnumEventContext.CRAFTING, EnumStock.GEM, price) && StartUpgrade(), have, current_craft.rating_cost);
             return;
+        }
+        StartUpgrade();
+    }
+
+    bool StartUpgrade()
+    {
+        if (current_craft == null || !Economics.Spend(EnumEventContext.CRAFTING, EnumStock.gold, current_craft.cost))
+            return false;
 
         // The item goes into the job, out of its inventory slot.
         Inventory inv = G.self.player.inventory;
@@ -166,6 +179,7 @@ public class CraftUI : UIWindow<CraftUI>
         ev.RefreshEquipment();
         ev.RefreshInventory();
         G.self.TrySaveLocal();
+        return true;
     }
 
     public override void OnRelease()

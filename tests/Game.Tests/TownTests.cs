@@ -165,4 +165,31 @@ public class TownTests {
 		Assert.Equal(1u, G.self.player.equipment.GetAmount(potion));
 		Assert.True(G.self.player.combat.HP > 50);
 	}
+
+	// the smith: the worn sword dragged onto the upgrade pane shows its recipe; short of the recipe's rating the
+	// rest is bought for gems, the upgrade is paid in gold and the sword comes back a level up when its time is up
+	[Fact]
+	public void Smith_SwordUpgradedForGold_ComesBackALevelUp() {
+		Start();
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GOLD, 1000);
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GEM, 100);
+		Tap(UI.Find<NPCIndicators>().GetChild("smith_icon"));
+		CraftUI smith = UI.Find<CraftUI>();
+		Assert.True(UICamera.Drag(smith.GetChild("window/right_side/Weapon"), Vector2.one, smith.GetChild("upgrade_drag_surf")));
+		Engine.Frames(2);
+		uint price = uint.Parse(smith.GetChild("craft_list/upgrade/txt_price").GetComponent<UILabel>().text);
+		Tap(smith.GetChild("craft_list/upgrade/upgrade_btn"));
+		// the bag holds no rating: the rest is bought for gems
+		RatingBuyUI rating = UI.Find<RatingBuyUI>();
+		uint gems = uint.Parse(rating.GetChild("buy_btn/txt_price").GetComponent<UILabel>().text);
+		Assert.Equal(0, G.self.player.craft_prod.jobs.Count);
+		Tap(rating.GetChild("buy_btn"));
+		Assert.Equal(100 - gems, G.self.player.inventory.GetTotalAmount(EnumStock.GEM));
+		Assert.Equal(1000 - price, G.self.player.inventory.GetTotalAmount(EnumStock.GOLD));
+		Engine.Frames((int)((uint)G.self.player.craft_prod.jobs[0].duration / Engine.FixedStep) + 5);
+		uint sword = G.conf.ValidID("@item/weapon/sword/old_sword/1");
+		var idx = G.self.player.inventory.FindItemIdx(new Inventory.SearchConstraint(i => i.proto_id == sword));
+		Assert.Equal(1, (int)G.self.player.inventory.GetSlot(idx.i).level);
+		Tap(smith.GetChild("close_btn"));
+	}
 }
