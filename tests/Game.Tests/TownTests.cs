@@ -192,4 +192,22 @@ public class TownTests {
 		Assert.Equal(1, (int)G.self.player.inventory.GetSlot(idx.i).level);
 		Tap(smith.GetChild("close_btn"));
 	}
+
+	// the healer's level-up is paid in gold; when its time is up the healer brews the next potion
+	[Fact]
+	public void Potions_LevelUpPaidInGold_ThenTheNextPotionIsBrewed() {
+		Start();
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GOLD, 100);
+		Tap(UI.Find<NPCIndicators>().GetChild("healer_icon"));
+		PotionsUI healer = UI.Find<PotionsUI>();
+		Tap(healer.GetChild("levelup_btn"));
+		Tap(UI.Find<PotionsUpgradeUI>().GetChild("upgrade_btn"));
+		Assert.Equal(50u, G.self.player.inventory.GetTotalAmount(EnumStock.GOLD));
+		Assert.True(G.self.player.potion_prod.is_upgrading);
+		Engine.Frames((int)(120 / Engine.FixedStep) + 5);
+		Assert.False(G.self.player.potion_prod.is_upgrading);
+		Assert.Equal(1u, PotionCraftRecipesList.current_level);
+		Assert.Equal(G.conf.ValidID("@item/potion/lvl_2"), PotionCraftRecipesList.GetAll()[0].product.proto_id);
+		Tap(healer.GetChild("close_btn"));
+	}
 }
