@@ -68,6 +68,8 @@ public class AbilityUpgradeUI : UIWindow<AbilityUpgradeUI>
 
         GameObject upgrade = GetChild("slot1");
         upgrade.SetActive(current_craft != null);
+        // The price shows with the gem whose upgrade it prices.
+        GetChild("txt_price").SetActive(current_craft != null);
         if (current_craft != null) {
             FillItemInfo(upgrade, selected_item, true);
             GetChild("txt_price").SetText(current_craft.cost.ToString());
