@@ -210,4 +210,22 @@ public class TownTests {
 		Assert.Equal(G.conf.ValidID("@item/potion/lvl_2"), PotionCraftRecipesList.GetAll()[0].product.proto_id);
 		Tap(healer.GetChild("close_btn"));
 	}
+
+	// Russian picked in the options: the options window's texts turn Russian, and English comes back
+	[Fact]
+	public void Language_RussianInTheOptions_ShowsRussianTexts() {
+		Start();
+		Tap(UI.Find<MainUI>().GetChild("options"));
+		OptionsUI options = UI.Find<OptionsUI>();
+		try {
+			Tap(options.GetChild("options/lang_right_btn"));
+			Assert.Equal("Звуки", options.GetChild("options/txt_sounds").GetComponent<UILabel>().text);
+			Assert.Equal("Настройки", options.GetChild("txt_title").GetComponent<UILabel>().text);
+			Tap(options.GetChild("options/lang_left_btn"));
+			Assert.Equal("Sounds", options.GetChild("options/txt_sounds").GetComponent<UILabel>().text);
+		} finally {
+			L.SwitchLanguage(EnumLanguage.EN);
+			UI.Close(options);
+		}
+	}
 }
