@@ -228,4 +228,27 @@ public class TownTests {
 			UI.Close(options);
 		}
 	}
+
+	// the options' sound switch shows its off side once tapped; the healer's timer counts down over its NPC
+	// while a brew runs
+	[Fact]
+	public void SoundSwitchShowsItsSide_HealerTimerRunsWhileABrewDoes() {
+		Start();
+		Tap(UI.Find<MainUI>().GetChild("options"));
+		GameObject sounds = UI.Find<OptionsUI>().GetChild("options/sounds_switch");
+		Assert.True(sounds.GetChild("on").activeSelf && !sounds.GetChild("off").activeSelf);
+		Tap(sounds);
+		Assert.True(!sounds.GetChild("on").activeSelf && sounds.GetChild("off").activeSelf);
+		Tap(sounds);
+		UI.Close<OptionsUI>();
+
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GOLD, 100);
+		Tap(UI.Find<NPCIndicators>().GetChild("healer_icon"));
+		PotionsUI healer = UI.Find<PotionsUI>();
+		Tap(Active(healer.GetChild("grid"), "recipe").GetChild("brew_btn"));
+		Tap(healer.GetChild("close_btn"));
+		GameObject timer = UI.Find<NPCIndicators>().GetChild("healer_timer");
+		Assert.True(timer.activeSelf);
+		Assert.NotEqual("", timer.GetChild("txt_timer").GetComponent<UILabel>().text);
+	}
 }
