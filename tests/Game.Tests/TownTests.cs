@@ -85,9 +85,9 @@ public class TownTests {
 	}
 
 	// the offers the start registers: today's daily rewards open by themselves once the town is up, the
-	// starter pack once they close
+	// starter pack once they close; the promo event's modifier holds in the fields' dungeon
 	[Fact]
-	public void Offers_DailyRewardsThenStarterPackOpenByThemselves() {
+	public void Offers_DailyRewardsThenStarterPackOpenByThemselves_PromoInTheDungeon() {
 		// the offers an earlier test's start registered (a static list) would keep their finished scripts
 		SpecialOffers.Clear();
 		Start();
@@ -101,6 +101,14 @@ public class TownTests {
 		Engine.Frames(2);
 		Assert.NotNull(UI.Find<StarterPackUI>());
 		Tap(UI.Find<StarterPackUI>().GetChild("close_btn"));
+
+		float bonus = G.self.player.combat.attack_bonus.Get();
+		uint level = G.conf.ValidID("@location/fields/01_farmlands/a_level_01");
+		G.self.TryGoToLocation(level);
+		for (int i = 0; i < 300 && (G.self.curr_loc_id != level || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
+			Engine.Frame();
+		}
+		Assert.Equal(bonus + 5, G.self.player.combat.attack_bonus.Get());
 	}
 
 	// a health elixir bought in the shop and drunk from the bag: the booster panel shows it and max health is up
