@@ -109,6 +109,10 @@ public class TownTests {
 			Engine.Frame();
 		}
 		Assert.Equal(bonus + 5, G.self.player.combat.attack_bonus.Get());
+		// the level's title, once the dungeon's progress is shown
+		for (int i = 0; i < 300 && UI.Find<StartLevelUI>() == null; i++) {
+			Engine.Frame();
+		}
 	}
 
 	// a health elixir bought in the shop and drunk from the bag: the booster panel shows it and max health is up
