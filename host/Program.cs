@@ -44,14 +44,15 @@ static class Program {
 				var target = FindByPath(arg);
 				if (target == null) {
 					Console.WriteLine("no object " + arg);
+				} else if (!UICamera.Tap(target)) {
+					Console.WriteLine("tap " + arg + " hits nothing");
 				} else {
-					UICamera.Tap(target);
-					Engine.Frame();
+					Settle();
 				}
 			} else if (cmd == "key") {
 				// A device key, e.g. the back key (Escape) that opens the quit alert.
 				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
-				Engine.Frame();
+				Settle();
 			} else if (cmd.Length > 0) {
 				Console.WriteLine("commands: tap <object path>, key <key name>, frames <n>, screen, quit");
 			}
@@ -61,6 +62,16 @@ static class Program {
 		if (rpc != null) { rpc.Dispose(); }
 		if (chat != null) { chat.Dispose(); }
 		return 0;
+	}
+
+	/// <summary>
+	/// A frame, then more until what it opened has started: a window's Start may open another (the bag its counters).
+	/// </summary>
+	static void Settle() {
+		Engine.Frame();
+		for (int i = 0; i < 10 && Engine.Unstarted; i++) {
+			Engine.Frame();
+		}
 	}
 
 	static string PathOf(Transform t) {

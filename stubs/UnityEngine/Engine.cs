@@ -48,6 +48,8 @@ namespace UnityEngine
 		}
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
+		// Behaviours made since the last frame began (a window a tap opened): their Start runs next frame.
+		public static bool Unstarted => s_behaviours.Any(mb => !mb.m_started && mb.m_awoken && Live(mb));
 
 		public static void Frame()
 		{
