@@ -53,8 +53,22 @@ static class Program {
 				// A device key, e.g. the back key (Escape) that opens the quit alert.
 				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 				Settle();
+			} else if (cmd == "type") {
+				// As the device's keyboard does: the input gets the focus and the text, and its return key submits and closes it.
+				int end = arg.IndexOf(' ');
+				var target = FindByPath(end < 0 ? arg : arg.Substring(0, end));
+				var input = target == null ? null : target.GetComponent<UIInput>();
+				if (input == null) {
+					Console.WriteLine("no input " + arg);
+				} else {
+					input.isSelected = true;
+					input.value = end < 0 ? string.Empty : arg.Substring(end + 1);
+					input.Submit();
+					input.RemoveFocus();
+					Settle();
+				}
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, key <key name>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path>, key <key name>, type <input path> <text>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
