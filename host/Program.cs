@@ -67,8 +67,14 @@ static class Program {
 					input.RemoveFocus();
 					Settle();
 				}
+			} else if (cmd == "sleep") {
+				// The app goes to the background, the device's clock moves on, and the app comes back.
+				Engine.SendToAll("OnApplicationPause", true);
+				Time.Pass(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+				Engine.SendToAll("OnApplicationPause", false);
+				Settle();
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, key <key name>, type <input path> <text>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path>, key <key name>, type <input path> <text>, sleep <seconds>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
