@@ -140,6 +140,11 @@ static class Program {
 					if (label != null && c.gameObject.activeInHierarchy) {
 						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + label.text);
 					}
+					// An ability slot's cooldown is a fill over it, drawn while it runs.
+					var fill = c.GetComponent<UISprite>();
+					if (c.name == "cooldown" && c.parent.parent.name == "slots" && fill != null && fill.fillAmount > 0f && c.gameObject.activeInHierarchy) {
+						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + (int)Math.Ceiling(fill.fillAmount * 100) + "% left");
+					}
 				});
 			});
 		}
