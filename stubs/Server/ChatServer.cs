@@ -163,6 +163,7 @@ namespace server
 			IMetaStruct m = AutogenBundle.createById((int)class_id);
 			if (m == null || m.read(reader) != MetaIoError.SUCCESS)
 				return;
+			Console.WriteLine("chat-server: " + m.GetType().Name + " from " + (m is NetChatLogin ? ((NetChatLogin)m).nick + " (" + ((NetChatLogin)m).pid + ")" : s.nick + " (" + s.pid + ")") + (m is NetChatMsg ? ": " + ((NetChatMsg)m).msg : string.Empty));
 			lock (this)
 				Dispatch(s, m);
 		}

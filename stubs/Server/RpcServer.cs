@@ -103,7 +103,10 @@ namespace server
 					lock (this) answer = Call(body.ToArray());
 				else if (path == "/s/")
 				{
-					lock (stats) stats.Add(System.Text.Encoding.ASCII.GetString(body.ToArray()));
+					var text = System.Text.Encoding.ASCII.GetString(body.ToArray());
+					lock (stats) stats.Add(text);
+					foreach (var line in text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
+						Console.WriteLine("rpc-server: analytics " + line);
 					answer = new byte[0];
 				}
 			}
@@ -151,10 +154,16 @@ namespace server
 			return stream.ToArray();
 		}
 
+		/// <summary>
+		/// Reads the request and prints a line for it: the RPC's name (RPC_REQ_<name>) and the player's ticket.
+		/// </summary>
 		static T Read<T>(IDataReader reader) where T : IMetaStruct, new()
 		{
 			var req = new T();
-			return req.read(reader) == MetaIoError.SUCCESS ? req : default(T);
+			if (req.read(reader) != MetaIoError.SUCCESS)
+				return default(T);
+			Console.WriteLine("rpc-server: " + typeof(T).Name.Substring("RPC_REQ_".Length) + " from player " + typeof(T).GetField("ticket")?.GetValue(req));
+			return req;
 		}
 
 		IMetaStruct Handle(int code, IDataReader reader, ref string error)
