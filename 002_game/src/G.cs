@@ -328,6 +328,7 @@ public class G : MonoBehaviour {
 
 	public void NewLevel(uint level) {
 		player.NewLevel(level);
+		UI.Open<LevelUpUI>(w => { w.level = level; });
 		TrySaveLocal();
 	}
 

@@ -1,0 +1,19 @@
+using UnityEngine;
+using Xunit;
+using game;
+
+/// <summary>
+/// G's duties (issue 14) as the started game does them.
+/// </summary>
+public class GDutiesTests {
+	// Experience through the game's own XP code raises the level, and G opens the level-up notice.
+	[Fact]
+	public void LevelUp_OpensLevelUpUI() {
+		TestGame.Start();
+		G.self.player.xp.Add(100);
+		Engine.Frame();
+		var w = UI.Find<LevelUpUI>();
+		Assert.NotNull(w);
+		Assert.Equal("Level 2 reached", w.GetChild("txt_level_desc").GetComponent<UILabel>().text);
+	}
+}
