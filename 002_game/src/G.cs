@@ -166,6 +166,14 @@ public class G : MonoBehaviour {
 		player.Init(proto, w.player);
 		player.party = EnumParty.PLAYER;
 		player.combat.is_player = true;
+		// A new player's starting gems come on the gem and evolution lists: they are the bag's.
+		for (int i = 0; i < w.collections.items.Count; i++) {
+			DataItem d = w.collections.items[i];
+			if (d.list == (uint)EnumItemList.Gems || d.list == (uint)EnumItemList.Evolution) {
+				d.list = (uint)Inventory.LIST;
+				w.collections.items[i] = d;
+			}
+		}
 		player.equipment.Load(w.collections.items);
 		player.inventory.Load(w.collections.items, w.collections.inventories);
 		player.abilities.Load(w.collections.items);

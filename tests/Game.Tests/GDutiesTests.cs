@@ -16,4 +16,14 @@ public class GDutiesTests {
 		Assert.NotNull(w);
 		Assert.Equal("Level 2 reached", w.GetChild("txt_level_desc").GetComponent<UILabel>().text);
 	}
+
+	// The starting gems InitialData puts on the gem and evolution lists are in a new player's bag.
+	[Fact]
+	public void NewPlayer_HasStartingGemsInTheBag() {
+		TestGame.Start();
+		var bag = G.self.player.inventory;
+		Assert.Equal(1u, bag.GetTotalAmount(G.conf.ValidID("@item/gem/reckless_strike/reckless_strike_A")));
+		Assert.Equal(1u, bag.GetTotalAmount(G.conf.ValidID("@item/gem/critical_shot/critical_shot_A")));
+		Assert.Equal(1u, bag.GetTotalAmount(G.conf.ValidID("@item/gem/arrow_barrage/arrow_barrage_A")));
+	}
 }

@@ -12,6 +12,8 @@ public class JobsItemsTests {
 		for (int i = 0; i < 120 && !G.self.units.Contains(G.self.player); i++) {
 			Engine.Frame();
 		}
+		// The starting gems leave the bag, so a test's own item is the bag's first.
+		G.self.player.inventory.Reset();
 	}
 
 	static void Tap(GameObject go) {
