@@ -73,6 +73,8 @@ public class EquipmentView<InvView> where InvView: InventoryViewStub, new()
             player.inventory.CopyFrom(eq_source.inventory, Inventory.SkipSpecials);
             player.equipment.CherryPickFrom(eq_source.equipment);
             player.abilities.CopyFrom(eq_source.abilities);
+            // The copy picks its gem set from its own weapon (none: the melee set).
+            player.abilities.Refresh();
             player.boosters.CopyFrom(eq_source.boosters);
             player.equipment.OnChange += OnEquipmentChange;
             player.equipment.OnChange += SyncBack;
