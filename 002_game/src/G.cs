@@ -475,6 +475,8 @@ public class G : MonoBehaviour {
 		w.player.last_session_stamp = GAStats.last_session_stamp;
 		w.player.total_sessions = GAStats.total_sessions;
 		w.player.last_dungeon = WorldNavigator.last_dungeon;
+		// In town the player's items are the committed ones (an unequip there is kept).
+		CommitOwnedItemsInTown();
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
 		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);

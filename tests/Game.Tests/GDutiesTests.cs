@@ -26,4 +26,36 @@ public class GDutiesTests {
 		Assert.Equal(1u, bag.GetTotalAmount(G.conf.ValidID("@item/gem/critical_shot/critical_shot_A")));
 		Assert.Equal(1u, bag.GetTotalAmount(G.conf.ValidID("@item/gem/arrow_barrage/arrow_barrage_A")));
 	}
+
+	// The weapon taken off in the bag's item info, in town, is still off after a restart; the
+	// bag then opens with no weapon, and again after closing.
+	[Fact]
+	public void UnequipInTown_SurvivesRestart_BagReopensWithNoWeapon() {
+		TestGame.Start();
+		uint sword = G.conf.ValidID("@item/weapon/sword/old_sword/1");
+		Assert.True(UICamera.Tap(UI.Find<MainUI>().GetChild("btn_bag")));
+		Engine.Frame();
+		var bag = UI.Find<EquipmentUI>();
+		Assert.True(UICamera.Tap(bag.GetChild("front/window/right_side/Weapon")));
+		Engine.Frame();
+		Assert.True(UICamera.Tap(UI.FindItemInfo().GetChild("btn_equip")));
+		Engine.Frame();
+		Assert.True(UICamera.Tap(bag.GetChild("front/window/close_btn")));
+		Engine.Frame();
+		Assert.True(G.self.player.equipment.GetWeaponSlot().Empty());
+		Application.Quit();
+
+		TestGame.Start(true);
+		Assert.True(G.self.player.equipment.GetWeaponSlot().Empty());
+		Assert.Equal(1u, G.self.player.inventory.GetTotalAmount(sword));
+		for (int i = 0; i < 2; i++) {
+			Assert.True(UICamera.Tap(UI.Find<MainUI>().GetChild("btn_bag")));
+			Engine.Frame();
+			bag = UI.Find<EquipmentUI>();
+			// the rating is the last thing the bag's Start fills in
+			Assert.Equal("0", bag.GetChild("front/window/txt_rating").GetComponent<UILabel>().text);
+			Assert.True(UICamera.Tap(bag.GetChild("front/window/close_btn")));
+			Engine.Frame();
+		}
+	}
 }
