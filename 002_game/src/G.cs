@@ -166,6 +166,14 @@ public class G : MonoBehaviour {
 		player.Init(proto, w.player);
 		player.party = EnumParty.PLAYER;
 		player.combat.is_player = true;
+		// A new player's starting gems come on the gem and evolution lists: they are the bag's.
+		for (int i = 0; i < w.collections.items.Count; i++) {
+			DataItem d = w.collections.items[i];
+			if (d.list == (uint)EnumItemList.Gems || d.list == (uint)EnumItemList.Evolution) {
+				d.list = (uint)Inventory.LIST;
+				w.collections.items[i] = d;
+			}
+		}
 		player.equipment.Load(w.collections.items);
 		player.inventory.Load(w.collections.items, w.collections.inventories);
 		player.abilities.Load(w.collections.items);
@@ -328,6 +336,7 @@ public class G : MonoBehaviour {
 
 	public void NewLevel(uint level) {
 		player.NewLevel(level);
+		UI.Open<LevelUpUI>(w => { w.level = level; });
 		TrySaveLocal();
 	}
 
@@ -466,6 +475,8 @@ public class G : MonoBehaviour {
 		w.player.last_session_stamp = GAStats.last_session_stamp;
 		w.player.total_sessions = GAStats.total_sessions;
 		w.player.last_dungeon = WorldNavigator.last_dungeon;
+		// In town the player's items are the committed ones (an unequip there is kept).
+		CommitOwnedItemsInTown();
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
 		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);
