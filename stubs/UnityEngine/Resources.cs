@@ -154,17 +154,26 @@ namespace UnityEngine
 		public void Unload(bool unloadAllLoadedObjects) { s_loaded.Remove(this); m_destroyed = true; }
 	}
 
+	// Unity's download cache: each download a file under persistentDataPath/Caching, named by its url and version, so a later start finds it.
 	public static class Caching
 	{
-		static readonly Dictionary<string, byte[]> s_cached = new Dictionary<string, byte[]>();
 		public static int expirationDelay = 150 * 24 * 3600;
 		public static long maximumAvailableDiskSpace = long.MaxValue;
 		public static bool enabled = true;
 		public static bool ready => true;
-		public static bool CleanCache() { lock (s_cached) s_cached.Clear(); return true; }
-		public static bool IsVersionCached(string url, int version) { lock (s_cached) return s_cached.ContainsKey(url + "#" + version); }
+		static string Dir => Path.Combine(Application.persistentDataPath, "Caching");
+		static string FileOf(string url, int version) => Path.Combine(Dir, Uri.EscapeDataString(url) + "#" + version);
+		public static bool CleanCache() { if (Directory.Exists(Dir)) Directory.Delete(Dir, true); return true; }
+		public static bool IsVersionCached(string url, int version) => File.Exists(FileOf(url, version));
 		public static bool MarkAsUsed(string url, int version) => IsVersionCached(url, version);
-		internal static void Add(string url, int version, byte[] data) { lock (s_cached) s_cached[url + "#" + version] = data; }
-		internal static byte[] Get(string url, int version) { lock (s_cached) return s_cached.TryGetValue(url + "#" + version, out var b) ? b : null; }
+		internal static void Add(string url, int version, byte[] data)
+		{
+			// Written whole, then named: a download cut short is never found cached.
+			var f = FileOf(url, version);
+			Directory.CreateDirectory(Dir);
+			File.WriteAllBytes(f + ".part", data);
+			File.Move(f + ".part", f, true);
+		}
+		internal static byte[] Get(string url, int version) => IsVersionCached(url, version) ? File.ReadAllBytes(FileOf(url, version)) : null;
 	}
 }
