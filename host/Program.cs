@@ -9,12 +9,14 @@ static class Program {
 		if (args.Length > 0 && args[0] == "--write-configs") {
 			return ConfigWriter.Write(args.Length > 1 ? args[1] : "host/configs.json", args.Length > 2 ? args[2] : "Resources/Build/configs/packed_bundle.en");
 		}
-		// The game server and chat stand-ins on 127.0.0.1, unless they run beside (--no-servers).
+		// The game server and chat stand-ins on 127.0.0.1, unless they run beside (--no-servers);
+		// --serve <folder>: the files the RPC stand-in serves over GET (dlc/<platform>/, ext_cfg/).
+		int serve = Array.IndexOf(args, "--serve");
 		server.RpcServer rpc = null;
 		server.ChatServer chat = null;
 		if (Array.IndexOf(args, "--no-servers") < 0) {
 			try {
-				rpc = new server.RpcServer(Settings.RPC_PORT);
+				rpc = new server.RpcServer(Settings.RPC_PORT, serve >= 0 && serve + 1 < args.Length ? args[serve + 1] : null);
 				rpc.Start();
 				chat = new server.ChatServer(Settings.CHAT_PORT);
 				chat.Start();
