@@ -117,6 +117,9 @@ public class G : MonoBehaviour {
 		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
 		conf.LoadAll();
 		Assets.Init();
+		// The content this platform downloads apart from the app (none: all of it in Resources).
+		var dlc = conf.Get<ConfDlcSummary>("@config/dlc").groups.Find(gr => gr.type == Platform.BundlePrefix);
+		Assets.conf_dlc = dlc != null ? dlc.items : null;
 		Script.RegisterAll();
 
 		memory = gameObject.AddComponent<Memory>();
@@ -349,7 +352,16 @@ public class G : MonoBehaviour {
 		if (socnet.IsGameServiceConnected()) { TrySaveLocal(); }
 	}
 
+	/// <summary>
+	/// A location whose content is not downloaded yet asks for it first (DownloadUI), and is
+	/// entered once it is.
+	/// </summary>
 	public void TryGoToLocation(uint loc_id, uint level = 0) {
+		var to_download = Assets.GetNonCachedAssetsDLCs(conf.Get<ProtoLocation>(loc_id).prefab_deps);
+		if (to_download.Count > 0) {
+			UI.Open<DownloadUI>(w => { w.loc_id = loc_id; w.to_download = to_download; });
+			return;
+		}
 		StartCoroutine(GoToLocation(loc_id, level));
 	}
 

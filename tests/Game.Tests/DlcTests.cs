@@ -1,0 +1,122 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using game;
+using server;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Downloads on a phone: the fields' levels come in the DLC list's bundle from the RPC server
+	/// stand-in (on a free port, serving a folder laid out as the README's --serve example).
+	/// </summary>
+	public class DlcTests : IDisposable
+	{
+		readonly RpcServer rpc;
+		readonly string files = Path.Combine(Path.GetTempPath(), "dlc_tests_" + Guid.NewGuid().ToString("N"));
+		readonly int port = Settings.RPC_PORT;
+		readonly string dlc_root = Settings.DLC_HTTP_ROOT;
+		readonly uint level = Configs.ID("@location/fields/01_farmlands/a_level_01");
+
+		public DlcTests()
+		{
+			// The bundle: the stand-in's form (a zip laid out like Resources/) of the level's prefab.
+			var dir = Path.Combine(files, "dlc", "android");
+			Directory.CreateDirectory(dir);
+			ZipFile.CreateFromDirectory(Path.Combine(Engine.ResourcesPath, "location", "fields"), Path.Combine(dir, "fields.bundle"), CompressionLevel.NoCompression, true);
+			Settings.RPC_PORT = FreePort();
+			Settings.DLC_HTTP_ROOT = "http://127.0.0.1:" + Settings.RPC_PORT + "/dlc/";
+			rpc = new RpcServer(Settings.RPC_PORT, files);
+			rpc.Start();
+			Application.platform = RuntimePlatform.Android;
+			// The assets an earlier test's game left loaded (a static list) load afresh.
+			Assets.refs.Clear();
+		}
+
+		public void Dispose()
+		{
+			rpc.Dispose();
+			Settings.RPC_PORT = port;
+			Settings.DLC_HTTP_ROOT = dlc_root;
+			Application.platform = RuntimePlatform.LinuxPlayer;
+			Directory.Delete(files, true);
+		}
+
+		static int FreePort()
+		{
+			var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			l.Start();
+			int free = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return free;
+		}
+
+		static bool RunUntil(Func<bool> done)
+		{
+			var sw = Stopwatch.StartNew();
+			while (!done())
+			{
+				if (sw.ElapsedMilliseconds > 20000)
+					return false;
+				Engine.Frame();
+				Thread.Sleep(1);
+			}
+			return true;
+		}
+
+		// In the level, its title up: the windows of the way in have started a frame later.
+		bool Entered()
+		{
+			return G.self.curr_loc_id == level && UI.Find<StartLevelUI>() != null;
+		}
+
+		[Fact]
+		public void LevelWithNonCachedDlc_AsksToDownload_ThenEnters()
+		{
+			TestGame.Start();
+			G.self.TryGoToLocation(level);
+			Engine.Frames(2);
+			var download = UI.Find<DownloadUI>();
+			Assert.True(G.self.IsInTown());
+			Assert.Equal("location/fields", Assert.Single(download.to_download).dlc);
+
+			Assert.True(UICamera.Tap(download.GetChild("download_btn")));
+			Assert.True(RunUntil(() => G.self.dlc_task.done));
+			Assert.Null(G.self.dlc_task.error);
+			Engine.Frame();
+			// "Show me": the map, where the dungeon is entered again.
+			Assert.True(UICamera.Tap(download.GetChild("download_btn")));
+			Engine.Frame();
+			Assert.NotNull(UI.Find<MapUI>());
+
+			G.self.TryGoToLocation(level);
+			Assert.True(RunUntil(Entered));
+			Engine.Frames(2);
+			Assert.Equal(AssetRef.Type.BUNDLE, Assets.Find("location/fields/farmlands").type);
+		}
+
+		// The download is kept with the game's data: a restart finds it (the server gone), a new
+		// install (its data emptied) does not.
+		[Fact]
+		public void DownloadedDlc_IsCachedAfterARestart()
+		{
+			TestGame.Start();
+			G.self.dlc_task.Start(level, Assets.conf_dlc);
+			Assert.True(RunUntil(() => G.self.dlc_task.done));
+			rpc.Dispose();
+
+			TestGame.Start(true);
+			G.self.TryGoToLocation(level);
+			Assert.True(RunUntil(Entered));
+			Engine.Frames(2);
+			Assert.Null(UI.Find<DownloadUI>());
+
+			TestGame.Start();
+			Assert.Single(Assets.GetNonCachedAssetsDLCs(G.conf.Get<ProtoLocation>(level).prefab_deps));
+		}
+	}
+}
