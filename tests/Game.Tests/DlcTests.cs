@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using game;
@@ -28,7 +26,7 @@ namespace Game.Tests
 			var dir = Path.Combine(files, "dlc", "android");
 			Directory.CreateDirectory(dir);
 			ZipFile.CreateFromDirectory(Path.Combine(Engine.ResourcesPath, "location", "fields"), Path.Combine(dir, "fields.bundle"), CompressionLevel.NoCompression, true);
-			Settings.RPC_PORT = FreePort();
+			Settings.RPC_PORT = NetTests.FreePort();
 			Settings.DLC_HTTP_ROOT = "http://127.0.0.1:" + Settings.RPC_PORT + "/dlc/";
 			rpc = new RpcServer(Settings.RPC_PORT, files);
 			rpc.Start();
@@ -44,28 +42,6 @@ namespace Game.Tests
 			Settings.DLC_HTTP_ROOT = dlc_root;
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			Directory.Delete(files, true);
-		}
-
-		static int FreePort()
-		{
-			var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-			l.Start();
-			int free = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			return free;
-		}
-
-		static bool RunUntil(Func<bool> done)
-		{
-			var sw = Stopwatch.StartNew();
-			while (!done())
-			{
-				if (sw.ElapsedMilliseconds > 20000)
-					return false;
-				Engine.Frame();
-				Thread.Sleep(1);
-			}
-			return true;
 		}
 
 		// In the level, its title up: the windows of the way in have started a frame later.
@@ -85,7 +61,7 @@ namespace Game.Tests
 			Assert.Equal("location/fields", Assert.Single(download.to_download).dlc);
 
 			Assert.True(UICamera.Tap(download.GetChild("download_btn")));
-			Assert.True(RunUntil(() => G.self.dlc_task.done));
+			Assert.True(NetTests.RunUntil(() => G.self.dlc_task.done));
 			Assert.Null(G.self.dlc_task.error);
 			Engine.Frame();
 			// "Show me": the map, where the dungeon is entered again.
@@ -94,7 +70,7 @@ namespace Game.Tests
 			Assert.NotNull(UI.Find<MapUI>());
 
 			G.self.TryGoToLocation(level);
-			Assert.True(RunUntil(Entered));
+			Assert.True(NetTests.RunUntil(Entered));
 			Engine.Frames(2);
 			Assert.Equal(AssetRef.Type.BUNDLE, Assets.Find("location/fields/farmlands").type);
 		}
@@ -106,12 +82,12 @@ namespace Game.Tests
 		{
 			TestGame.Start();
 			G.self.dlc_task.Start(level, Assets.conf_dlc);
-			Assert.True(RunUntil(() => G.self.dlc_task.done));
+			Assert.True(NetTests.RunUntil(() => G.self.dlc_task.done));
 			rpc.Dispose();
 
 			TestGame.Start(true);
 			G.self.TryGoToLocation(level);
-			Assert.True(RunUntil(Entered));
+			Assert.True(NetTests.RunUntil(Entered));
 			Engine.Frames(2);
 			Assert.Null(UI.Find<DownloadUI>());
 
