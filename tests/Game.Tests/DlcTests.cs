@@ -50,12 +50,22 @@ namespace Game.Tests
 			return G.self.curr_loc_id == level && UI.Find<StartLevelUI>() != null;
 		}
 
+		// The map's dungeon, as the town guard shows it, and its Play button.
+		static void PlayFarmlands()
+		{
+			Assert.True(UICamera.Tap(UI.Find<MapUI>().GetChild("farmlands")));
+			Engine.Frame();
+			Assert.True(UICamera.Tap(UI.Find<DungeonInfoUI>().GetChild("window/btn_play")));
+			Engine.Frames(2);
+		}
+
 		[Fact]
 		public void LevelWithNonCachedDlc_AsksToDownload_ThenEnters()
 		{
 			TestGame.Start();
-			G.self.TryGoToLocation(level);
-			Engine.Frames(2);
+			Assert.True(UICamera.Tap(UI.Find<NPCIndicators>().GetChild("guard_icon")));
+			Engine.Frame();
+			PlayFarmlands();
 			var download = UI.Find<DownloadUI>();
 			Assert.True(G.self.IsInTown());
 			Assert.Equal("location/fields", Assert.Single(download.to_download).dlc);
@@ -64,12 +74,11 @@ namespace Game.Tests
 			Assert.True(NetTests.RunUntil(() => G.self.dlc_task.done));
 			Assert.Null(G.self.dlc_task.error);
 			Engine.Frame();
-			// "Show me": the map, where the dungeon is entered again.
+			// "Show me": the map points at the dungeon, entered again from there.
 			Assert.True(UICamera.Tap(download.GetChild("download_btn")));
 			Engine.Frame();
-			Assert.NotNull(UI.Find<MapUI>());
-
-			G.self.TryGoToLocation(level);
+			Assert.Null(UI.Find<DownloadUI>());
+			PlayFarmlands();
 			Assert.True(NetTests.RunUntil(Entered));
 			Engine.Frames(2);
 			Assert.Equal(AssetRef.Type.BUNDLE, Assets.Find("location/fields/farmlands").type);
