@@ -16,6 +16,7 @@ static class Program {
 			try {
 				rpc = new server.RpcServer(Settings.RPC_PORT);
 				rpc.Start();
+				GivePlayers(rpc);
 				chat = new server.ChatServer(Settings.CHAT_PORT);
 				chat.Start();
 			} catch (Exception e) {
@@ -61,6 +62,34 @@ static class Program {
 		if (rpc != null) { rpc.Dispose(); }
 		if (chat != null) { chat.Dispose(); }
 		return 0;
+	}
+
+	/// <summary>
+	/// A few players for the RPC stand-in, each with a sword: Ann and Bob are Facebook friends of the
+	/// sign-in stand-in's test user (the tavern lists them once signed in); all of them are online
+	/// players a new player meets in the town as strangers.
+	/// </summary>
+	static void GivePlayers(server.RpcServer rpc) {
+		string[] names = { "Ann", "Bob", "Cid" };
+		for (uint i = 0; i < names.Length; i++) {
+			var p = new DataPlayer();
+			p.reset();
+			p.id = 101 + i;
+			p.name = names[i];
+			p.level = 1 + i;
+			// About a new player's rating (his sword), so he meets them.
+			p.rating = 3;
+			p.fb_id = i < 2 ? "fb" + p.id : string.Empty;
+			var sword = new DataItem();
+			sword.reset();
+			sword.player_id = p.id;
+			sword.id = 1;
+			sword.list = 1;
+			sword.level = 1;
+			sword.proto_id = Configs.ID("@item/weapon/sword/old_sword/1");
+			rpc.AddPlayer(p, sword);
+			if (p.fb_id.Length > 0) { FB.friends.Add(new[] { p.fb_id, p.name }); }
+		}
 	}
 
 	static string PathOf(Transform t) {

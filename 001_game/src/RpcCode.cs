@@ -14,5 +14,8 @@ public static class RpcCode
     public const int CHECK_IAP_IOS = 116;
     public const int APPLY_PENDING = 117;
     public const int SYNC_WALL = 118;
+    public const int GET_PENDINGS = 119;
+    public const int IS_MY_WORLD_BANNED = 120;
+    public const int SAVE_SOC_ID = 121;
 }
 }

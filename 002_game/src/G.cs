@@ -157,6 +157,8 @@ public class G : MonoBehaviour {
 		yield return null;
 		yield return StartCoroutine(GoToLocation(start_loc));
 		status = GameStatus.LOADED;
+		// The ban check, the pendings and the wall.
+		StartCoroutine(ServerSync.Run());
 	}
 
 	void LoadWorld(DataGame g) {
@@ -232,6 +234,7 @@ public class G : MonoBehaviour {
 		socnet = new SocNet();
 		socnet.Init();
 		all_soc_nets = new SocCombiner(socnet);
+		ServerSync.Init(socnet);
 		Push.Init();
 		GAStats.Init();
 		GAStats.LoadSessionData(data.world.player);
@@ -273,6 +276,7 @@ public class G : MonoBehaviour {
 			Notify.CancelAll();
 			GAStats.OnResume();
 			NStats.OnResume();
+			StartCoroutine(ServerSync.Run());
 		}
 	}
 
@@ -391,6 +395,7 @@ public class G : MonoBehaviour {
 			PromoEvents.RemoveRegionModifiers();
 			Loot.DestroyAll();
 			Projectile.DestroyAll();
+			Stranger.DestroyAll();
 			curr_loc.Leave();
 			for (int i = units.Count; i-- > 0;) {
 				if (units[i] != player) { Entity.Release<Unit>(units[i]); }
@@ -428,6 +433,7 @@ public class G : MonoBehaviour {
 		// A new day's reward unlocks when the player is in town; a region's promo modifiers hold
 		// in its dungeons.
 		if (IsInTown()) { DailyRewards.Refresh(); }
+		if (IsInTown()) { StartCoroutine(ServerSync.MeetStrangers()); }
 		PromoEvents.ApplyRegionModifiers();
 		if (WorldNavigator.CurrentDungeon() != null) { NStats.StartDungeon(curr_loc.short_name); }
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }

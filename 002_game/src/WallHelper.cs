@@ -2,7 +2,8 @@ namespace game
 {
 	/// <summary>
 	/// Posts on another player's wall through the game server (RPC_SYNC_WALL): a friend invite
-	/// carries the sender's name, level and rating.
+	/// carries the sender's name, level and rating. The two become friends: the sender at once, the
+	/// other player when the invite comes back to him in a sync's answer.
 	/// </summary>
 	public static class WallHelper
 	{
@@ -18,10 +19,28 @@ namespace game
 			msg.payload.Add(me.level.ToString());
 			msg.payload.Add(me.rating.ToString());
 
+			FriendsList.Add(player_id);
 			var p = new RPC_SYNC_WALL();
 			p.req.ticket = G.RPC_TICKET;
 			p.req.outgoing.Add(msg);
-			G.self.rpc.CallAsync(p);
+			G.self.rpc.CallAsync(p, OnSync);
+		}
+
+		public static void Sync()
+		{
+			var p = new RPC_SYNC_WALL();
+			p.req.ticket = G.RPC_TICKET;
+			G.self.rpc.CallAsync(p, OnSync);
+		}
+
+		static void OnSync(IRpc p)
+		{
+			var incoming = ((RPC_SYNC_WALL)p).rsp.incoming;
+			if (p.isFailed() || incoming.Count == 0)
+				return;
+			for (int i = 0; i < incoming.Count; i++)
+				FriendsList.Add(incoming[i].player_id);
+			G.self.TrySaveLocal();
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Facebook Unity SDK (FB, FBResult): no outside call; sign-in answers with a local test user, whose friends a test may list in FB.friends.
+// Stand-in for the Facebook Unity SDK (FB, FBResult): no outside call; sign-in answers with a local test user, whose friends a test or the host may list in FB.friends.
 using System.Collections.Generic;
 
 namespace Facebook

@@ -12,7 +12,9 @@ namespace server
 	/// POST /rpc: one RPC (codes from game.RpcCode); an unknown code or a refused call answers [-1, message].
 	/// POST /s/: analytics lines, kept in stats. GET /any/path: a file under files_root (DLC bundles, extra configs).
 	/// Players are the ones a test or the host added; IAP checks are refused, the purchase being unpaid;
-	/// wall posts (friend invites) are kept.
+	/// wall posts (friend invites) are kept until their recipient syncs; pendings and banned players are
+	/// the ones a test added, or those files_root's pendings.txt and banned.txt list at Start; the social
+	/// ids players save are kept.
 	/// </summary>
 	public class RpcServer : IDisposable
 	{
@@ -31,7 +33,13 @@ namespace server
 		public readonly List<DataPending> pendings = new List<DataPending>();
 		public readonly List<string> stats = new List<string>();
 		public readonly List<DataWall> wall = new List<DataWall>();
+		public readonly HashSet<uint> banned = new HashSet<uint>();
+		/// <summary>
+		/// ticket -> the social id its player saved last (RPC_SAVE_SOC_ID).
+		/// </summary>
+		public readonly Dictionary<string, string> soc_ids = new Dictionary<string, string>();
 		readonly HashSet<string> payloads = new HashSet<string>();
+		uint wall_ids;
 
 		HttpListener listener;
 		Thread thread;
@@ -46,6 +54,7 @@ namespace server
 
 		public void Start()
 		{
+			LoadFiles();
 			listener = new HttpListener();
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 			listener.Start();
@@ -75,6 +84,46 @@ namespace server
 				players.Add(p);
 				equipment.AddRange(equip);
 			}
+		}
+
+		/// <summary>
+		/// files_root/pendings.txt: one pending a line, "player_id stock amount" (the stock a config key
+		/// such as @stock/gold, or its id); files_root/banned.txt: one banned player id a line.
+		/// </summary>
+		void LoadFiles()
+		{
+			if (files_root == null)
+				return;
+			var file = Path.Combine(files_root, "pendings.txt");
+			if (File.Exists(file))
+				foreach (var line in File.ReadAllLines(file))
+				{
+					var f = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+					if (f.Length < 3)
+						continue;
+					var p = new DataPending();
+					p.reset();
+					p.id = (uint)pendings.Count + 1;
+					p.player_id = uint.Parse(f[0]);
+					p.proto_id = f[1].StartsWith("@") ? Configs.ID(f[1]) : uint.Parse(f[1]);
+					p.amount = uint.Parse(f[2]);
+					p.ctime = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+					pendings.Add(p);
+				}
+			file = Path.Combine(files_root, "banned.txt");
+			if (File.Exists(file))
+				foreach (var line in File.ReadAllLines(file))
+					if (line.Trim().Length > 0)
+						banned.Add(uint.Parse(line.Trim()));
+		}
+
+		/// <summary>
+		/// The game's ticket is its player's id.
+		/// </summary>
+		static uint PlayerOf(string ticket)
+		{
+			uint id;
+			return uint.TryParse(ticket, out id) ? id : 0;
 		}
 
 		void Run()
@@ -242,18 +291,57 @@ namespace server
 				var req = Read<RPC_REQ_SYNC_WALL>(reader);
 				if (req == null)
 					return null;
-				// Posts are kept; the sender gets back the posts addressed to him.
-				var senders = new HashSet<uint>();
+				// Posts are kept; the caller gets back, once, the posts addressed to him.
 				for (int i = 0; i < req.outgoing.Count; ++i)
 				{
 					var msg = req.outgoing[i];
-					msg.id = (uint)wall.Count + 1;
+					msg.id = ++wall_ids;
 					wall.Add(msg);
-					senders.Add(msg.player_id);
 				}
+				uint me = PlayerOf(req.ticket);
 				var rsp = new RPC_RSP_SYNC_WALL();
-				rsp.incoming.AddRange(wall.FindAll(x => senders.Contains(x.recipient_id)));
+				rsp.incoming.AddRange(wall.FindAll(x => x.recipient_id == me));
+				wall.RemoveAll(x => x.recipient_id == me);
 				return rsp;
+			}
+			case RpcCode.GET_PENDINGS:
+			{
+				var req = Read<RPC_REQ_GET_PENDINGS>(reader);
+				if (req == null)
+					return null;
+				uint me = PlayerOf(req.ticket);
+				var rsp = new RPC_RSP_GET_PENDINGS();
+				rsp.items.AddRange(pendings.FindAll(p => p.player_id == me));
+				return rsp;
+			}
+			case RpcCode.IS_MY_WORLD_BANNED:
+			{
+				var req = Read<RPC_REQ_IS_MY_WORLD_BANNED>(reader);
+				if (req == null)
+					return null;
+				uint me = PlayerOf(req.ticket);
+				var rsp = new RPC_RSP_IS_MY_WORLD_BANNED();
+				rsp.banned = banned.Contains(me) || players.Exists(p => p.id == me && p.is_banned != 0) ? 1u : 0u;
+				return rsp;
+			}
+			case RpcCode.SAVE_SOC_ID:
+			{
+				var req = Read<RPC_REQ_SAVE_SOC_ID>(reader);
+				if (req == null)
+					return null;
+				soc_ids[req.ticket] = req.soc_id;
+				uint me = PlayerOf(req.ticket);
+				int idx = players.FindIndex(x => x.id == me);
+				if (idx >= 0)
+				{
+					var p = players[idx];
+					if (req.id_kind == (uint)EnumSocialNetwork.VK)
+						p.vk_id = req.soc_id;
+					else
+						p.fb_id = req.soc_id;
+					players[idx] = p;
+				}
+				return new RPC_RSP_SAVE_SOC_ID();
 			}
 			}
 			error = "unknown rpc " + code;

@@ -1,0 +1,68 @@
+using game;
+
+namespace game
+{
+public class RPC_GET_PENDINGS : IRpc
+{
+    public IRpcError error;
+    public RPC_REQ_GET_PENDINGS req = new RPC_REQ_GET_PENDINGS();
+    public RPC_RSP_GET_PENDINGS rsp = new RPC_RSP_GET_PENDINGS();
+    
+    public string CLASS_NAME()
+    {
+        return "RPC_GET_PENDINGS";
+    }
+    
+    public int getCode()
+    {
+        return RpcCode.GET_PENDINGS;
+    }
+    
+    public void setError(IRpcError error)
+    {
+        this.error = error;
+    }
+    
+    public IRpcError getError()
+    {
+        return error;
+    }
+    
+    public IMetaStruct getRequest()
+    {
+        return req;
+    }
+    
+    public IMetaStruct getResponse()
+    {
+        return rsp;
+    }
+    
+    public bool isDone()
+    {
+        // Completion is signalled only by setError; a call counts as done once any error object,
+        // including an ok one, is stored.
+        return error != null;
+    }
+    
+    public bool isSuccess()
+    {
+        // Succeeds when no error has been set yet as well as when the error reports ok, so callers
+        // must check isDone() first to tell a pending call from a finished one.
+        return error == null || error.isOk();
+    }
+    
+    public bool isFailed()
+    {
+        return isDone() && !isSuccess();
+    }
+    
+    public void reset()
+    {
+        // Clearing the error puts the call back into the not-done state before it is reused.
+        error = null;
+        req.reset();
+        rsp.reset();
+    }
+}
+}
