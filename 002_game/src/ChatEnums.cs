@@ -13,14 +13,15 @@ namespace game {
 	}
 
 	/// <summary>
-	/// NetChatRoomId.type, stored as a byte.
+	/// NetChatRoomId.type, stored as a byte. Entry is MainUI's name of the room the HUD enters at
+	/// login, the global one.
 	/// </summary>
 	public enum ChatRoomType
 	{
 		Global,
 		Private,
 		Guild,
-		Entry,
+		Entry = Global,
 	}
 
 	/// <summary>

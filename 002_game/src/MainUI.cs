@@ -227,10 +227,14 @@ public class MainUI : UIWindow<MainUI> {
     if (flag) {
       StartCoroutine(G.self.chat.Run());
       G.self.chat.OnEvent += OnChatEvent;
+      G.self.chat.OnRoomEnter += OnChatRoomEnter;
+      G.self.chat.OnMessage += OnChatMessage;
       chat.GetChild("message").SetActive(false);
       chat.GetChild("shine").SetActive(false);
     } else {
       G.self.chat.OnEvent -= OnChatEvent;
+      G.self.chat.OnRoomEnter -= OnChatRoomEnter;
+      G.self.chat.OnMessage -= OnChatMessage;
       G.self.chat.Stop();
     }
     chat.SetActive(flag);
@@ -276,6 +280,7 @@ public class MainUI : UIWindow<MainUI> {
       G.self.chat.Login((uint)G.self.player.id, G.self.player.name);
     } else if (ev.Type() == ChatEvent.LoggedIn) {
       G.self.chat.CheckPrivates(false);
+      G.self.chat.EnterToGlobalRoom();
     } else if (ev.Type() == ChatEvent.NewPrivateNotification) {
       if (UI.Find<ChatUI>() == null)
         chat.FindChild("message").SetActive(true);
