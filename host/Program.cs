@@ -85,7 +85,7 @@ static class Program {
 			sword.player_id = p.id;
 			sword.id = 1;
 			sword.list = 1;
-			sword.level = 1;
+			sword.loot_level = 1;
 			sword.proto_id = Configs.ID("@item/weapon/sword/old_sword/1");
 			rpc.AddPlayer(p, sword);
 			if (p.fb_id.Length > 0) { FB.friends.Add(new[] { p.fb_id, p.name }); }
