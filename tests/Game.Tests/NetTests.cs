@@ -49,7 +49,7 @@ namespace Game.Tests
 			Directory.Delete(files, true);
 		}
 
-		static int FreePort()
+		internal static int FreePort()
 		{
 			var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
 			l.Start();
@@ -61,7 +61,7 @@ namespace Game.Tests
 		/// <summary>
 		/// Runs engine frames until done() holds or 20 s pass: the stand-ins answer on other threads.
 		/// </summary>
-		static bool RunUntil(Func<bool> done, int ms = 20000)
+		internal static bool RunUntil(Func<bool> done, int ms = 20000)
 		{
 			var sw = Stopwatch.StartNew();
 			while (!done())

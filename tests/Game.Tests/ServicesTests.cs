@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using game;
@@ -20,7 +18,7 @@ namespace Game.Tests
 
 		public ServicesTests()
 		{
-			Settings.RPC_PORT = FreePort();
+			Settings.RPC_PORT = NetTests.FreePort();
 			rpc = new RpcServer(Settings.RPC_PORT);
 			rpc.Start();
 		}
@@ -29,28 +27,6 @@ namespace Game.Tests
 		{
 			rpc.Dispose();
 			Settings.RPC_PORT = port;
-		}
-
-		static int FreePort()
-		{
-			var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-			l.Start();
-			int free = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			return free;
-		}
-
-		static bool RunUntil(Func<bool> done, int ms = 20000)
-		{
-			var sw = Stopwatch.StartNew();
-			while (!done())
-			{
-				if (sw.ElapsedMilliseconds > ms)
-					return false;
-				Engine.Frame();
-				Thread.Sleep(1);
-			}
-			return true;
 		}
 
 		static DataItem Weapon(uint player_id, string strid)
@@ -78,11 +54,11 @@ namespace Game.Tests
 			lock (rpc) rpc.pendings.Add(pending);
 
 			TestGame.Start(true);
-			Assert.True(RunUntil(() => UI.Find<PendingsUI>() != null));
+			Assert.True(NetTests.RunUntil(() => UI.Find<PendingsUI>() != null));
 			var gold = G.self.player.inventory.GetTotalAmount(pending.proto_id);
 			Engine.Frames(2);
 			UICamera.Tap(UI.Find<PendingsUI>().GetChild("get_btn"));
-			Assert.True(RunUntil(() => UI.Find<PendingsUI>() == null));
+			Assert.True(NetTests.RunUntil(() => UI.Find<PendingsUI>() == null));
 			lock (rpc) Assert.Empty(rpc.pendings);
 			Assert.Equal(gold + 25, G.self.player.inventory.GetTotalAmount(pending.proto_id));
 		}
@@ -91,12 +67,12 @@ namespace Game.Tests
 		public void PlayerHeldAsBanned_SeesBannedMessageAtStart()
 		{
 			TestGame.Start();
-			Assert.True(RunUntil(() => { lock (rpc) return rpc.push_tokens.Count == 1; }));
+			Assert.True(NetTests.RunUntil(() => { lock (rpc) return rpc.push_tokens.Count == 1; }));
 			Assert.Null(UI.Find<BannedMessageUI>());
 			lock (rpc) rpc.banned.Add(G.self.PLAYER_ID);
 
 			TestGame.Start(true);
-			Assert.True(RunUntil(() => UI.Find<BannedMessageUI>() != null));
+			Assert.True(NetTests.RunUntil(() => UI.Find<BannedMessageUI>() != null));
 		}
 
 		[Fact]
@@ -114,7 +90,7 @@ namespace Game.Tests
 			{
 				// Entering the town, the player meets him; a tap on his name shows him.
 				G.self.TryGoToLocation(G.TOWN_ID);
-				Assert.True(RunUntil(() => Stranger.strangers.Exists(s => s.id == 790)));
+				Assert.True(NetTests.RunUntil(() => Stranger.strangers.Exists(s => s.id == 790)));
 				var stranger = Stranger.strangers.Find(s => s.id == 790);
 				Assert.True(UICamera.Tap(stranger.nick_name_label));
 				Engine.Frame();
@@ -127,7 +103,7 @@ namespace Game.Tests
 				invite.recipient_id = G.self.PLAYER_ID;
 				lock (rpc) rpc.wall.Add(invite);
 				Engine.SendToAll("OnApplicationPause", false);
-				Assert.True(RunUntil(() => FriendsList.IsFriend(790)));
+				Assert.True(NetTests.RunUntil(() => FriendsList.IsFriend(790)));
 				lock (rpc) Assert.Empty(rpc.wall);
 			}
 			finally
@@ -145,7 +121,7 @@ namespace Game.Tests
 			{
 				uint level = G.conf.ValidID("@location/fields/01_farmlands/a_level_01");
 				G.self.TryGoToLocation(level);
-				Assert.True(RunUntil(() => G.self.curr_loc_id == level && UI.Find<MainUI>() != null && G.self.units.Contains(G.self.player)));
+				Assert.True(NetTests.RunUntil(() => G.self.curr_loc_id == level && UI.Find<MainUI>() != null && G.self.units.Contains(G.self.player)));
 				Assert.True(UICamera.Tap(UI.Find<MainUI>().GetChild("friend")));
 				Assert.True(FriendCharacter.Active());
 				Unit monster = G.self.units.Find(u => u.party == EnumParty.OPPONENT);
@@ -172,7 +148,7 @@ namespace Game.Tests
 			G.self.socnet.FbLogin(r => login = r);
 			try
 			{
-				Assert.True(RunUntil(() => { lock (rpc) return rpc.soc_ids.ContainsKey(G.RPC_TICKET); }));
+				Assert.True(NetTests.RunUntil(() => { lock (rpc) return rpc.soc_ids.ContainsKey(G.RPC_TICKET); }));
 				lock (rpc) Assert.Equal(FB.TestUserId, rpc.soc_ids[G.RPC_TICKET]);
 				Assert.Equal(FB.TestUserId, G.self.player.fb_id);
 			}
@@ -190,14 +166,14 @@ namespace Game.Tests
 		public void ChatMessageFromAnotherClient_LightsTheHudNotice()
 		{
 			int chat_port = Settings.CHAT_PORT;
-			Settings.CHAT_PORT = FreePort();
+			Settings.CHAT_PORT = NetTests.FreePort();
 			using (var server = new ChatServer(Settings.CHAT_PORT))
 			{
 				server.Start();
 				TestGame.Start();
 				Settings.CHAT_PORT = chat_port;
 				var shine = UI.Find<MainUI>().GetChild("chat/shine");
-				Assert.True(RunUntil(() => server.IsOnline(G.self.PLAYER_ID)));
+				Assert.True(NetTests.RunUntil(() => server.IsOnline(G.self.PLAYER_ID)));
 				Assert.False(shine.activeSelf);
 
 				var other = new Chat();
@@ -207,9 +183,9 @@ namespace Game.Tests
 				new GameObject("chat_host").AddComponent<Host>().StartCoroutine(other.Run());
 				other.Login(2, "other");
 				other.EnterToGlobalRoom();
-				Assert.True(RunUntil(() => entered));
+				Assert.True(NetTests.RunUntil(() => entered));
 				other.Say(new NetChatRoomId().InitGlobal(), "hello");
-				Assert.True(RunUntil(() => shine.activeSelf));
+				Assert.True(NetTests.RunUntil(() => shine.activeSelf));
 				other.Stop();
 			}
 		}
