@@ -89,7 +89,7 @@ namespace UnityEngine
 		{
 			UICamera.hoveredObject = UICamera.selectedObject = UICamera.lastHit = null;
 			UICamera.isDragging = false;
-			Input.EndFrame();
+			Input.Reset();
 			FB.Reset();
 			com.playGenesis.VkUnityPlugin.VkApi.Reset();
 			AndroidInAppPurchaseManager.Reset();

@@ -376,16 +376,20 @@ namespace UnityEngine
 		public bool Intersects(Bounds o) { var a = min; var b = max; var c = o.min; var d = o.max; return a.x <= d.x && b.x >= c.x && a.y <= d.y && b.y >= c.y && a.z <= d.z && b.z >= c.z; }
 		public Vector3 ClosestPoint(Vector3 p) { var a = min; var b = max; return new Vector3(Mathf.Clamp(p.x, a.x, b.x), Mathf.Clamp(p.y, a.y, b.y), Mathf.Clamp(p.z, a.z, b.z)); }
 		public float SqrDistance(Vector3 p) => (ClosestPoint(p) - p).sqrMagnitude;
-		public bool IntersectRay(Ray r)
+		public bool IntersectRay(Ray r) => IntersectRay(r, out _);
+		// distance: how far along the ray it enters the box (0 from inside).
+		public bool IntersectRay(Ray r, out float distance)
 		{
 			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity; var a = min; var b = max;
+			distance = 0f;
 			for (int i = 0; i < 3; i++)
 			{
 				if (Mathf.Abs(r.direction[i]) < 1e-9f) { if (r.origin[i] < a[i] || r.origin[i] > b[i]) return false; continue; }
 				float t1 = (a[i] - r.origin[i]) / r.direction[i], t2 = (b[i] - r.origin[i]) / r.direction[i];
 				tmin = Mathf.Max(tmin, Mathf.Min(t1, t2)); tmax = Mathf.Min(tmax, Mathf.Max(t1, t2));
 			}
-			return tmax >= Mathf.Max(tmin, 0f);
+			distance = Mathf.Max(tmin, 0f);
+			return tmax >= distance;
 		}
 		public override string ToString() => $"Center: {center}, Extents: {extents}";
 	}

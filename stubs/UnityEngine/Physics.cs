@@ -1,4 +1,4 @@
-// Stand-in for Unity's physics: colliders hold their shape, Raycast and trigger contacts test collider bounds, controllers and bodies move by what the game sets.
+// Stand-in for Unity's physics: colliders hold their shape, Raycast (on the layers its mask names, nearest first, at the ray's entry into the bounds) and trigger contacts test collider bounds, controllers and bodies move by what the game sets.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,9 +14,7 @@ namespace UnityEngine
 		public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
 			hit = default;
-			if (!enabled || !bounds.IntersectRay(ray)) return false;
-			float d = Vector3.Distance(ray.origin, bounds.ClosestPoint(ray.origin));
-			if (d > maxDistance) return false;
+			if (!enabled || !bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
 			hit = new RaycastHit { m_collider = this, point = ray.GetPoint(d), distance = d };
 			return true;
 		}
