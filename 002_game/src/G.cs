@@ -100,6 +100,10 @@ public class G : MonoBehaviour {
 	bool battle_mode = false;
 	bool loaded = false;
 	DataGame data;
+	// The world's touch: where it was last seen, whether NGUI left it to the world, whether it drags.
+	Vector3 touch_pos;
+	bool touch_world, touch_drag;
+	static readonly float DRAG_THRESHOLD = 4f;
 
 	void Awake() {
 		self = this;
@@ -127,7 +131,9 @@ public class G : MonoBehaviour {
 		astar = gameObject.AddComponent<AstarPath>();
 
 		var cam = new GameObject("wcamera");
-		cam.AddComponent<Camera>();
+		// As the scene sets it: looking down on the ground at 45 degrees, blind to the UI's layer.
+		cam.transform.rotation = Quaternion.Euler(45f, 0f, 0f);
+		cam.AddComponent<Camera>().cullingMask = ~(1 << LayerMask.NameToLayer("UI"));
 		wcamera = cam.AddComponent<WorldCamera>();
 		wcamera.Init();
 		Combat.Init(wcamera);
@@ -254,11 +260,63 @@ public class G : MonoBehaviour {
 		Limits.SetTime((uint)time_stamp);
 		// The device's back key asks before quitting.
 		if (Input.GetKeyDown(KeyCode.Escape)) { QuitAlertUI.Show(); }
+		UpdateWorldTouch();
 		Combat.Update();
 		Projectile.UpdateAll();
 		ScriptTarget.UpdateAll();
 		attacks_intentions.Update(Time.deltaTime);
 		Sound.Update();
+	}
+
+	/// <summary>
+	/// The touch NGUI did not take (input on, no exclusive window's background over the screen) goes
+	/// to the world: a drag scrolls the camera; a tap picks what the world camera sees under it: a
+	/// unit (an enemy is attacked), a chest, another trigger, else the ground the hero walks to.
+	/// </summary>
+	void UpdateWorldTouch() {
+		Vector3 pos = UI.GetTouchPosition();
+		if (UI.IsTouchBegan()) {
+			touch_world = UI.input_enabled && !UI.exclusive_bg.activeInHierarchy && curr_loc != null;
+			touch_drag = false;
+			touch_pos = pos;
+		}
+		if (!touch_world) { return; }
+		if (UI.IsTouchMoved() && (touch_drag || (pos - touch_pos).magnitude > DRAG_THRESHOLD)) {
+			if (!touch_drag) { wcamera.DragStart(); }
+			touch_drag = true;
+			// The ground under the finger stays under it.
+			wcamera.Drag(wcamera.GetClosestPercent(wcamera.ScreenPointToGround(touch_pos)) - wcamera.GetClosestPercent(wcamera.ScreenPointToGround(pos)));
+			touch_pos = pos;
+			if (OnUserInteraction != null) { OnUserInteraction(new UserInteraction { type = UserInteractionType.SCROLL_CAM }); }
+		}
+		if (!UI.IsTouchEnded()) { return; }
+		touch_world = false;
+		if (touch_drag) {
+			wcamera.DragCancel();
+			return;
+		}
+		user_input_req.active = false;
+		user_interaction_trigger = null;
+		RaycastHit hit;
+		if (Physics.Raycast(wcamera.camera.ScreenPointToRay(pos), out hit, Mathf.Infinity, wcamera.camera.cullingMask)) {
+			var unit = hit.collider.GetComponentInParent<Unit>();
+			var chest = hit.collider.GetComponentInParent<Chest>();
+			if (unit != null) {
+				unit.tap_frame = Time.frameCount;
+				if (player.IsEnemyTo(unit.party)) { player.Attack(unit); }
+				return;
+			}
+			if (chest != null) {
+				chest.Interact();
+				return;
+			}
+			if (hit.collider.isTrigger) {
+				user_interaction_trigger = hit.collider;
+				return;
+			}
+		}
+		player.GoTo(wcamera.ScreenPointToGround(pos));
+		if (OnUserInteraction != null) { OnUserInteraction(new UserInteraction { type = UserInteractionType.GO_POS }); }
 	}
 
 	void OnApplicationPause(bool paused) {

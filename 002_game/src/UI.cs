@@ -84,6 +84,9 @@ namespace game
             UIEventListener.Get(_exclusive_bg).onClick += OnExclusiveBgClick;
             _exclusive_bg.SetActive(false);
 
+            // The UI's own layer: the world camera's rays pass through it.
+            go.SetLayerRecursively(LayerMask.NameToLayer("UI"));
+
             RegularItemInfoUI.Register();
             AbilityItemInfoUI.Register();
         }
@@ -165,7 +168,7 @@ namespace game
 
             var go = UnityEngine.Object.Instantiate(tpl) as GameObject;
             go.name = prefabs[0];
-            go.transform.parent = _root.transform;
+            ChangeParent(go, _root.gameObject);
             go.transform.localPosition = Vector3.zero;
             go.transform.localScale = Vector3.one;
             go.SetActive(true);
