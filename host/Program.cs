@@ -1,6 +1,7 @@
 // The host: does the engine's part around the game: creates G under the engine stand-in, runs its frames, taps on UI objects and prints the screen, from commands on standard input.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using game;
 
@@ -52,8 +53,20 @@ static class Program {
 				// A device key, e.g. the back key (Escape) that opens the quit alert.
 				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 				Engine.Frame();
+			} else if (cmd == "touch") {
+				// A finger's tap on the world, where the world camera sees the object or the ground point.
+				Vector3 screen;
+				if (WorldToScreen(arg, out screen)) { Engine.Touch(screen, screen); }
+			} else if (cmd == "drag") {
+				// A finger drawn from the screen's middle by dx,dy pixels.
+				var d = arg.Split(',');
+				var from = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+				var cam = G.self.wcamera.transform;
+				Vector3 was = cam.position;
+				Engine.Touch(from, from + new Vector3(float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture), 0));
+				Console.WriteLine("world camera: " + Xyz(was) + " -> " + Xyz(cam.position));
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, key <key name>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path>, key <key name>, touch <world object or x,z>, drag <dx,dy>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
@@ -63,16 +76,64 @@ static class Program {
 		return 0;
 	}
 
+	/// <summary>
+	/// Where the world camera sees a world object (its collider's middle) or the ground point "x,z".
+	/// Prints the point and where it is on the screen.
+	/// </summary>
+	static bool WorldToScreen(string what, out Vector3 screen) {
+		var xz = what.Split(',');
+		float x, z;
+		Vector3 point;
+		if (xz.Length == 2 && float.TryParse(xz[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(xz[1], NumberStyles.Float, CultureInfo.InvariantCulture, out z)) {
+			point = new Vector3(x, 0, z);
+		} else {
+			// A unit or chest by its config's key (units share their prefab's name), else an object's path.
+			var unit = G.self.units.Find(u => u.proto.strid == what);
+			var chest = G.self.chests.Find(c => c != null && c.proto.strid == what);
+			var go = unit != null ? unit.gameObject : chest != null ? chest.gameObject : FindByPath(what, LayerMask.NameToLayer("UI"));
+			if (go == null) {
+				Console.WriteLine("no world object " + what);
+				screen = Vector3.zero;
+				return false;
+			}
+			var col = go.GetComponent<Collider>();
+			point = col != null ? col.bounds.center : go.transform.position;
+		}
+		var cam = G.self.wcamera.camera;
+		screen = cam.WorldToScreenPoint(point);
+		bool seen = screen.z > 0 && screen.x >= 0 && screen.x < Screen.width && screen.y >= 0 && screen.y < Screen.height;
+		if (!seen) {
+			Console.WriteLine("touch " + Xyz(point) + ": not in the world camera's view");
+			return false;
+		}
+		// What the world camera's ray meets there, as G's world input casts it.
+		RaycastHit hit;
+		string met = "the ground";
+		if (Physics.Raycast(cam.ScreenPointToRay(screen), out hit, Mathf.Infinity, cam.cullingMask)) {
+			var u = hit.collider.GetComponentInParent<Unit>();
+			var c = hit.collider.GetComponentInParent<Chest>();
+			met = u != null ? u.proto.strid : c != null ? c.proto.strid : PathOf(hit.collider.transform);
+		}
+		Console.WriteLine("touch " + Xyz(point) + " at screen " + (int)screen.x + "," + (int)screen.y + ": " + met);
+		return true;
+	}
+
+	static string Xyz(Vector3 v) {
+		return string.Format(CultureInfo.InvariantCulture, "{0:0.0},{1:0.0},{2:0.0}", v.x, v.y, v.z);
+	}
+
 	static string PathOf(Transform t) {
 		return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 	}
 
 	/// <summary>
-	/// The full path from a root, or the end of one: "btn_bag" finds ".../ui_main/btn_bag".
+	/// The full path from a root, or the end of one: "btn_bag" finds ".../ui_main/btn_bag" (not under
+	/// a root on skip_layer).
 	/// </summary>
-	static GameObject FindByPath(string path) {
+	static GameObject FindByPath(string path, int skip_layer = -1) {
 		GameObject found = null;
 		foreach (var root in Engine.Roots) {
+			if (root.layer == skip_layer) { continue; }
 			Walk(root.transform, t => {
 				if (found != null || !t.gameObject.activeInHierarchy) { return; }
 				string p = PathOf(t);

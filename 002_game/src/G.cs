@@ -462,6 +462,8 @@ public class G : MonoBehaviour {
 			Assets.Unload(curr_loc.proto.prefab_deps);
 			Location.Deassemble(curr_loc);
 			curr_loc = null;
+			// The camera's path went with the location: the next one's first path places the camera.
+			wcamera.Detach();
 			// The configs the location's units let go of.
 			conf.PurgeMarkedToRelease();
 		}

@@ -49,6 +49,16 @@ namespace UnityEngine
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
+		// A finger on the screen: pressed at from, drawn to to (if elsewhere), lifted; a frame each.
+		public static void Touch(Vector3 from, Vector3 to)
+		{
+			Input.PointerDown(from);
+			Frame();
+			if (to != from) { Input.PointerMove(to); Frame(); }
+			Input.PointerUp();
+			Frame();
+		}
+
 		public static void Frame()
 		{
 			Time.BeginFrame();

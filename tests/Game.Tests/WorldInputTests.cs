@@ -1,0 +1,114 @@
+using UnityEngine;
+using Xunit;
+using game;
+
+/// <summary>
+/// G's world input as the host's touch and drag give it: a press and release at the screen point
+/// where the world camera sees the target.
+/// </summary>
+public class WorldInputTests {
+	static void Tap(Vector3 world) {
+		Vector3 screen = G.self.wcamera.camera.WorldToScreenPoint(world);
+		Engine.Touch(screen, screen);
+	}
+
+	static void EnterDungeon() {
+		uint level = G.conf.ValidID("@location/fields/01_farmlands/a_level_01");
+		G.self.TryGoToLocation(level);
+		for (int i = 0; i < 300 && !(G.self.curr_loc_id == level && G.self.units.Count == 2); i++) {
+			Engine.Frame();
+		}
+	}
+
+	// a ground tap: the hero walks there (GoTo, the move branch of his script), GO_POS is raised and
+	// the request for input is answered
+	[Fact]
+	public void GroundTap_WalksTheHero() {
+		TestGame.Start();
+		Assert.True(G.self.wcamera.Ready());
+		var got = UserInteractionType.NONE;
+		G.self.OnUserInteraction += e => got = e.type;
+		G.self.user_input_req.active = true;
+		Tap(new Vector3(8f, 0f, -5f));
+		Engine.Frames(60);
+		Assert.Equal(UserInteractionType.GO_POS, got);
+		Assert.False(G.self.user_input_req.active);
+		Assert.InRange(G.self.player.transform.position.x, 7f, 9f);
+	}
+
+	// a tap on the level's monster (moved off the hero) marks it tapped and makes it the hero's chosen target
+	[Fact]
+	public void MonsterTap_AttacksIt() {
+		TestGame.Start();
+		EnterDungeon();
+		Unit monster = G.self.units.Find(u => u != G.self.player);
+		monster.transform.position = new Vector3(3f, 0f, -5f);
+		Tap(monster.sel_capsule.bounds.center);
+		Assert.Equal(Time.frameCount, monster.tap_frame);
+		Assert.Same(monster, G.self.player.combat.target);
+		Assert.True(G.self.player.combat.target_is_foreground);
+	}
+
+	// a tap on a chest opens it (Interact: it is no longer interactive, its onInteract runs)
+	[Fact]
+	public void ChestTap_OpensIt() {
+		TestGame.Start();
+		var proto = new ProtoChest();
+		proto.script.Add(new Script_WaitNextFrame());
+		var go = new GameObject("chest");
+		go.AddComponent<BoxCollider>();
+		Chest chest = go.AddComponent<Chest>();
+		chest.Init(proto);
+		chest.transform.position = new Vector3(3f, 0.5f, -7f);
+		G.self.chests.Add(chest);
+		bool opened = false;
+		chest.onInteract += () => opened = true;
+		Tap(chest.transform.position);
+		Assert.True(opened);
+		Assert.False(chest.is_interactive);
+	}
+
+	// a tap on another trigger is kept for the scripts that wait for it; the ground's tap clears it
+	[Fact]
+	public void TriggerTap_SetsTheInteractionTrigger() {
+		TestGame.Start();
+		var go = new GameObject("well");
+		go.transform.parent = G.self.curr_loc.transform;
+		go.transform.position = new Vector3(3f, 0.5f, -7f);
+		var trigger = go.AddComponent<BoxCollider>();
+		trigger.isTrigger = true;
+		Tap(go.transform.position);
+		Assert.Same(trigger, G.self.user_interaction_trigger);
+		Tap(new Vector3(8f, 0f, -5f));
+		Assert.Null(G.self.user_interaction_trigger);
+	}
+
+	// a drag scrolls the camera along its path the other way (the ground under the finger stays
+	// under it), raises SCROLL_CAM, and its end lets the camera go
+	[Fact]
+	public void Drag_ScrollsTheCamera() {
+		TestGame.Start();
+		EnterDungeon();
+		var got = UserInteractionType.NONE;
+		G.self.OnUserInteraction += e => got = e.type;
+		float x = G.self.wcamera.transform.position.x;
+		var middle = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+		Engine.Touch(middle, middle + new Vector3(-200f, 0f, 0f));
+		Assert.True(G.self.wcamera.transform.position.x > x + 3f);
+		Assert.Equal(UserInteractionType.SCROLL_CAM, got);
+		Assert.False(G.self.wcamera.dragged);
+	}
+
+	// a touch over an exclusive window (its background takes the screen) doesn't reach the world
+	[Fact]
+	public void TouchOverExclusiveWindow_StaysInTheUI() {
+		TestGame.Start();
+		UI.Open<EquipmentUI>();
+		Engine.Frame();
+		Vector3 was = G.self.player.transform.position;
+		Tap(new Vector3(8f, 0f, -5f));
+		Engine.Frames(30);
+		Assert.Equal(was, G.self.player.transform.position);
+		UI.Close<EquipmentUI>();
+	}
+}
