@@ -10,12 +10,14 @@ static class Program {
 		if (args.Length > 0 && args[0] == "--write-configs") {
 			return ConfigWriter.Write(args.Length > 1 ? args[1] : "host/configs.json", args.Length > 2 ? args[2] : "Resources/Build/configs/packed_bundle.en");
 		}
-		// The game server and chat stand-ins on 127.0.0.1, unless they run beside (--no-servers).
+		// The game server and chat stand-ins on 127.0.0.1, unless they run beside (--no-servers);
+		// --serve <folder>: the files the RPC stand-in serves over GET (dlc/<platform>/, ext_cfg/).
+		int serve = Array.IndexOf(args, "--serve");
 		server.RpcServer rpc = null;
 		server.ChatServer chat = null;
 		if (Array.IndexOf(args, "--no-servers") < 0) {
 			try {
-				rpc = new server.RpcServer(Settings.RPC_PORT);
+				rpc = new server.RpcServer(Settings.RPC_PORT, serve >= 0 && serve + 1 < args.Length ? args[serve + 1] : null);
 				rpc.Start();
 				chat = new server.ChatServer(Settings.CHAT_PORT);
 				chat.Start();
@@ -45,18 +47,22 @@ static class Program {
 				var target = FindByPath(arg);
 				if (target == null) {
 					Console.WriteLine("no object " + arg);
+				} else if (!UICamera.Tap(target)) {
+					Console.WriteLine("tap " + arg + " hits nothing");
 				} else {
-					UICamera.Tap(target);
-					Engine.Frame();
+					Settle();
 				}
 			} else if (cmd == "key") {
 				// A device key, e.g. the back key (Escape) that opens the quit alert.
 				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
-				Engine.Frame();
+				Settle();
 			} else if (cmd == "touch") {
 				// A finger's tap on the world, where the world camera sees the object or the ground point.
 				Vector3 screen;
-				if (WorldToScreen(arg, out screen)) { Engine.Touch(screen, screen); }
+				if (WorldToScreen(arg, out screen)) {
+					Engine.Touch(screen, screen);
+					Settle();
+				}
 			} else if (cmd == "drag") {
 				// A finger drawn from the screen's middle by dx,dy pixels.
 				var d = arg.Split(',');
@@ -65,8 +71,28 @@ static class Program {
 				Vector3 was = cam.position;
 				Engine.Touch(from, from + new Vector3(float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture), 0));
 				Console.WriteLine("world camera: " + Xyz(was) + " -> " + Xyz(cam.position));
+			} else if (cmd == "type") {
+				// As the device's keyboard does: the input gets the focus and the text, and its return key submits and closes it.
+				int end = arg.IndexOf(' ');
+				var target = FindByPath(end < 0 ? arg : arg.Substring(0, end));
+				var input = target == null ? null : target.GetComponent<UIInput>();
+				if (input == null) {
+					Console.WriteLine("no input " + arg);
+				} else {
+					input.isSelected = true;
+					input.value = end < 0 ? string.Empty : arg.Substring(end + 1);
+					input.Submit();
+					input.RemoveFocus();
+					Settle();
+				}
+			} else if (cmd == "sleep") {
+				// The app goes to the background, the device's clock moves on, and the app comes back.
+				Engine.SendToAll("OnApplicationPause", true);
+				Time.Pass(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+				Engine.SendToAll("OnApplicationPause", false);
+				Settle();
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, key <key name>, touch <world object or x,z>, drag <dx,dy>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path>, key <key name>, type <input path> <text>, sleep <seconds>, touch <world object or x,z>, drag <dx,dy>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
@@ -120,6 +146,17 @@ static class Program {
 
 	static string Xyz(Vector3 v) {
 		return string.Format(CultureInfo.InvariantCulture, "{0:0.0},{1:0.0},{2:0.0}", v.x, v.y, v.z);
+
+	}
+
+	/// <summary>
+	/// A frame, then more until what it opened has started: a window's Start may open another (the bag its counters).
+	/// </summary>
+	static void Settle() {
+		Engine.Frame();
+		for (int i = 0; i < 10 && Engine.Unstarted; i++) {
+			Engine.Frame();
+		}
 	}
 
 	static string PathOf(Transform t) {
@@ -169,6 +206,11 @@ static class Program {
 					var label = c.GetComponent<UILabel>();
 					if (label != null && c.gameObject.activeInHierarchy) {
 						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + label.text);
+					}
+					// An ability slot's cooldown is a fill over it, drawn while it runs.
+					var fill = c.GetComponent<UISprite>();
+					if (c.name == "cooldown" && c.parent.parent.name == "slots" && fill != null && fill.fillAmount > 0f && c.gameObject.activeInHierarchy) {
+						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + (int)Math.Ceiling(fill.fillAmount * 100) + "% left");
 					}
 				});
 			});
