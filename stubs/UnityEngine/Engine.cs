@@ -51,6 +51,16 @@ namespace UnityEngine
 		// Behaviours made since the last frame began (a window a tap opened): their Start runs next frame.
 		public static bool Unstarted => s_behaviours.Any(mb => !mb.m_started && mb.m_awoken && Live(mb));
 
+		// A finger on the screen: pressed at from, drawn to to (if elsewhere), lifted; a frame each.
+		public static void Touch(Vector3 from, Vector3 to)
+		{
+			Input.PointerDown(from);
+			Frame();
+			if (to != from) { Input.PointerMove(to); Frame(); }
+			Input.PointerUp();
+			Frame();
+		}
+
 		public static void Frame()
 		{
 			Time.BeginFrame();
@@ -91,7 +101,7 @@ namespace UnityEngine
 		{
 			UICamera.hoveredObject = UICamera.selectedObject = UICamera.lastHit = null;
 			UICamera.isDragging = false;
-			Input.EndFrame();
+			Input.Reset();
 			FB.Reset();
 			com.playGenesis.VkUnityPlugin.VkApi.Reset();
 			AndroidInAppPurchaseManager.Reset();
