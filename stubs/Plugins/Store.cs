@@ -1,13 +1,26 @@
-// Stand-in for the Stan's Assets store plugins (AndroidInAppPurchaseManager, IOSInAppPurchaseManager, UltimateMobileSettings, MNP): no store is reached and every purchase answers unpaid, unless a test's own call sets `paid`.
+// Stand-in for the Stan's Assets store plugins (AndroidInAppPurchaseManager, IOSInAppPurchaseManager, UltimateMobileSettings, MNP): no store is reached; the products asked for are listed at the settings' price and currency, and every purchase answers unpaid, unless a test's own call sets `paid`.
 using System;
 using System.Collections.Generic;
 
-public class UM_InAppProduct { public string id, AndroidId, IOSId; }
+public class UM_InAppProduct { public string id, AndroidId, IOSId; internal string price = "", currency = "USD"; }
 public class UltimateMobileSettings
 {
 	static UltimateMobileSettings s_instance;
-	public static UltimateMobileSettings Instance => s_instance ??= new UltimateMobileSettings();
+	public static UltimateMobileSettings Instance => s_instance ??= Load();
 	public List<UM_InAppProduct> InAppProducts = new List<UM_InAppProduct>();
+	// The plugin's settings asset, Resources/UltimateMobileSettings.txt: a product a line, its id (the same in both stores), then the price and currency the stand-in stores list it at.
+	static UltimateMobileSettings Load()
+	{
+		var settings = new UltimateMobileSettings();
+		var asset = UnityEngine.Resources.Load<UnityEngine.TextAsset>("UltimateMobileSettings");
+		foreach (var line in asset == null ? new string[0] : asset.text.Split('\n'))
+		{
+			var f = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+			if (f.Length == 3 && !f[0].StartsWith("#")) settings.InAppProducts.Add(new UM_InAppProduct { id = f[0], AndroidId = f[0], IOSId = f[0], price = f[1], currency = f[2] });
+		}
+		return settings;
+	}
+	internal static UM_InAppProduct Listed(string id) => Instance.InAppProducts.Find(p => p.AndroidId == id || p.IOSId == id) ?? new UM_InAppProduct();
 }
 
 public class GoogleProductTemplate { public string SKU, price = "", priceCurrencyCode = "", title, description; public long priceAmountMicros; }
@@ -46,12 +59,13 @@ public class AndroidInAppPurchaseManager
 	public void loadStore() { IsConnected = true; ActionBillingSetupFinished?.Invoke(new BillingResult(0, "Setup successful (stand-in store)")); }
 	public void retrieveProducDetails()
 	{
-		foreach (var sku in m_skus) if (inventory.GetProductDetails(sku) == null) inventory.products.Add(new GoogleProductTemplate { SKU = sku, title = sku, priceCurrencyCode = "USD" });
+		foreach (var sku in m_skus) if (inventory.GetProductDetails(sku) == null) inventory.products.Add(new GoogleProductTemplate { SKU = sku, title = sku, price = UltimateMobileSettings.Listed(sku).price, priceCurrencyCode = UltimateMobileSettings.Listed(sku).currency });
 		ActionRetrieveProducsFinished?.Invoke(new BillingResult(0, "Inventory refresh done (stand-in store)"));
 	}
 	public void purchase(string sku, string developerPayload = "")
 	{
 		var p = new GooglePurchaseTemplate { SKU = sku, orderId = "STANDIN." + ++m_orders, developerPayload = developerPayload, signature = "", originalJson = "{\"productId\":\"" + sku + "\",\"orderId\":\"STANDIN." + m_orders + "\"}", time = DateTime.UtcNow.Ticks };
+		UnityEngine.Debug.Log("[store] purchase " + sku + ": " + (paid ? "paid" : "unpaid") + " (stand-in store)");
 		if (!paid) { ActionProductPurchased?.Invoke(new BillingResult(BillingResult.USER_CANCELED, "unpaid (stand-in store)", p)); return; }
 		inventory.purchases.Add(p);
 		ActionProductPurchased?.Invoke(new BillingResult(0, "paid (stand-in store)", p));
@@ -91,7 +105,7 @@ public class IOSInAppPurchaseManager
 	public void addProductId(string id) { if (!m_ids.Contains(id)) m_ids.Add(id); }
 	public void loadStore()
 	{
-		foreach (var id in m_ids) if (GetProductById(id) == null) products.Add(new IOSProductTemplate { id = id, title = id, currencyCode = "USD" });
+		foreach (var id in m_ids) if (GetProductById(id) == null) products.Add(new IOSProductTemplate { id = id, title = id, price = UltimateMobileSettings.Listed(id).price, localizedPrice = UltimateMobileSettings.Listed(id).price, currencyCode = UltimateMobileSettings.Listed(id).currency });
 		IsStoreLoaded = true;
 		OnStoreKitInitComplete?.Invoke(new ISN_Result(true));
 	}

@@ -4,7 +4,7 @@ using game;
 
 /// <summary>
 /// The device's part around the game (issue 15) as the host does it: the app in the background
-/// while the clock moves on.
+/// while the clock moves on, and the bank on the phone's store.
 /// </summary>
 public class DeviceTests {
 	// the host's sleep: a day in the background gives the next day's reward when the app comes back
@@ -24,5 +24,25 @@ public class DeviceTests {
 		Assert.Equal(today.raw + 1, DailyRewards.current_day.raw);
 		// a new month starts a new list with its first reward
 		Assert.Equal(DailyRewards.current_day.month == today.month ? unlocked + 1 : 1u, DailyRewards.CountUnlocked());
+	}
+
+	// the bank from the gems counter's + on the phone: the store lists the packs with its price and
+	// currency, so the bank fills at once
+	[Fact]
+	public void Bank_OnThePhone_ListsThePacksAtTheStoresPrices() {
+		TestGame.Start();
+		Assert.True(UICamera.Tap(UI.Find<MainUI>().btn_bag));
+		Engine.Frames(2);
+		Assert.True(UICamera.Tap(UI.Find<CountersUI>().GetChild("crystal_counter/btn_add")));
+		Engine.Frames(2);
+		BillingGemsUI bank = UI.Find<BillingGemsUI>();
+		Assert.True(bank.GetChild("window").activeSelf);
+		var prices = new System.Collections.Generic.List<string>();
+		foreach (Transform item in bank.GetChild("window/scroll_view/grid").transform) {
+			if (item.gameObject.activeSelf) {
+				prices.Add(item.gameObject.GetChild("txt_item_price").GetComponent<UILabel>().text);
+			}
+		}
+		Assert.Equal(new[] { "$1.00", "$2.00", "$5.00", "$10.00", "$20.00" }, prices);
 	}
 }
