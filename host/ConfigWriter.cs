@@ -1,6 +1,7 @@
 // Writes the config bundle (Resources/Build/configs/packed_bundle.en) from its readable source (host/configs.json) with the game's own record classes.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text.Json;
@@ -15,33 +16,51 @@ static class ConfigWriter {
 	/// written as that config's id. The id is Configs.ID(strid) unless the record gives one: the
 	/// code names some configs by id alone. Each record goes into the bundle as a raw entry
 	/// [0, id, CRC28(strid), class id, bin(record)], the array Configs.Load reads: resolved on first
-	/// use, and again after a release.
+	/// use, and again after a release. With meta_path, the bundle is an extra-config overlay
+	/// (ext_cfg/bundle.bytes) and its meta (ext_cfg/meta.bytes) is written too: one
+	/// ConfExternalConfigBundleInfo at id 0 with the bundle's checksum, for this client's version.
 	/// </summary>
-	public static int Write(string src_path, string dst_path) {
+	public static int Write(string src_path, string dst_path, string meta_path = null) {
 		using (var doc = JsonDocument.Parse(File.ReadAllText(src_path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true })) {
-			var entries = doc.RootElement;
-			var ms = new MemoryStream();
-			var w = new MsgPackDataWriter(ms);
-			Check(w.BeginArray(entries.GetArrayLength()));
-			foreach (var e in entries.EnumerateArray()) {
+			var confs = new List<ConfBase>();
+			foreach (var e in doc.RootElement.EnumerateArray()) {
 				var conf = (ConfBase)Make(e, typeof(ConfBase));
 				if (conf.id == 0) { conf.id = Configs.ID(conf.strid); }
-				Check(w.BeginArray(5));
-				Check(w.WriteI32(0));
-				Check(w.WriteU32(conf.id));
-				Check(w.WriteU32(Hash.CRC28(conf.strid)));
-				Check(w.WriteI32((int)((IMetaStruct)conf).CLASS_ID()));
-				var record = new MemoryStream();
-				Check(((IMetaStruct)conf).write(new MsgPackDataWriter(record)));
-				WriteBin(ms, record.ToArray());
-				Check(w.EndArray());
+				confs.Add(conf);
 			}
-			Check(w.EndArray());
-			Directory.CreateDirectory(Path.GetDirectoryName(dst_path));
-			File.WriteAllBytes(dst_path, ms.ToArray());
-			Console.WriteLine("Written " + entries.GetArrayLength() + " configs, " + ms.Length + " bytes to " + dst_path);
+			byte[] bundle = Bundle(confs);
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(dst_path)));
+			File.WriteAllBytes(dst_path, bundle);
+			Console.WriteLine("Written " + confs.Count + " configs, " + bundle.Length + " bytes to " + dst_path);
+			if (meta_path != null) {
+				var meta = new ConfExternalConfigBundleInfo();
+				meta.reset();
+				meta.checksum = Hash.CRC28(bundle);
+				meta.max_client_ver = Settings.VERSION_CODE;
+				File.WriteAllBytes(meta_path, Bundle(new List<ConfBase> { meta }));
+				Console.WriteLine("Written the overlay's meta to " + meta_path);
+			}
 		}
 		return 0;
+	}
+
+	static byte[] Bundle(List<ConfBase> confs) {
+		var ms = new MemoryStream();
+		var w = new MsgPackDataWriter(ms);
+		Check(w.BeginArray(confs.Count));
+		foreach (var conf in confs) {
+			Check(w.BeginArray(5));
+			Check(w.WriteI32(0));
+			Check(w.WriteU32(conf.id));
+			Check(w.WriteU32(Hash.CRC28(conf.strid)));
+			Check(w.WriteI32((int)((IMetaStruct)conf).CLASS_ID()));
+			var record = new MemoryStream();
+			Check(((IMetaStruct)conf).write(new MsgPackDataWriter(record)));
+			WriteBin(ms, record.ToArray());
+			Check(w.EndArray());
+		}
+		Check(w.EndArray());
+		return ms.ToArray();
 	}
 
 	// msgpack bin 32: 0xc6, the length big-endian, the bytes

@@ -7,7 +7,7 @@ using game;
 static class Program {
 	static int Main(string[] args) {
 		if (args.Length > 0 && args[0] == "--write-configs") {
-			return ConfigWriter.Write(args.Length > 1 ? args[1] : "host/configs.json", args.Length > 2 ? args[2] : "Resources/Build/configs/packed_bundle.en");
+			return ConfigWriter.Write(args.Length > 1 ? args[1] : "host/configs.json", args.Length > 2 ? args[2] : "Resources/Build/configs/packed_bundle.en", args.Length > 3 ? args[3] : null);
 		}
 		// The game server and chat stand-ins on 127.0.0.1, unless they run beside (--no-servers);
 		// --serve <folder>: the files the RPC stand-in serves over GET (dlc/<platform>/, ext_cfg/).
