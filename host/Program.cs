@@ -18,6 +18,7 @@ static class Program {
 			try {
 				rpc = new server.RpcServer(Settings.RPC_PORT, serve >= 0 && serve + 1 < args.Length ? args[serve + 1] : null);
 				rpc.Start();
+				GivePlayers(rpc);
 				chat = new server.ChatServer(Settings.CHAT_PORT);
 				chat.Start();
 			} catch (Exception e) {
@@ -46,16 +47,37 @@ static class Program {
 				var target = FindByPath(arg);
 				if (target == null) {
 					Console.WriteLine("no object " + arg);
+				} else if (!UICamera.Tap(target)) {
+					Console.WriteLine("tap " + arg + " hits nothing");
 				} else {
-					UICamera.Tap(target);
-					Engine.Frame();
+					Settle();
 				}
 			} else if (cmd == "key") {
 				// A device key, e.g. the back key (Escape) that opens the quit alert.
 				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
-				Engine.Frame();
+				Settle();
+			} else if (cmd == "type") {
+				// As the device's keyboard does: the input gets the focus and the text, and its return key submits and closes it.
+				int end = arg.IndexOf(' ');
+				var target = FindByPath(end < 0 ? arg : arg.Substring(0, end));
+				var input = target == null ? null : target.GetComponent<UIInput>();
+				if (input == null) {
+					Console.WriteLine("no input " + arg);
+				} else {
+					input.isSelected = true;
+					input.value = end < 0 ? string.Empty : arg.Substring(end + 1);
+					input.Submit();
+					input.RemoveFocus();
+					Settle();
+				}
+			} else if (cmd == "sleep") {
+				// The app goes to the background, the device's clock moves on, and the app comes back.
+				Engine.SendToAll("OnApplicationPause", true);
+				Time.Pass(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+				Engine.SendToAll("OnApplicationPause", false);
+				Settle();
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, key <key name>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path>, key <key name>, type <input path> <text>, sleep <seconds>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
@@ -63,6 +85,44 @@ static class Program {
 		if (rpc != null) { rpc.Dispose(); }
 		if (chat != null) { chat.Dispose(); }
 		return 0;
+	}
+
+	/// <summary>
+	/// A frame, then more until what it opened has started: a window's Start may open another (the bag its counters).
+	/// </summary>
+	static void Settle() {
+		Engine.Frame();
+		for (int i = 0; i < 10 && Engine.Unstarted; i++) {
+			Engine.Frame();
+		}
+	}
+
+	/// <summary>
+	/// A few players for the RPC stand-in, each with a sword: Ann and Bob are Facebook friends of the
+	/// sign-in stand-in's test user (the tavern lists them once signed in); all of them are online
+	/// players a new player meets in the town as strangers.
+	/// </summary>
+	static void GivePlayers(server.RpcServer rpc) {
+		string[] names = { "Ann", "Bob", "Cid" };
+		for (uint i = 0; i < names.Length; i++) {
+			var p = new DataPlayer();
+			p.reset();
+			p.id = 101 + i;
+			p.name = names[i];
+			p.level = 1 + i;
+			// About a new player's rating (his sword), so he meets them.
+			p.rating = 3;
+			p.fb_id = i < 2 ? "fb" + p.id : string.Empty;
+			var sword = new DataItem();
+			sword.reset();
+			sword.player_id = p.id;
+			sword.id = 1;
+			sword.list = 1;
+			sword.loot_level = 1;
+			sword.proto_id = Configs.ID("@item/weapon/sword/old_sword/1");
+			rpc.AddPlayer(p, sword);
+			if (p.fb_id.Length > 0) { FB.friends.Add(new[] { p.fb_id, p.name }); }
+		}
 	}
 
 	static string PathOf(Transform t) {
@@ -110,6 +170,11 @@ static class Program {
 					var label = c.GetComponent<UILabel>();
 					if (label != null && c.gameObject.activeInHierarchy) {
 						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + label.text);
+					}
+					// An ability slot's cooldown is a fill over it, drawn while it runs.
+					var fill = c.GetComponent<UISprite>();
+					if (c.name == "cooldown" && c.parent.parent.name == "slots" && fill != null && fill.fillAmount > 0f && c.gameObject.activeInHierarchy) {
+						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + (int)Math.Ceiling(fill.fillAmount * 100) + "% left");
 					}
 				});
 			});

@@ -160,6 +160,8 @@ public class G : MonoBehaviour {
 		yield return null;
 		yield return StartCoroutine(GoToLocation(start_loc));
 		status = GameStatus.LOADED;
+		// The ban check, the pendings and the wall.
+		StartCoroutine(ServerSync.Run());
 	}
 
 	void LoadWorld(DataGame g) {
@@ -169,6 +171,14 @@ public class G : MonoBehaviour {
 		player.Init(proto, w.player);
 		player.party = EnumParty.PLAYER;
 		player.combat.is_player = true;
+		// A new player's starting gems come on the gem and evolution lists: they are the bag's.
+		for (int i = 0; i < w.collections.items.Count; i++) {
+			DataItem d = w.collections.items[i];
+			if (d.list == (uint)EnumItemList.Gems || d.list == (uint)EnumItemList.Evolution) {
+				d.list = (uint)Inventory.LIST;
+				w.collections.items[i] = d;
+			}
+		}
 		player.equipment.Load(w.collections.items);
 		player.inventory.Load(w.collections.items, w.collections.inventories);
 		player.abilities.Load(w.collections.items);
@@ -235,6 +245,7 @@ public class G : MonoBehaviour {
 		socnet = new SocNet();
 		socnet.Init();
 		all_soc_nets = new SocCombiner(socnet);
+		ServerSync.Init(socnet);
 		Push.Init();
 		GAStats.Init();
 		GAStats.LoadSessionData(data.world.player);
@@ -276,6 +287,7 @@ public class G : MonoBehaviour {
 			Notify.CancelAll();
 			GAStats.OnResume();
 			NStats.OnResume();
+			StartCoroutine(ServerSync.Run());
 		}
 	}
 
@@ -331,6 +343,7 @@ public class G : MonoBehaviour {
 
 	public void NewLevel(uint level) {
 		player.NewLevel(level);
+		UI.Open<LevelUpUI>(w => { w.level = level; });
 		TrySaveLocal();
 	}
 
@@ -403,6 +416,7 @@ public class G : MonoBehaviour {
 			PromoEvents.RemoveRegionModifiers();
 			Loot.DestroyAll();
 			Projectile.DestroyAll();
+			Stranger.DestroyAll();
 			curr_loc.Leave();
 			for (int i = units.Count; i-- > 0;) {
 				if (units[i] != player) { Entity.Release<Unit>(units[i]); }
@@ -440,6 +454,7 @@ public class G : MonoBehaviour {
 		// A new day's reward unlocks when the player is in town; a region's promo modifiers hold
 		// in its dungeons.
 		if (IsInTown()) { DailyRewards.Refresh(); }
+		if (IsInTown()) { StartCoroutine(ServerSync.MeetStrangers()); }
 		PromoEvents.ApplyRegionModifiers();
 		if (WorldNavigator.CurrentDungeon() != null) { NStats.StartDungeon(curr_loc.short_name); }
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
@@ -478,6 +493,8 @@ public class G : MonoBehaviour {
 		w.player.last_session_stamp = GAStats.last_session_stamp;
 		w.player.total_sessions = GAStats.total_sessions;
 		w.player.last_dungeon = WorldNavigator.last_dungeon;
+		// In town the player's items are the committed ones (an unequip there is kept).
+		CommitOwnedItemsInTown();
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
 		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);
