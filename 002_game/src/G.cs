@@ -254,6 +254,8 @@ public class G : MonoBehaviour {
 		Limits.SetTime((uint)time_stamp);
 		// The device's back key asks before quitting.
 		if (Input.GetKeyDown(KeyCode.Escape)) { QuitAlertUI.Show(); }
+		// A level's time counts outside town (the victory summary shows it).
+		if (curr_loc != null && !IsInTown()) { level_stats.UpdateTime(); }
 		Combat.Update();
 		Projectile.UpdateAll();
 		ScriptTarget.UpdateAll();

@@ -94,6 +94,9 @@ namespace game {
 				// spawned again on a later level.
 				player.xp.OnLevel -= G.self.NewLevel;
 				player.xp.OnLevel += G.self.NewLevel;
+				// The damage the hero takes counts in the level's stats, as the monsters' does.
+				player.OnDamage -= G.self.level_stats.LogDamage;
+				player.OnDamage += G.self.level_stats.LogDamage;
 			}
 			else if(conf_base.strid == "@unit/character/friend_chest") {
 				FriendInfo info = FriendCharacter.GetFriendInfo();
