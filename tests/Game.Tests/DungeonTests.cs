@@ -37,4 +37,40 @@ public class DungeonTests {
 		FramesUntil(() => G.self.loots.Count == 0, 60);
 		Assert.InRange(G.self.player.inventory.GetTotalAmount(EnumStock.GOLD), gold + 80, gold + 120);
 	}
+
+	// jobs 2 and 5: the level's script sees no enemy left: VictoryUI (the first win's 10 gems fall at the hero), End Level opens the
+	// summary with the level's time, damage and XP; back in town the dungeon has its star and the gate after it unlocks for those gems
+	[Fact]
+	public void Victory_Summary_Star_GateForGemsFromPlay() {
+		TestGame.Start();
+		EnterFarmlands();
+		FramesUntil(() => UI.Find<VictoryUI>() != null);
+		// its Start drops the reward
+		Engine.Frame();
+		FramesUntil(() => UI.Find<VictoryUI>().GetChild("end_level_btn").activeSelf && G.self.loots.Count == 0, 60);
+		Assert.Equal(10u, G.self.player.inventory.GetTotalAmount(EnumStock.GEM));
+		Assert.True(UICamera.Tap(UI.Find<VictoryUI>().GetChild("end_level_btn")));
+		Engine.Frame();
+		var summary = UI.Find<VictorySummaryUI>().GetChild("container");
+		Assert.NotEqual("00:00.000", summary.GetChild("time_spent").GetComponent<UILabel>().text);
+		Assert.DoesNotContain("NaN", summary.GetChild("dmg_taken").GetComponent<UILabel>().text);
+		Assert.Equal(G.self.level_stats.PrintDamageDealt(), summary.GetChild("dmg_dealt").GetComponent<UILabel>().text);
+		Assert.True(G.self.level_stats.damage_dealt_net >= 100);
+		Assert.Equal("100", summary.GetChild("xp_gained").GetComponent<UILabel>().text);
+		Assert.True(UICamera.Tap(UI.Find<VictorySummaryUI>().GetChild("town_btn")));
+		FramesUntil(() => G.self.IsInTown() && UI.Find<NPCIndicators>() != null);
+		Assert.Equal(1, WorldNavigator.CalculateCompletion().stars_collected);
+		Assert.Equal(10u, G.self.player.inventory.GetTotalAmount(EnumStock.GEM));
+		Engine.Frame();
+		Assert.True(UICamera.Tap(UI.Find<NPCIndicators>().GetChild("guard_icon")));
+		Engine.Frame();
+		MapUI map = UI.Find<MapUI>();
+		Assert.True(UICamera.Tap(map.GetChild("gate_1")));
+		Engine.Frame();
+		Assert.True(UICamera.Tap(UI.Find<GateUnlockUI>().GetChild("btn_unlock")));
+		Engine.Frames(30);
+		Assert.True(WorldNavigator.FindGate(G.conf.ValidID("@location/fields/gate")).opened);
+		Assert.Equal(0u, G.self.player.inventory.GetTotalAmount(EnumStock.GEM));
+		UI.Close(map);
+	}
 }
