@@ -12,15 +12,21 @@ public class DungeonTests {
 		}
 	}
 
-	// Through the map and the dungeon's Play button into its first level.
-	static void EnterFarmlands() {
+	// The town guard's icon opens the map; a tap on one of its spots.
+	static MapUI TapOnMap(string spot) {
 		Assert.True(UICamera.Tap(UI.Find<NPCIndicators>().GetChild("guard_icon")));
 		Engine.Frame();
-		Assert.True(UICamera.Tap(UI.Find<MapUI>().GetChild("farmlands")));
+		MapUI map = UI.Find<MapUI>();
+		Assert.True(UICamera.Tap(map.GetChild(spot)));
 		Engine.Frame();
+		return map;
+	}
+
+	// Through the map and the dungeon's Play button into its current level.
+	static void EnterFarmlands() {
+		TapOnMap("farmlands");
 		Assert.True(UICamera.Tap(UI.Find<DungeonInfoUI>().GetChild("window/btn_play")));
-		uint level = G.conf.ValidID("@location/fields/01_farmlands/a_level_01");
-		FramesUntil(() => G.self.curr_loc_id == level && UI.Find<MainUI>() != null && G.self.units.Count >= 2);
+		FramesUntil(() => G.self.curr_loc != null && !G.self.IsInTown() && UI.Find<MainUI>() != null && G.self.units.Count >= 2);
 	}
 
 	// job 1: the monster's death branch drops its gold and gives the hero its XP (level 2); it fades out and stays dead
@@ -62,11 +68,7 @@ public class DungeonTests {
 		Assert.Equal(1, WorldNavigator.CalculateCompletion().stars_collected);
 		Assert.Equal(10u, G.self.player.inventory.GetTotalAmount(EnumStock.GEM));
 		Engine.Frame();
-		Assert.True(UICamera.Tap(UI.Find<NPCIndicators>().GetChild("guard_icon")));
-		Engine.Frame();
-		MapUI map = UI.Find<MapUI>();
-		Assert.True(UICamera.Tap(map.GetChild("gate_1")));
-		Engine.Frame();
+		MapUI map = TapOnMap("gate_1");
 		Assert.True(UICamera.Tap(UI.Find<GateUnlockUI>().GetChild("btn_unlock")));
 		Engine.Frames(30);
 		Assert.True(WorldNavigator.FindGate(G.conf.ValidID("@location/fields/gate")).opened);
