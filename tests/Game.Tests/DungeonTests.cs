@@ -22,6 +22,15 @@ public class DungeonTests {
 		return map;
 	}
 
+	// The save of a hero who has won the first difficulty and the second's first level: the boss's level is next.
+	static Dungeon SecondDifficultyMidRun() {
+		Dungeon farmlands = (Dungeon)WorldNavigator.FindDungeon(G.conf.ValidID("@location/fields/01_farmlands"));
+		farmlands.difficults_done = 1;
+		farmlands.SwitchDifficulty(1);
+		farmlands.curr_level = 1;
+		return farmlands;
+	}
+
 	// Through the map and the dungeon's Play button into its current level.
 	static void EnterFarmlands() {
 		TapOnMap("farmlands");
@@ -73,6 +82,74 @@ public class DungeonTests {
 		Engine.Frames(30);
 		Assert.True(WorldNavigator.FindGate(G.conf.ValidID("@location/fields/gate")).opened);
 		Assert.Equal(0u, G.self.player.inventory.GetTotalAmount(EnumStock.GEM));
+		UI.Close(map);
+	}
+
+	// job 3: with the sword taken off the hero fights with his default weapon (the player's proto had none: GetAttackType threw)
+	[Fact]
+	public void NoWeapon_HeroFightsWithDefaultWeapon() {
+		TestGame.Start();
+		Character player = G.self.player;
+		player.equipment.Unequip(player.equipment.FindSlot(EnumEquipmentSlot.Weapon));
+		Assert.Equal(EnumWeaponType.Melee, player.combat.weapon.GetAttackType());
+		EnterFarmlands();
+		Unit dummy = G.self.units.Find(u => u.proto.strid == "@unit/test/dummy");
+		FramesUntil(() => dummy.combat.HP < dummy.combat.HP_MAX, 100);
+		Assert.True(dummy.combat.HP < dummy.combat.HP_MAX);
+	}
+
+	// job 6: the level's chest, opened as a tap opens it, drops the chest loot table's items and its gold
+	[Fact]
+	public void Chest_OpenedDropsItsLoot() {
+		TestGame.Start();
+		EnterFarmlands();
+		Chest chest = G.self.chests.Find(c => c.proto.strid == "@chest/farmlands");
+		Assert.True(chest.is_interactive);
+		chest.Interact();
+		FramesUntil(() => chest.ai.state == EnumScriptState.DONE, 10);
+		Assert.Contains(G.self.loots, l => l.item.proto_id == XpGoldLootGenerator.GOLD_ID);
+		Assert.Contains(G.self.loots, l => l.item.proto is ProtoItem);
+		Assert.False(chest.is_interactive);
+	}
+
+	// job 8: the second difficulty's last level: the boss's title, then his health bar; the pain screen once the hero is low,
+	// the boss's one warning (a hint accent at the potion); he is too strong for a new hero: DefeatUI
+	[Fact]
+	public void Boss_TitleHealthBarPainScreen_ThenDefeat() {
+		TestGame.Start();
+		Dungeon farmlands = SecondDifficultyMidRun();
+		EnterFarmlands();
+		FramesUntil(() => UI.Find<BossBeginsUI>() != null, 10);
+		Engine.Frame();
+		Assert.Equal("Scarecrow king", UI.Find<BossBeginsUI>().GetChild("txt_boss_name").GetComponent<UILabel>().text);
+		bool pain = false, hint = false;
+		FramesUntil(() => (pain |= UI.Find<LowHealthUI>() != null) & (hint |= UI.Find<HintAccent>() != null) & UI.Find<DefeatUI>() != null, 3000);
+		Assert.True(pain);
+		Assert.True(hint);
+		Assert.NotNull(UI.Find<DefeatUI>());
+		Assert.Null(UI.Find<LowHealthUI>());
+		Assert.True(UICamera.Tap(UI.Find<DefeatUI>().GetChild("town_btn")));
+		FramesUntil(() => G.self.IsInTown() && UI.Find<MainUI>() != null);
+		Assert.Equal(1, farmlands.curr_level);
+	}
+
+	// job 8: changing the difficulty amid a run sets the replay limit: the info's timer button opens DungeonCooldownUI
+	[Fact]
+	public void DifficultyChangeMidRun_ReplayCooldown() {
+		TestGame.Start();
+		Dungeon farmlands = SecondDifficultyMidRun();
+		MapUI map = TapOnMap("farmlands");
+		DungeonInfoUI info = UI.Find<DungeonInfoUI>();
+		Assert.Equal("Level 2 of 2", info.GetChild("window/txt_level").GetComponent<UILabel>().text);
+		Assert.True(UICamera.Tap(info.GetChild("window/star1")));
+		Engine.Frame();
+		Assert.True(UICamera.Tap(UI.Find<ChoiceUI>().GetChild("resume_btn")));
+		Engine.Frame();
+		Assert.Equal(0, farmlands.difficulty);
+		Assert.True(info.GetChild("window/btn_timer").activeSelf);
+		Assert.True(UICamera.Tap(info.GetChild("window/btn_timer")));
+		Engine.Frame();
+		Assert.NotNull(UI.Find<DungeonCooldownUI>());
 		UI.Close(map);
 	}
 }
