@@ -26,6 +26,8 @@ static class Program {
 				Console.WriteLine("server stand-ins not started (" + e.Message + "): the game runs without them");
 			}
 		}
+		// The host stands for the phone the game is built for: its store, its downloads.
+		Application.platform = RuntimePlatform.Android;
 		var go = new GameObject("G");
 		go.AddComponent<G>();
 		// The boot runs over a few frames: configs, save, services, then the town and the HUD.

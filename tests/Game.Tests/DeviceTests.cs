@@ -30,19 +30,24 @@ public class DeviceTests {
 	// currency, so the bank fills at once
 	[Fact]
 	public void Bank_OnThePhone_ListsThePacksAtTheStoresPrices() {
-		TestGame.Start();
-		Assert.True(UICamera.Tap(UI.Find<MainUI>().btn_bag));
-		Engine.Frames(2);
-		Assert.True(UICamera.Tap(UI.Find<CountersUI>().GetChild("crystal_counter/btn_add")));
-		Engine.Frames(2);
-		BillingGemsUI bank = UI.Find<BillingGemsUI>();
-		Assert.True(bank.GetChild("window").activeSelf);
-		var prices = new System.Collections.Generic.List<string>();
-		foreach (Transform item in bank.GetChild("window/scroll_view/grid").transform) {
-			if (item.gameObject.activeSelf) {
-				prices.Add(item.gameObject.GetChild("txt_item_price").GetComponent<UILabel>().text);
+		Application.platform = RuntimePlatform.Android;
+		try {
+			TestGame.Start();
+			Assert.True(UICamera.Tap(UI.Find<MainUI>().btn_bag));
+			Engine.Frames(2);
+			Assert.True(UICamera.Tap(UI.Find<CountersUI>().GetChild("crystal_counter/btn_add")));
+			Engine.Frames(2);
+			BillingGemsUI bank = UI.Find<BillingGemsUI>();
+			Assert.True(bank.GetChild("window").activeSelf);
+			var prices = new System.Collections.Generic.List<string>();
+			foreach (Transform item in bank.GetChild("window/scroll_view/grid").transform) {
+				if (item.gameObject.activeSelf) {
+					prices.Add(item.gameObject.GetChild("txt_item_price").GetComponent<UILabel>().text);
+				}
 			}
+			Assert.Equal(new[] { "$1.00", "$2.00", "$5.00", "$10.00", "$20.00" }, prices);
+		} finally {
+			Application.platform = RuntimePlatform.LinuxPlayer;
 		}
-		Assert.Equal(new[] { "$1.00", "$2.00", "$5.00", "$10.00", "$20.00" }, prices);
 	}
 }

@@ -45,7 +45,7 @@ namespace Game.Tests
 			Settings.DLC_HTTP_ROOT = dlc_root;
 			Settings.SYLAVEX_SERVERS = stats_servers;
 			Engine.PersistentDataPath = data_path;
-			Application.platform = RuntimePlatform.Android;
+			Application.platform = RuntimePlatform.LinuxPlayer;
 			Directory.Delete(files, true);
 		}
 
