@@ -116,6 +116,12 @@ public class G : MonoBehaviour {
 		StartCoroutine(Boot());
 	}
 
+	// A tapped trigger (UpdateWorldTouch) is the interaction trigger that the location's script waits
+	// for until the frame ends.
+	void LateUpdate() {
+		user_interaction_trigger = null;
+	}
+
 	IEnumerator Boot() {
 		conf = new ExtensibleConfigs();
 		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
@@ -312,7 +318,6 @@ public class G : MonoBehaviour {
 			return;
 		}
 		user_input_req.active = false;
-		user_interaction_trigger = null;
 		RaycastHit hit;
 		if (Physics.Raycast(wcamera.camera.ScreenPointToRay(pos), out hit, Mathf.Infinity, wcamera.camera.cullingMask)) {
 			var unit = hit.collider.GetComponentInParent<Unit>();

@@ -135,7 +135,8 @@ namespace server
 				try { ctx = l.GetContext(); }
 				catch (Exception) { return; }
 				try { Serve(ctx); }
-				catch (Exception e) { Console.Error.WriteLine("rpc-server: " + e); ctx.Response.StatusCode = 500; }
+				// The answer fails too where the client or the server went away meanwhile.
+				catch (Exception e) { Console.Error.WriteLine("rpc-server: " + e); try { ctx.Response.StatusCode = 500; } catch (Exception) { } }
 				try { ctx.Response.Close(); } catch (Exception) { }
 			}
 		}
