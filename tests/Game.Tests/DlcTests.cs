@@ -18,6 +18,7 @@ namespace Game.Tests
 		readonly string files = Path.Combine(Path.GetTempPath(), "dlc_tests_" + Guid.NewGuid().ToString("N"));
 		readonly int port = Settings.RPC_PORT;
 		readonly string dlc_root = Settings.DLC_HTTP_ROOT;
+		readonly RuntimePlatform platform = Application.platform;
 		readonly uint level = Configs.ID("@location/fields/01_farmlands/a_level_01");
 
 		public DlcTests()
@@ -40,7 +41,7 @@ namespace Game.Tests
 			rpc.Dispose();
 			Settings.RPC_PORT = port;
 			Settings.DLC_HTTP_ROOT = dlc_root;
-			Application.platform = RuntimePlatform.LinuxPlayer;
+			Application.platform = platform;
 			Directory.Delete(files, true);
 		}
 
