@@ -9,8 +9,8 @@ using server;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Downloads on a phone: the fields' levels come in the DLC list's bundle from the RPC server
-	/// stand-in (on a free port, serving a folder laid out as the README's --serve example).
+	/// Downloads on a phone: the Orchard's location comes in the DLC list's bundle from the RPC
+	/// server stand-in (on a free port, serving a folder laid out as the README's --serve example).
 	/// </summary>
 	public class DlcTests : IDisposable
 	{
@@ -19,14 +19,14 @@ namespace Game.Tests
 		readonly int port = Settings.RPC_PORT;
 		readonly string dlc_root = Settings.DLC_HTTP_ROOT;
 		readonly RuntimePlatform platform = Application.platform;
-		readonly uint level = Configs.ID("@location/fields/01_farmlands/a_level_01");
+		readonly uint orchard = Configs.ID("@location/fields/orchard");
 
 		public DlcTests()
 		{
-			// The bundle: the stand-in's form (a zip laid out like Resources/) of the level's prefab.
+			// The bundle: the stand-in's form (a zip laid out like Resources/) of the location's prefab.
 			var dir = Path.Combine(files, "dlc", "android");
 			Directory.CreateDirectory(dir);
-			ZipFile.CreateFromDirectory(Path.Combine(Engine.ResourcesPath, "location", "fields"), Path.Combine(dir, "fields.bundle"), CompressionLevel.NoCompression, true);
+			ZipFile.CreateFromDirectory(Path.Combine(Engine.ResourcesPath, "location", "orchard"), Path.Combine(dir, "orchard.bundle"), CompressionLevel.NoCompression, true);
 			Settings.RPC_PORT = NetTests.FreePort();
 			Settings.DLC_HTTP_ROOT = "http://127.0.0.1:" + Settings.RPC_PORT + "/dlc/";
 			rpc = new RpcServer(Settings.RPC_PORT, files);
@@ -45,44 +45,36 @@ namespace Game.Tests
 			Directory.Delete(files, true);
 		}
 
-		// In the level, its title up: the windows of the way in have started a frame later.
+		// In the Orchard, the hero spawned.
 		bool Entered()
 		{
-			return G.self.curr_loc_id == level && UI.Find<StartLevelUI>() != null;
-		}
-
-		// The map's dungeon, as the town guard shows it, and its Play button.
-		static void PlayFarmlands()
-		{
-			Assert.True(UICamera.Tap(UI.Find<MapUI>().GetChild("farmlands")));
-			Engine.Frame();
-			Assert.True(UICamera.Tap(UI.Find<DungeonInfoUI>().GetChild("window/btn_play")));
-			Engine.Frames(2);
+			return G.self.curr_loc_id == orchard && UI.Find<MainUI>() != null && G.self.units.Contains(G.self.player);
 		}
 
 		[Fact]
-		public void LevelWithNonCachedDlc_AsksToDownload_ThenEnters()
+		public void LocationWithNonCachedDlc_AsksToDownload_ThenEnters()
 		{
 			TestGame.Start();
 			Assert.True(UICamera.Tap(UI.Find<NPCIndicators>().GetChild("guard_icon")));
 			Engine.Frame();
-			PlayFarmlands();
+			Assert.True(UICamera.Tap(UI.Find<MapUI>().GetChild("orchard")));
+			Engine.Frames(2);
 			var download = UI.Find<DownloadUI>();
 			Assert.True(G.self.IsInTown());
-			Assert.Equal("location/fields", Assert.Single(download.to_download).dlc);
+			Assert.Equal("location/orchard", Assert.Single(download.to_download).dlc);
 
 			Assert.True(UICamera.Tap(download.GetChild("download_btn")));
 			Assert.True(NetTests.RunUntil(() => G.self.dlc_task.done));
 			Assert.Null(G.self.dlc_task.error);
 			Engine.Frame();
-			// "Show me": the map points at the dungeon, entered again from there.
+			// "Show me": the map, where the Orchard is entered again.
 			Assert.True(UICamera.Tap(download.GetChild("download_btn")));
-			Engine.Frame();
+			Engine.Frames(2);
 			Assert.Null(UI.Find<DownloadUI>());
-			PlayFarmlands();
+			Assert.True(UICamera.Tap(UI.Find<MapUI>().GetChild("orchard")));
 			Assert.True(NetTests.RunUntil(Entered));
 			Engine.Frames(2);
-			Assert.Equal(AssetRef.Type.BUNDLE, Assets.Find("location/fields/farmlands").type);
+			Assert.Equal(AssetRef.Type.BUNDLE, Assets.Find("location/orchard/orchard").type);
 		}
 
 		// The download is kept with the game's data: a restart finds it (the server gone), a new
@@ -91,18 +83,18 @@ namespace Game.Tests
 		public void DownloadedDlc_IsCachedAfterARestart()
 		{
 			TestGame.Start();
-			G.self.dlc_task.Start(level, Assets.conf_dlc);
+			G.self.dlc_task.Start(orchard, Assets.conf_dlc);
 			Assert.True(NetTests.RunUntil(() => G.self.dlc_task.done));
 			rpc.Dispose();
 
 			TestGame.Start(true);
-			G.self.TryGoToLocation(level);
+			G.self.TryGoToLocation(orchard);
 			Assert.True(NetTests.RunUntil(Entered));
 			Engine.Frames(2);
 			Assert.Null(UI.Find<DownloadUI>());
 
 			TestGame.Start();
-			Assert.Single(Assets.GetNonCachedAssetsDLCs(G.conf.Get<ProtoLocation>(level).prefab_deps));
+			Assert.Single(Assets.GetNonCachedAssetsDLCs(G.conf.Get<ProtoLocation>(orchard).prefab_deps));
 		}
 	}
 }
