@@ -121,7 +121,8 @@ public class G : MonoBehaviour {
 		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
 		conf.LoadAll();
 		Assets.Init();
-		// The content this platform downloads apart from the app (none: all of it in Resources).
+		// The content this platform downloads apart from the app (a platform the list has no group for
+		// downloads none: all of it is in Resources).
 		var dlc = conf.Get<ConfDlcSummary>("@config/dlc").groups.Find(gr => gr.type == Platform.BundlePrefix);
 		Assets.conf_dlc = dlc != null ? dlc.items : null;
 		Script.RegisterAll();
