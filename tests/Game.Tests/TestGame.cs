@@ -17,6 +17,16 @@ public static class TestGame {
 	}
 
 	public static void Start(bool keep_data) {
+		Boot(keep_data);
+		// Today's daily rewards, then the starter pack, open by themselves at the start: closed as a
+		// player does, so a test begins in the plain town.
+		UI.Close<DailyRewardUI>();
+		Engine.Frames(2);
+		UI.Close<StarterPackUI>();
+		Engine.Frames(1);
+	}
+
+	public static void Boot(bool keep_data) {
 		// Windows left open by an earlier test are closed as the game closes them, so the counts
 		// they keep in statics (CountersUI's pushes) are given back before the engine resets.
 		UI.Close<UIWindowBase>();
@@ -24,6 +34,8 @@ public static class TestGame {
 		// The reset (here or in a test of its own) drops units without the release that takes them
 		// out of Combat's list (a static) when the game leaves a location, so the list is emptied
 		// and the next game's units seek their targets among their own alone.
+		// The offers, a static list too, run their scripts afresh at each start, as at the app's.
+		SpecialOffers.Clear();
 		((System.Collections.IList)typeof(Combat).GetField("units", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
 		if (!keep_data) {
 			if (Directory.Exists(data_path)) {

@@ -91,9 +91,7 @@ public class TownTests {
 	// starter pack once they close
 	[Fact]
 	public void Offers_DailyRewardsThenStarterPackOpenByThemselves() {
-		// the offers an earlier test's start registered (a static list) would keep their finished scripts
-		SpecialOffers.Clear();
-		Start();
+		TestGame.Boot(false);
 		for (int i = 0; i < 10 && UI.Find<DailyRewardUI>() == null; i++) {
 			Engine.Frame();
 		}
