@@ -117,6 +117,9 @@ public class G : MonoBehaviour {
 		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
 		conf.LoadAll();
 		Assets.Init();
+		// The content this platform downloads apart from the app (none: all of it in Resources).
+		var dlc = conf.Get<ConfDlcSummary>("@config/dlc").groups.Find(gr => gr.type == Platform.BundlePrefix);
+		Assets.conf_dlc = dlc != null ? dlc.items : null;
 		Script.RegisterAll();
 
 		memory = gameObject.AddComponent<Memory>();
@@ -168,6 +171,14 @@ public class G : MonoBehaviour {
 		player.Init(proto, w.player);
 		player.party = EnumParty.PLAYER;
 		player.combat.is_player = true;
+		// A new player's starting gems come on the gem and evolution lists: they are the bag's.
+		for (int i = 0; i < w.collections.items.Count; i++) {
+			DataItem d = w.collections.items[i];
+			if (d.list == (uint)EnumItemList.Gems || d.list == (uint)EnumItemList.Evolution) {
+				d.list = (uint)Inventory.LIST;
+				w.collections.items[i] = d;
+			}
+		}
 		player.equipment.Load(w.collections.items);
 		player.inventory.Load(w.collections.items, w.collections.inventories);
 		player.abilities.Load(w.collections.items);
@@ -332,6 +343,7 @@ public class G : MonoBehaviour {
 
 	public void NewLevel(uint level) {
 		player.NewLevel(level);
+		UI.Open<LevelUpUI>(w => { w.level = level; });
 		TrySaveLocal();
 	}
 
@@ -353,7 +365,16 @@ public class G : MonoBehaviour {
 		if (socnet.IsGameServiceConnected()) { TrySaveLocal(); }
 	}
 
+	/// <summary>
+	/// A location whose content is not downloaded yet asks for it first (DownloadUI), and is
+	/// entered once it is.
+	/// </summary>
 	public void TryGoToLocation(uint loc_id, uint level = 0) {
+		var to_download = Assets.GetNonCachedAssetsDLCs(conf.Get<ProtoLocation>(loc_id).prefab_deps);
+		if (to_download.Count > 0) {
+			UI.Open<DownloadUI>(w => { w.loc_id = loc_id; w.to_download = to_download; });
+			return;
+		}
 		StartCoroutine(GoToLocation(loc_id, level));
 	}
 
@@ -472,6 +493,8 @@ public class G : MonoBehaviour {
 		w.player.last_session_stamp = GAStats.last_session_stamp;
 		w.player.total_sessions = GAStats.total_sessions;
 		w.player.last_dungeon = WorldNavigator.last_dungeon;
+		// In town the player's items are the committed ones (an unequip there is kept).
+		CommitOwnedItemsInTown();
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
 		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);
