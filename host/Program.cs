@@ -165,6 +165,13 @@ static class Program {
 					var p = G.self.player;
 					Console.WriteLine("  player_health_bar: " + (int)p.combat.HP + "/" + (int)p.combat.HP_MAX);
 					Console.WriteLine("  player_xp_bar: level " + p.xp.level + ", " + (int)(p.xp.GetNextLevelProgress() * 100) + "% to the next");
+					// The other units' health bars: the summoned friend, the monsters, the strangers.
+					foreach (var u in G.self.units) {
+						if (u == p || u.party == EnumParty.NONE || !u.gameObject.activeInHierarchy) { continue; }
+						var ch = u as Character;
+						var who = ch != null && !string.IsNullOrEmpty(ch.name) ? ch.name + " (" + u.party + ")" : u.proto.strid;
+						Console.WriteLine("  unit " + who + ": " + (int)u.combat.HP + "/" + (int)u.combat.HP_MAX + ", kills " + u.combat.kills);
+					}
 				}
 				Walk(t, c => {
 					var label = c.GetComponent<UILabel>();
