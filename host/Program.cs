@@ -165,6 +165,11 @@ static class Program {
 					var p = G.self.player;
 					Console.WriteLine("  player_health_bar: " + (int)p.combat.HP + "/" + (int)p.combat.HP_MAX);
 					Console.WriteLine("  player_xp_bar: level " + p.xp.level + ", " + (int)(p.xp.GetNextLevelProgress() * 100) + "% to the next");
+					// The chat button's notices are sprites: the new-message shine and the private-message badge.
+					foreach (var notice in new[] { "chat/shine", "chat/message" }) {
+						var n = t.Find(notice);
+						if (n != null && n.gameObject.activeInHierarchy) { Console.WriteLine("  " + notice + ": lit"); }
+					}
 					// The other units' health bars: the summoned friend, the monsters, the strangers.
 					foreach (var u in G.self.units) {
 						if (u == p || u.party == EnumParty.NONE || !u.gameObject.activeInHierarchy) { continue; }
