@@ -152,4 +152,22 @@ public class DungeonTests {
 		Assert.NotNull(UI.Find<DungeonCooldownUI>());
 		UI.Close(map);
 	}
+
+	// job 8: behind the opened gate the treasure search's spot opens TreasureSearchInfoUI; its room's first arena won, the
+	// hero goes on to the second (ArenasCounterUI: arena 2 of 2), and the room's win gives the difficulty's lockbox
+	[Fact]
+	public void TreasureSearch_Arenas_LockboxReward() {
+		TestGame.Start();
+		WorldNavigator.FindGate(G.conf.ValidID("@location/fields/gate")).Unlock(false);
+		TapOnMap("treasure_1");
+		Assert.True(UICamera.Tap(UI.Find<TreasureSearchInfoUI>().GetChild("window/play_btn")));
+		FramesUntil(() => G.self.curr_loc != null && G.self.curr_loc.proto.strid == "@location/fields/02_treasure/room_01" && UI.Find<MainUI>() != null);
+		FramesUntil(() => UI.Find<ArenasCounterUI>() != null);
+		Engine.Frame();
+		Assert.Equal("2/2", UI.Find<ArenasCounterUI>().GetChild("container/txt_counter").GetComponent<UILabel>().text);
+		Assert.Equal("arena_2", G.self.curr_loc.active_arena.id);
+		FramesUntil(() => UI.Find<VictoryUI>() != null);
+		Engine.Frame();
+		Assert.Contains(G.self.loots, l => l.item.proto_id == G.conf.ValidID("@item/lockbox/common"));
+	}
 }
