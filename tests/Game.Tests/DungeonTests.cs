@@ -153,12 +153,12 @@ public class DungeonTests {
 		UI.Close(map);
 	}
 
-	// job 8: behind the opened gate the treasure search's spot opens TreasureSearchInfoUI; its room's first arena won, the
+	// job 8: once Farmlands is won the treasure search's spot opens TreasureSearchInfoUI; its room's first arena won, the
 	// hero goes on to the second (ArenasCounterUI: arena 2 of 2), and the room's win gives the difficulty's lockbox
 	[Fact]
 	public void TreasureSearch_Arenas_LockboxReward() {
 		TestGame.Start();
-		WorldNavigator.FindGate(G.conf.ValidID("@location/fields/gate")).Unlock(false);
+		SecondDifficultyMidRun();
 		TapOnMap("treasure_1");
 		Assert.True(UICamera.Tap(UI.Find<TreasureSearchInfoUI>().GetChild("window/play_btn")));
 		FramesUntil(() => G.self.curr_loc != null && G.self.curr_loc.proto.strid == "@location/fields/02_treasure/room_01" && UI.Find<MainUI>() != null);
