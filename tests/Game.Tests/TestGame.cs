@@ -20,8 +20,13 @@ public static class TestGame {
 		Boot(keep_data);
 		// Today's daily rewards, then the starter pack, open by themselves at the start: closed as a
 		// player does, so a test begins in the plain town.
+		for (int i = 0; i < 30 && UI.Find<DailyRewardUI>() == null; i++) {
+			Engine.Frame();
+		}
 		UI.Close<DailyRewardUI>();
-		Engine.Frames(2);
+		for (int i = 0; i < 30 && UI.Find<StarterPackUI>() == null; i++) {
+			Engine.Frame();
+		}
 		UI.Close<StarterPackUI>();
 		Engine.Frames(1);
 	}
@@ -38,8 +43,9 @@ public static class TestGame {
 		SpecialOffers.Clear();
 		((System.Collections.IList)typeof(Combat).GetField("units", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
 		if (!keep_data) {
-			if (Directory.Exists(data_path)) {
-				Directory.Delete(data_path, true);
+			// An earlier game's background sender may still be writing its cache there: tried again.
+			for (int i = 0; i < 20 && Directory.Exists(data_path); i++) {
+				try { Directory.Delete(data_path, true); } catch (IOException) { System.Threading.Thread.Sleep(10); }
 			}
 			// Where an earlier test fixed the game's data folder elsewhere.
 			FS.DeleteFile(G.SAVE_FILE);
