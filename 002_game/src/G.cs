@@ -100,6 +100,10 @@ public class G : MonoBehaviour {
 	bool battle_mode = false;
 	bool loaded = false;
 	DataGame data;
+	// The world's touch: where it was last seen, whether NGUI left it to the world, whether it drags.
+	Vector3 touch_pos;
+	bool touch_world, touch_drag;
+	static readonly float DRAG_THRESHOLD = 4f;
 
 	void Awake() {
 		self = this;
@@ -109,21 +113,11 @@ public class G : MonoBehaviour {
 	}
 
 	void Start() {
-		UICamera.genericEventHandler = gameObject;
 		StartCoroutine(Boot());
 	}
 
-	// A tap on the world (NGUI hands G a copy of every event): a chest opens (Chest.Interact, "called
-	// by clicking"); a trigger collider becomes the interaction trigger the location's script waits
-	// for, until the frame ends.
-	void OnClick() {
-		GameObject go = UICamera.currentTouch.current;
-		Chest chest = go.GetComponentInParent<Chest>();
-		if (chest != null) { chest.Interact(); return; }
-		Collider c = go.GetComponent<Collider>();
-		if (c != null && c.isTrigger) { user_interaction_trigger = c; }
-	}
-
+	// A tapped trigger (UpdateWorldTouch) is the interaction trigger that the location's script waits
+	// for until the frame ends.
 	void LateUpdate() {
 		user_interaction_trigger = null;
 	}
@@ -133,6 +127,10 @@ public class G : MonoBehaviour {
 		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
 		conf.LoadAll();
 		Assets.Init();
+		// The content this platform downloads apart from the app (a platform the list has no group for
+		// downloads none: all of it is in Resources).
+		var dlc = conf.Get<ConfDlcSummary>("@config/dlc").groups.Find(gr => gr.type == Platform.BundlePrefix);
+		Assets.conf_dlc = dlc != null ? dlc.items : null;
 		Script.RegisterAll();
 
 		memory = gameObject.AddComponent<Memory>();
@@ -143,7 +141,9 @@ public class G : MonoBehaviour {
 		astar = gameObject.AddComponent<AstarPath>();
 
 		var cam = new GameObject("wcamera");
-		cam.AddComponent<Camera>();
+		// As the scene sets it: looking down on the ground at 45 degrees, blind to the UI's layer.
+		cam.transform.rotation = Quaternion.Euler(45f, 0f, 0f);
+		cam.AddComponent<Camera>().cullingMask = ~(1 << LayerMask.NameToLayer("UI"));
 		wcamera = cam.AddComponent<WorldCamera>();
 		wcamera.Init();
 		Combat.Init(wcamera);
@@ -173,6 +173,8 @@ public class G : MonoBehaviour {
 		yield return null;
 		yield return StartCoroutine(GoToLocation(start_loc));
 		status = GameStatus.LOADED;
+		// The ban check, the pendings and the wall.
+		StartCoroutine(ServerSync.Run());
 	}
 
 	void LoadWorld(DataGame g) {
@@ -182,6 +184,14 @@ public class G : MonoBehaviour {
 		player.Init(proto, w.player);
 		player.party = EnumParty.PLAYER;
 		player.combat.is_player = true;
+		// A new player's starting gems come on the gem and evolution lists: they are the bag's.
+		for (int i = 0; i < w.collections.items.Count; i++) {
+			DataItem d = w.collections.items[i];
+			if (d.list == (uint)EnumItemList.Gems || d.list == (uint)EnumItemList.Evolution) {
+				d.list = (uint)Inventory.LIST;
+				w.collections.items[i] = d;
+			}
+		}
 		player.equipment.Load(w.collections.items);
 		player.inventory.Load(w.collections.items, w.collections.inventories);
 		player.abilities.Load(w.collections.items);
@@ -248,6 +258,7 @@ public class G : MonoBehaviour {
 		socnet = new SocNet();
 		socnet.Init();
 		all_soc_nets = new SocCombiner(socnet);
+		ServerSync.Init(socnet);
 		Push.Init();
 		GAStats.Init();
 		GAStats.LoadSessionData(data.world.player);
@@ -270,11 +281,64 @@ public class G : MonoBehaviour {
 		Limits.SetTime((uint)time_stamp);
 		// The device's back key asks before quitting.
 		if (Input.GetKeyDown(KeyCode.Escape)) { QuitAlertUI.Show(); }
+		UpdateWorldTouch();
+		// A level's time counts outside town (the victory summary shows it).
+		if (curr_loc != null && !IsInTown()) { level_stats.UpdateTime(); }
 		Combat.Update();
 		Projectile.UpdateAll();
 		ScriptTarget.UpdateAll();
 		attacks_intentions.Update(Time.deltaTime);
 		Sound.Update();
+	}
+
+	/// <summary>
+	/// The touch NGUI did not take (input on, no exclusive window's background over the screen) goes
+	/// to the world: a drag scrolls the camera; a tap picks what the world camera sees under it: a
+	/// unit (an enemy is attacked), a chest, another trigger, else the ground the hero walks to.
+	/// </summary>
+	void UpdateWorldTouch() {
+		Vector3 pos = UI.GetTouchPosition();
+		if (UI.IsTouchBegan()) {
+			touch_world = UI.input_enabled && !UI.exclusive_bg.activeInHierarchy && curr_loc != null;
+			touch_drag = false;
+			touch_pos = pos;
+		}
+		if (!touch_world) { return; }
+		if (UI.IsTouchMoved() && (touch_drag || (pos - touch_pos).magnitude > DRAG_THRESHOLD)) {
+			if (!touch_drag) { wcamera.DragStart(); }
+			touch_drag = true;
+			// The ground under the finger stays under it.
+			wcamera.Drag(wcamera.GetClosestPercent(wcamera.ScreenPointToGround(touch_pos)) - wcamera.GetClosestPercent(wcamera.ScreenPointToGround(pos)));
+			touch_pos = pos;
+			if (OnUserInteraction != null) { OnUserInteraction(new UserInteraction { type = UserInteractionType.SCROLL_CAM }); }
+		}
+		if (!UI.IsTouchEnded()) { return; }
+		touch_world = false;
+		if (touch_drag) {
+			wcamera.DragCancel();
+			return;
+		}
+		user_input_req.active = false;
+		RaycastHit hit;
+		if (Physics.Raycast(wcamera.camera.ScreenPointToRay(pos), out hit, Mathf.Infinity, wcamera.camera.cullingMask)) {
+			var unit = hit.collider.GetComponentInParent<Unit>();
+			var chest = hit.collider.GetComponentInParent<Chest>();
+			if (unit != null) {
+				unit.tap_frame = Time.frameCount;
+				if (player.IsEnemyTo(unit.party)) { player.Attack(unit); }
+				return;
+			}
+			if (chest != null) {
+				chest.Interact();
+				return;
+			}
+			if (hit.collider.isTrigger) {
+				user_interaction_trigger = hit.collider;
+				return;
+			}
+		}
+		player.GoTo(wcamera.ScreenPointToGround(pos));
+		if (OnUserInteraction != null) { OnUserInteraction(new UserInteraction { type = UserInteractionType.GO_POS }); }
 	}
 
 	void OnApplicationPause(bool paused) {
@@ -289,6 +353,7 @@ public class G : MonoBehaviour {
 			Notify.CancelAll();
 			GAStats.OnResume();
 			NStats.OnResume();
+			StartCoroutine(ServerSync.Run());
 		}
 	}
 
@@ -344,6 +409,7 @@ public class G : MonoBehaviour {
 
 	public void NewLevel(uint level) {
 		player.NewLevel(level);
+		UI.Open<LevelUpUI>(w => { w.level = level; });
 		TrySaveLocal();
 	}
 
@@ -365,7 +431,16 @@ public class G : MonoBehaviour {
 		if (socnet.IsGameServiceConnected()) { TrySaveLocal(); }
 	}
 
+	/// <summary>
+	/// A location whose content is not downloaded yet asks for it first (DownloadUI), and is
+	/// entered once it is.
+	/// </summary>
 	public void TryGoToLocation(uint loc_id, uint level = 0) {
+		var to_download = Assets.GetNonCachedAssetsDLCs(conf.Get<ProtoLocation>(loc_id).prefab_deps);
+		if (to_download.Count > 0) {
+			UI.Open<DownloadUI>(w => { w.loc_id = loc_id; w.to_download = to_download; });
+			return;
+		}
 		StartCoroutine(GoToLocation(loc_id, level));
 	}
 
@@ -407,6 +482,7 @@ public class G : MonoBehaviour {
 			PromoEvents.RemoveRegionModifiers();
 			Loot.DestroyAll();
 			Projectile.DestroyAll();
+			Stranger.DestroyAll();
 			curr_loc.Leave();
 			for (int i = units.Count; i-- > 0;) {
 				if (units[i] != player) { Entity.Release<Unit>(units[i]); }
@@ -420,6 +496,8 @@ public class G : MonoBehaviour {
 			Assets.Unload(curr_loc.proto.prefab_deps);
 			Location.Deassemble(curr_loc);
 			curr_loc = null;
+			// The camera's path went with the location: the next one's first path places the camera.
+			wcamera.Detach();
 			// The configs the location's units let go of.
 			conf.PurgeMarkedToRelease();
 		}
@@ -444,6 +522,7 @@ public class G : MonoBehaviour {
 		// A new day's reward unlocks when the player is in town; a region's promo modifiers hold
 		// in its dungeons.
 		if (IsInTown()) { DailyRewards.Refresh(); }
+		if (IsInTown()) { StartCoroutine(ServerSync.MeetStrangers()); }
 		PromoEvents.ApplyRegionModifiers();
 		if (WorldNavigator.CurrentDungeon() != null) { NStats.StartDungeon(curr_loc.short_name); }
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }
@@ -482,6 +561,8 @@ public class G : MonoBehaviour {
 		w.player.last_session_stamp = GAStats.last_session_stamp;
 		w.player.total_sessions = GAStats.total_sessions;
 		w.player.last_dungeon = WorldNavigator.last_dungeon;
+		// In town the player's items are the committed ones (an unequip there is kept).
+		CommitOwnedItemsInTown();
 		player.OwnedItemsCopy(w.collections.items, w.collections.inventories);
 		player.chest.Save(c.items, c.inventories, EnumItemList.Storage);
 		player.boosters.Save(w.collections.boosters);

@@ -48,6 +48,18 @@ namespace UnityEngine
 		}
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
+		// Behaviours made since the last frame began (a window a tap opened): their Start runs next frame.
+		public static bool Unstarted => s_behaviours.Any(mb => !mb.m_started && mb.m_awoken && Live(mb));
+
+		// A finger on the screen: pressed at from, drawn to to (if elsewhere), lifted; a frame each.
+		public static void Touch(Vector3 from, Vector3 to)
+		{
+			Input.PointerDown(from);
+			Frame();
+			if (to != from) { Input.PointerMove(to); Frame(); }
+			Input.PointerUp();
+			Frame();
+		}
 
 		public static void Frame()
 		{
@@ -87,9 +99,9 @@ namespace UnityEngine
 		// The outside libraries' stand-ins keep static state (sign-in, store, input focus); a reset starts them afresh.
 		static void ResetStandIns()
 		{
-			UICamera.hoveredObject = UICamera.selectedObject = UICamera.lastHit = UICamera.genericEventHandler = null;
+			UICamera.hoveredObject = UICamera.selectedObject = UICamera.lastHit = null;
 			UICamera.isDragging = false;
-			Input.EndFrame();
+			Input.Reset();
 			FB.Reset();
 			com.playGenesis.VkUnityPlugin.VkApi.Reset();
 			AndroidInAppPurchaseManager.Reset();

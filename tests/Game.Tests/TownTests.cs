@@ -49,16 +49,19 @@ public class TownTests {
 		try {
 			Start();
 			FB.friends.Add(new[] { "fb779", "Ann" });
-			GameObject chest = G.self.chests.Find(c => c.proto.id == Chest.TOWN_CHEST_ID).gameObject.GetChild("storage_chest");
-			Tap(chest);
+			Vector3 chest = G.self.chests.Find(c => c.proto.id == Chest.TOWN_CHEST_ID).transform.position;
+			WorldInputTests.Tap(chest);
+			Engine.Frames(3);
 			Assert.NotNull(UI.Find<StorageUI>());
 			UI.Close<StorageUI>();
 			Engine.Frames(2);
-			Tap(chest);
+			WorldInputTests.Tap(chest);
+			Engine.Frames(3);
 			Assert.NotNull(UI.Find<StorageUI>());
 			UI.Close<StorageUI>();
 
-			Tap(G.self.curr_loc.gameObject.GetChild("tavern"));
+			WorldInputTests.Tap(G.self.curr_loc.gameObject.GetChild("tavern").transform.position);
+			Engine.Frames(3);
 			FriendsUI tavern = UI.Find<FriendsUI>();
 			Assert.False(tavern.GetChild("scroll_view/grid/string").activeSelf);
 			Tap(tavern.GetChild("connect_btn"));
@@ -88,9 +91,7 @@ public class TownTests {
 	// starter pack once they close; the promo event's modifier holds in the fields' dungeon
 	[Fact]
 	public void Offers_DailyRewardsThenStarterPackOpenByThemselves_PromoInTheDungeon() {
-		// the offers an earlier test's start registered (a static list) would keep their finished scripts
-		SpecialOffers.Clear();
-		Start();
+		TestGame.Boot(false);
 		for (int i = 0; i < 10 && UI.Find<DailyRewardUI>() == null; i++) {
 			Engine.Frame();
 		}
@@ -166,9 +167,13 @@ public class TownTests {
 		for (int i = 0; i < 300 && (G.self.curr_loc_id != level || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
 			Engine.Frame();
 		}
-		Assert.Equal(hp + 50, G.self.player.combat.HP_MAX);
-		Engine.Frames((int)(10 / Engine.FixedStep) + 5);
-		Assert.Equal(hp, G.self.player.combat.HP_MAX);
+		Assert.Equal(50f, G.self.player.combat.hp_bonus.Get());
+		// its seconds count while the level runs
+		for (int i = 0; i < (int)(60 / Engine.FixedStep) && G.self.player.boosters.boosters.Count > 0; i++) {
+			Engine.Frame();
+		}
+		Assert.Empty(G.self.player.boosters.boosters);
+		Assert.Equal(0f, G.self.player.combat.hp_bonus.Get());
 
 		main = UI.Find<MainUI>();
 		G.self.player.combat.SetHP(50);
