@@ -196,16 +196,23 @@ static class Program {
 
 	/// <summary>
 	/// The full path from a root, or the end of one: "btn_bag" finds ".../ui_main/btn_bag" (not under
-	/// a root on skip_layer).
+	/// a root on skip_layer). An end ~N, as in the prefab format, is the Nth shown object of that
+	/// path: "inventory_item~3" the bag's third slot.
 	/// </summary>
 	static GameObject FindByPath(string path, int skip_layer = -1) {
 		GameObject found = null;
+		int nth, tilde = path.LastIndexOf('~');
+		if (tilde > 0 && int.TryParse(path.Substring(tilde + 1), out nth)) {
+			path = path.Substring(0, tilde);
+		} else {
+			nth = 1;
+		}
 		foreach (var root in Engine.Roots) {
 			if (root.layer == skip_layer) { continue; }
 			Walk(root.transform, t => {
 				if (found != null || !t.gameObject.activeInHierarchy) { return; }
 				string p = PathOf(t);
-				if (p == path || p.EndsWith("/" + path)) { found = t.gameObject; }
+				if ((p == path || p.EndsWith("/" + path)) && --nth == 0) { found = t.gameObject; }
 			});
 		}
 		return found;
