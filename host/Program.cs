@@ -74,6 +74,17 @@ static class Program {
 				Vector3 was = cam.position;
 				Engine.Touch(from, from + new Vector3(float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture), 0));
 				Console.WriteLine("world camera: " + Xyz(was) + " -> " + Xyz(cam.position));
+			} else if (cmd == "drop") {
+				// NGUI's drag of a window's object, let go over another (an item onto the smith's upgrade pane).
+				int end = arg.IndexOf(' ');
+				var item = end < 0 ? null : FindByPath(arg.Substring(0, end));
+				// the surface shows once the drag has begun
+				var surface = end < 0 ? null : FindByPath(arg.Substring(end + 1), -1, true);
+				if (item == null || surface == null || !UICamera.Drag(item, Vector2.one, surface)) {
+					Console.WriteLine("no drop " + arg);
+				} else {
+					Settle();
+				}
 			} else if (cmd == "type") {
 				// As the device's keyboard does: the input gets the focus and the text, and its return key submits and closes it.
 				int end = arg.IndexOf(' ');
@@ -95,7 +106,7 @@ static class Program {
 				Engine.SendToAll("OnApplicationPause", false);
 				Settle();
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, key <key name>, type <input path> <text>, sleep <seconds>, touch <world object or x,z>, drag <dx,dy>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path>, key <key name>, type <input path> <text>, sleep <seconds>, touch <world object or x,z>, drag <dx,dy>, drop <object path> <surface path>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
@@ -196,10 +207,10 @@ static class Program {
 
 	/// <summary>
 	/// The full path from a root, or the end of one: "btn_bag" finds ".../ui_main/btn_bag" (not under
-	/// a root on skip_layer). An end ~N, as in the prefab format, is the Nth shown object of that
+	/// a root on skip_layer; hidden ones too with hidden_too). An end ~N, as in the prefab format, is the Nth shown object of that
 	/// path: "inventory_item~3" the bag's third slot.
 	/// </summary>
-	static GameObject FindByPath(string path, int skip_layer = -1) {
+	static GameObject FindByPath(string path, int skip_layer = -1, bool hidden_too = false) {
 		GameObject found = null;
 		int nth, tilde = path.LastIndexOf('~');
 		if (tilde > 0 && int.TryParse(path.Substring(tilde + 1), out nth)) {
@@ -210,7 +221,7 @@ static class Program {
 		foreach (var root in Engine.Roots) {
 			if (root.layer == skip_layer) { continue; }
 			Walk(root.transform, t => {
-				if (found != null || !t.gameObject.activeInHierarchy) { return; }
+				if (found != null || !(hidden_too || t.gameObject.activeInHierarchy)) { return; }
 				string p = PathOf(t);
 				if ((p == path || p.EndsWith("/" + path)) && --nth == 0) { found = t.gameObject; }
 			});
