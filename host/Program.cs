@@ -22,6 +22,8 @@ static class Program {
 				Console.WriteLine("server stand-ins not started (" + e.Message + "): the game runs without them");
 			}
 		}
+		// The debug screen opens on the debug key (`key Menu`) only with --debug.
+		Settings.DEBUG = Array.IndexOf(args, "--debug") >= 0;
 		var go = new GameObject("G");
 		go.AddComponent<G>();
 		// The boot runs over a few frames: configs, save, services, then the town and the HUD.
@@ -53,7 +55,7 @@ static class Program {
 				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 				Engine.Frame();
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, key <key name>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path or label>, key <key name>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
@@ -68,7 +70,8 @@ static class Program {
 	}
 
 	/// <summary>
-	/// The full path from a root, or the end of one: "btn_bag" finds ".../ui_main/btn_bag".
+	/// The full path from a root, or the end of one: "btn_bag" finds ".../ui_main/btn_bag"; else
+	/// the button a label with that text sits on (the debug screen's buttons share one name).
 	/// </summary>
 	static GameObject FindByPath(string path) {
 		GameObject found = null;
@@ -77,6 +80,16 @@ static class Program {
 				if (found != null || !t.gameObject.activeInHierarchy) { return; }
 				string p = PathOf(t);
 				if (p == path || p.EndsWith("/" + path)) { found = t.gameObject; }
+			});
+		}
+		foreach (var root in Engine.Roots) {
+			Walk(root.transform, t => {
+				if (found != null || !t.gameObject.activeInHierarchy) { return; }
+				var label = t.GetComponent<UILabel>();
+				if (label == null || label.text != path) { return; }
+				for (var b = t; b != null && found == null; b = b.parent) {
+					if (b.GetComponent<UIEventListener>() != null) { found = b.gameObject; }
+				}
 			});
 		}
 		return found;

@@ -559,22 +559,26 @@ namespace game
 		NEWS = 0,
 	}
 
+	/// <summary>
+	/// The three weapon classes, 1 to 3 (a stranger's class is drawn as Random.Range(1, 4)), each
+	/// under the names its callers use: the attack type, the stranger makers' and the debug equip.
+	/// </summary>
 	public enum EnumWeaponType
 	{
 		NONE = 0,
 		MELEE = 1,
-		UNIT_WEAPON_MELEE = 2,
-		UNIT_WEAPON_ARCHER = 3,
-		UNIT_WEAPON_PSI = 4,
-		ONE_HAND = 5,
-		BOW = 6,
-		WAND = 7,
-		sword_1h = 8,
+		Range = 2,
+		Magic = 3,
+		UNIT_WEAPON_MELEE = MELEE,
+		UNIT_WEAPON_ARCHER = Range,
+		UNIT_WEAPON_PSI = Magic,
+		ONE_HAND = MELEE,
+		BOW = Range,
+		WAND = Magic,
+		sword_1h = MELEE,
 		bow = BOW,
-		stuff = 9,
+		stuff = Magic,
 		Melee = MELEE,
-		Range = 10,
-		Magic = 11,
 		None = NONE,
 	}
 }

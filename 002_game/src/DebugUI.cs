@@ -79,6 +79,10 @@ namespace game
             // hidden once its size has been read.
             tpl = GetChild("end_level_btn");
             wtpl = tpl.GetComponent<UIWidget>();
+            GameIsDevButtons();
+            // The tester's buttons go below the developer's rows.
+            tpl.transform.localPosition -= new Vector3(0, 8 * wtpl.height);
+            GameIsTestReleaseButtons();
             tpl.SetActive(false);
         }
 

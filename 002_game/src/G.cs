@@ -262,6 +262,7 @@ public class G : MonoBehaviour {
 		Limits.SetTime((uint)time_stamp);
 		// The device's back key asks before quitting.
 		if (Input.GetKeyDown(KeyCode.Escape)) { QuitAlertUI.Show(); }
+		if (Settings.DEBUG && Input.GetKeyDown(KeyCode.Menu)) { UI.Toggle<DebugUI>(); }
 		Combat.Update();
 		Projectile.UpdateAll();
 		ScriptTarget.UpdateAll();

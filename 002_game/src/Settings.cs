@@ -42,6 +42,9 @@ namespace game {
 		public static string GA_TRACKING_ID_IOS = string.Empty;
 		public static string GA_TRACKING_ID_ANDROID = string.Empty;
 
+		// The debug screen (DebugUI) on the debug key: off unless the host starts with --debug.
+		public static bool DEBUG = false;
+
 		// Autotest bot: "None" means no bot script runs.
 		public static bool BOT_TEST_MODE = false;
 		public static string BOT_SCRIPT = "None";

@@ -58,4 +58,41 @@ public class GDutiesTests {
 			Engine.Frame();
 		}
 	}
+
+	// the debug screen's button with that label (its buttons are clones of one template)
+	static GameObject DebugButton(string label) {
+		foreach (var l in UI.Find<DebugUI>().GetComponentsInChildren<UILabel>()) {
+			if (l.text == label) { return l.transform.parent.gameObject; }
+		}
+		return null;
+	}
+
+	// The debug key opens the debug screen only under the debug setting; its buttons open the
+	// invite, level stats and starter pack windows and spawn a stranger in town.
+	[Fact]
+	public void DebugKey_OpensDebugScreenUnderTheSetting_ItsButtonsWork() {
+		TestGame.Start();
+		Input.PressKey(KeyCode.Menu);
+		Engine.Frames(2);
+		Assert.Null(UI.Find<DebugUI>());
+		Settings.DEBUG = true;
+		try {
+			Input.PressKey(KeyCode.Menu);
+			Engine.Frames(2);
+			Assert.NotNull(UI.Find<DebugUI>());
+			Assert.True(UICamera.Tap(DebugButton("Invite dialog")));
+			Assert.True(UICamera.Tap(DebugButton("Level stats")));
+			Assert.True(UICamera.Tap(DebugButton("Spawn Stranger")));
+			Assert.True(UICamera.Tap(DebugButton("Starter Pack")));
+			Engine.Frames(2);
+			Assert.NotNull(UI.Find<InviteByIdUI>());
+			Assert.NotNull(UI.Find<LevelStatsUI>());
+			Assert.NotNull(UI.Find<StarterPackUI>());
+			Assert.Single(Stranger.strangers);
+			Assert.Contains(Stranger.strangers[0], G.self.units);
+		} finally {
+			Settings.DEBUG = false;
+			Stranger.DestroyAll();
+		}
+	}
 }
