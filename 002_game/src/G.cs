@@ -99,6 +99,7 @@ public class G : MonoBehaviour {
 
 	bool battle_mode = false;
 	bool loaded = false;
+	string load_error;
 	DataGame data;
 
 	void Awake() {
@@ -118,6 +119,11 @@ public class G : MonoBehaviour {
 		conf.LoadAll();
 		Assets.Init();
 		Script.RegisterAll();
+		// The loading screen shows the steps from here on (its Start sets it up).
+		UI.Open<LoadingUI>();
+		yield return null;
+		LoadingStep(L.T("Connecting..."), 0.3f);
+		yield return null;
 
 		memory = gameObject.AddComponent<Memory>();
 		memory.Init();
@@ -152,9 +158,6 @@ public class G : MonoBehaviour {
 
 		LoadWorld(data);
 		loaded = true;
-
-		UI.Open<LoadingUI>();
-		yield return null;
 		yield return StartCoroutine(GoToLocation(start_loc));
 		status = GameStatus.LOADED;
 	}
@@ -381,7 +384,10 @@ public class G : MonoBehaviour {
 	/// location's own script spawns the player.
 	/// </summary>
 	public IEnumerator GoToLocation(uint loc_id, uint level = 0, bool restart = false) {
-		if (UI.Find<LoadingUI>() == null) { UI.Open<LoadingUI>(); }
+		if (UI.Find<LoadingUI>() == null) {
+			UI.Open<LoadingUI>();
+			yield return null;
+		}
 		UI.Close<MainUI>();
 		// The map, pause and return windows the trip started from stay behind (their buttons leave them open).
 		UI.CloseFloaters();
@@ -421,7 +427,20 @@ public class G : MonoBehaviour {
 		level_stats.Reset();
 
 		var proto = conf.Get<ProtoLocation>(loc_id);
-		yield return StartCoroutine(Assets.Load(this, OnLoadStatus, proto.prefab_deps));
+		LoadingStep(L.T("Loading..."), 1f);
+		// What the location still has to download shows as done / total Mb.
+		load_info = new AssetsLoadInfo();
+		load_info.download_size = Assets.CalcTotalDownloadSize(proto.prefab_deps);
+		while (true) {
+			load_error = null;
+			yield return StartCoroutine(Assets.Load(this, OnLoadStatus, proto.prefab_deps));
+			if (load_error == null) { break; }
+			// The player is told what failed; the load starts again once the message is closed.
+			DLCErrorMessage.Show(load_error);
+			while (UI.Find<ErrorMessageUI>() != null) { yield return null; }
+			var loading = UI.Find<LoadingUI>();
+			if (loading != null) { loading.ResetTracking(); }
+		}
 		curr_loc = Location.Assemble(proto, level);
 		// The walkable grid comes from the location's tiles.
 		var tiles = curr_loc.GetComponentInChildren<TileSystem>();
@@ -453,6 +472,19 @@ public class G : MonoBehaviour {
 	void OnLoadStatus(Assets.LoadStatus st) {
 		load_info.progress = st.status == Assets.LoadStatus.DONE ? 1f : st.download_progress;
 		load_info.download_progress = st.download_progress;
+		if (st.status == Assets.LoadStatus.ERROR) {
+			load_error = st.error;
+			var loading = UI.Find<LoadingUI>();
+			if (loading != null) { loading.TrackError(DLCErrorMessage.Resolve(st.error)); }
+		}
+	}
+
+	/// <summary>
+	/// The loading screen's caption and the share of its bar this step fills.
+	/// </summary>
+	void LoadingStep(string caption, float progress) {
+		var loading = UI.Find<LoadingUI>();
+		if (loading != null) { loading.SetLoadingMilestone(caption, progress); }
 	}
 
 	/// <summary>

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 using game;
@@ -93,6 +96,46 @@ public class GDutiesTests {
 		} finally {
 			Settings.DEBUG = false;
 			Stranger.DestroyAll();
+		}
+	}
+
+	static bool RunUntil(System.Func<bool> done) {
+		var sw = Stopwatch.StartNew();
+		while (!done()) {
+			if (sw.ElapsedMilliseconds > 20000) { return false; }
+			Engine.Frame();
+			Thread.Sleep(1);
+		}
+		return true;
+	}
+
+	// A trip shows its step on the loading screen with the size still to download; a failed
+	// download is told, and the load starts again when the message is closed.
+	[Fact]
+	public void Travel_LoadingScreenShowsStepAndDownloadSize_RetriesAfterAnError() {
+		TestGame.Start();
+		uint level = G.conf.ValidID("@location/fields/01_farmlands/a_level_01");
+		G.conf.Get<ProtoLocation>(level).prefab_deps.Add("effects/keystone");
+		string root = Settings.DLC_HTTP_ROOT;
+		// the location's bundle can't be had: nothing listens on port 1
+		Settings.DLC_HTTP_ROOT = "http://127.0.0.1:1/dlc/";
+		Assets.conf_dlc = new List<ConfDlcItem> { new ConfDlcItem { dlc = "effects", path = "effects.bundle", size = 2 * 1024 * 1024, version = 1 } };
+		try {
+			G.self.TryGoToLocation(level);
+			Assert.True(RunUntil(() => UI.Find<ErrorMessageUI>() != null));
+			Engine.Frame();
+			var caption = UI.Find<LoadingUI>().GetChild("progress_bar/txt_connect").GetComponent<UILabel>();
+			Assert.Equal("Loading... (0.00 / 2.00 Mb)", caption.text);
+			Assert.Equal(0u, G.self.curr_loc_id);
+			// the retry finds the location in Resources
+			Assets.conf_dlc = null;
+			Assert.True(UICamera.Tap(UI.Find<ErrorMessageUI>().GetChild("ok_btn")));
+			Assert.True(RunUntil(() => G.self.curr_loc_id == level && UI.Find<LoadingUI>() == null));
+			// the dungeon's progress window that follows starts
+			Engine.Frames(2);
+		} finally {
+			Settings.DLC_HTTP_ROOT = root;
+			Assets.conf_dlc = null;
 		}
 	}
 }
