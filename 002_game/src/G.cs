@@ -101,6 +101,10 @@ public class G : MonoBehaviour {
 	bool loaded = false;
 	string load_error;
 	DataGame data;
+	// The world's touch: where it was last seen, whether NGUI left it to the world, whether it drags.
+	Vector3 touch_pos;
+	bool touch_world, touch_drag;
+	static readonly float DRAG_THRESHOLD = 4f;
 
 	void Awake() {
 		self = this;
@@ -113,11 +117,21 @@ public class G : MonoBehaviour {
 		StartCoroutine(Boot());
 	}
 
+	// A tapped trigger (UpdateWorldTouch) is the interaction trigger that the location's script waits
+	// for until the frame ends.
+	void LateUpdate() {
+		user_interaction_trigger = null;
+	}
+
 	IEnumerator Boot() {
 		conf = new ExtensibleConfigs();
 		conf.OnExtensionLoaded = OnConfigsExtensionLoaded;
 		conf.LoadAll();
 		Assets.Init();
+		// The content this platform downloads apart from the app (a platform the list has no group for
+		// downloads none: all of it is in Resources).
+		var dlc = conf.Get<ConfDlcSummary>("@config/dlc").groups.Find(gr => gr.type == Platform.BundlePrefix);
+		Assets.conf_dlc = dlc != null ? dlc.items : null;
 		Script.RegisterAll();
 		// The loading screen shows the steps from here on (its Start sets it up).
 		UI.Open<LoadingUI>();
@@ -133,7 +147,9 @@ public class G : MonoBehaviour {
 		astar = gameObject.AddComponent<AstarPath>();
 
 		var cam = new GameObject("wcamera");
-		cam.AddComponent<Camera>();
+		// As the scene sets it: looking down on the ground at 45 degrees, blind to the UI's layer.
+		cam.transform.rotation = Quaternion.Euler(45f, 0f, 0f);
+		cam.AddComponent<Camera>().cullingMask = ~(1 << LayerMask.NameToLayer("UI"));
 		wcamera = cam.AddComponent<WorldCamera>();
 		wcamera.Init();
 		Combat.Init(wcamera);
@@ -160,6 +176,8 @@ public class G : MonoBehaviour {
 		loaded = true;
 		yield return StartCoroutine(GoToLocation(start_loc));
 		status = GameStatus.LOADED;
+		// The ban check, the pendings and the wall.
+		StartCoroutine(ServerSync.Run());
 	}
 
 	void LoadWorld(DataGame g) {
@@ -243,6 +261,7 @@ public class G : MonoBehaviour {
 		socnet = new SocNet();
 		socnet.Init();
 		all_soc_nets = new SocCombiner(socnet);
+		ServerSync.Init(socnet);
 		Push.Init();
 		GAStats.Init();
 		GAStats.LoadSessionData(data.world.player);
@@ -266,11 +285,64 @@ public class G : MonoBehaviour {
 		// The device's back key asks before quitting.
 		if (Input.GetKeyDown(KeyCode.Escape)) { QuitAlertUI.Show(); }
 		if (Settings.DEBUG && Input.GetKeyDown(KeyCode.Menu)) { UI.Toggle<DebugUI>(); }
+		UpdateWorldTouch();
+		// A level's time counts outside town (the victory summary shows it).
+		if (curr_loc != null && !IsInTown()) { level_stats.UpdateTime(); }
 		Combat.Update();
 		Projectile.UpdateAll();
 		ScriptTarget.UpdateAll();
 		attacks_intentions.Update(Time.deltaTime);
 		Sound.Update();
+	}
+
+	/// <summary>
+	/// The touch NGUI did not take (input on, no exclusive window's background over the screen) goes
+	/// to the world: a drag scrolls the camera; a tap picks what the world camera sees under it: a
+	/// unit (an enemy is attacked), a chest, another trigger, else the ground the hero walks to.
+	/// </summary>
+	void UpdateWorldTouch() {
+		Vector3 pos = UI.GetTouchPosition();
+		if (UI.IsTouchBegan()) {
+			touch_world = UI.input_enabled && !UI.exclusive_bg.activeInHierarchy && curr_loc != null;
+			touch_drag = false;
+			touch_pos = pos;
+		}
+		if (!touch_world) { return; }
+		if (UI.IsTouchMoved() && (touch_drag || (pos - touch_pos).magnitude > DRAG_THRESHOLD)) {
+			if (!touch_drag) { wcamera.DragStart(); }
+			touch_drag = true;
+			// The ground under the finger stays under it.
+			wcamera.Drag(wcamera.GetClosestPercent(wcamera.ScreenPointToGround(touch_pos)) - wcamera.GetClosestPercent(wcamera.ScreenPointToGround(pos)));
+			touch_pos = pos;
+			if (OnUserInteraction != null) { OnUserInteraction(new UserInteraction { type = UserInteractionType.SCROLL_CAM }); }
+		}
+		if (!UI.IsTouchEnded()) { return; }
+		touch_world = false;
+		if (touch_drag) {
+			wcamera.DragCancel();
+			return;
+		}
+		user_input_req.active = false;
+		RaycastHit hit;
+		if (Physics.Raycast(wcamera.camera.ScreenPointToRay(pos), out hit, Mathf.Infinity, wcamera.camera.cullingMask)) {
+			var unit = hit.collider.GetComponentInParent<Unit>();
+			var chest = hit.collider.GetComponentInParent<Chest>();
+			if (unit != null) {
+				unit.tap_frame = Time.frameCount;
+				if (player.IsEnemyTo(unit.party)) { player.Attack(unit); }
+				return;
+			}
+			if (chest != null) {
+				chest.Interact();
+				return;
+			}
+			if (hit.collider.isTrigger) {
+				user_interaction_trigger = hit.collider;
+				return;
+			}
+		}
+		player.GoTo(wcamera.ScreenPointToGround(pos));
+		if (OnUserInteraction != null) { OnUserInteraction(new UserInteraction { type = UserInteractionType.GO_POS }); }
 	}
 
 	void OnApplicationPause(bool paused) {
@@ -285,6 +357,7 @@ public class G : MonoBehaviour {
 			Notify.CancelAll();
 			GAStats.OnResume();
 			NStats.OnResume();
+			StartCoroutine(ServerSync.Run());
 		}
 	}
 
@@ -362,7 +435,16 @@ public class G : MonoBehaviour {
 		if (socnet.IsGameServiceConnected()) { TrySaveLocal(); }
 	}
 
+	/// <summary>
+	/// A location whose content is not downloaded yet asks for it first (DownloadUI), and is
+	/// entered once it is.
+	/// </summary>
 	public void TryGoToLocation(uint loc_id, uint level = 0) {
+		var to_download = Assets.GetNonCachedAssetsDLCs(conf.Get<ProtoLocation>(loc_id).prefab_deps);
+		if (to_download.Count > 0) {
+			UI.Open<DownloadUI>(w => { w.loc_id = loc_id; w.to_download = to_download; });
+			return;
+		}
 		StartCoroutine(GoToLocation(loc_id, level));
 	}
 
@@ -407,6 +489,7 @@ public class G : MonoBehaviour {
 			PromoEvents.RemoveRegionModifiers();
 			Loot.DestroyAll();
 			Projectile.DestroyAll();
+			Stranger.DestroyAll();
 			curr_loc.Leave();
 			for (int i = units.Count; i-- > 0;) {
 				if (units[i] != player) { Entity.Release<Unit>(units[i]); }
@@ -420,6 +503,8 @@ public class G : MonoBehaviour {
 			Assets.Unload(curr_loc.proto.prefab_deps);
 			Location.Deassemble(curr_loc);
 			curr_loc = null;
+			// The camera's path went with the location: the next one's first path places the camera.
+			wcamera.Detach();
 			// The configs the location's units let go of.
 			conf.PurgeMarkedToRelease();
 		}
@@ -457,6 +542,7 @@ public class G : MonoBehaviour {
 		// A new day's reward unlocks when the player is in town; a region's promo modifiers hold
 		// in its dungeons.
 		if (IsInTown()) { DailyRewards.Refresh(); }
+		if (IsInTown()) { StartCoroutine(ServerSync.MeetStrangers()); }
 		PromoEvents.ApplyRegionModifiers();
 		if (WorldNavigator.CurrentDungeon() != null) { NStats.StartDungeon(curr_loc.short_name); }
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }

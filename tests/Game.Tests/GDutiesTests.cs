@@ -121,7 +121,7 @@ public class GDutiesTests {
 		Settings.DLC_HTTP_ROOT = "http://127.0.0.1:1/dlc/";
 		Assets.conf_dlc = new List<ConfDlcItem> { new ConfDlcItem { dlc = "effects", path = "effects.bundle", size = 2 * 1024 * 1024, version = 1 } };
 		try {
-			G.self.TryGoToLocation(level);
+			G.self.StartCoroutine(G.self.GoToLocation(level));
 			Assert.True(RunUntil(() => UI.Find<ErrorMessageUI>() != null));
 			Engine.Frame();
 			var caption = UI.Find<LoadingUI>().GetChild("progress_bar/txt_connect").GetComponent<UILabel>();
