@@ -34,11 +34,20 @@ public static class TestGame {
 	public static void Boot(bool keep_data) {
 		// Windows left open by an earlier test are closed as the game closes them, so the counts
 		// they keep in statics (CountersUI's pushes) are given back before the engine resets.
-		UI.Close<UIWindowBase>();
+		// (A window whose Start failed in an earlier test fails its close too: the reset drops it.)
+		try { UI.Close<UIWindowBase>(); } catch (Exception) { }
 		Engine.Reset();
 		// The reset (here or in a test of its own) drops units without the release that takes them
 		// out of Combat's list (a static) when the game leaves a location, so the list is emptied
 		// and the next game's units seek their targets among their own alone.
+		// The earlier game's analytics sender stops as at its quit (its threads would pick up the next
+		// game's event files and send them to the earlier test's server).
+		NStats.Destroy();
+		// The counters' pushes (statics) that a window left when a test ended before its close.
+		typeof(CountersUI).GetField("counter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0u);
+		typeof(CountersUI).GetField("visible", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+		// The strangers met (a static list) go as when the player leaves a location.
+		Stranger.DestroyAll();
 		// The offers, a static list too, run their scripts afresh at each start, as at the app's.
 		SpecialOffers.Clear();
 		((System.Collections.IList)typeof(Combat).GetField("units", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
