@@ -10,7 +10,8 @@ namespace game {
 		PAN = 2,
 		Manual = PAN,
 		ScrollToPlayer = 3,
-		MOVE_BY_PATH = 4,
+		// the path camera a drag or a focus moves (WorldCamera's LateUpdate scrolls it as Manual)
+		MOVE_BY_PATH = Manual,
 	}
 
 	/// <summary>

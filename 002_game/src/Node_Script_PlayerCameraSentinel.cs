@@ -11,7 +11,7 @@ namespace game {
     /// against the player's current move.
     /// </summary>
     public class Node_Script_PlayerCameraSentinel : ScriptNode< Script_PlayerCameraSentinel > {
-        Vector3 prev_scpos;
+        Vector3 prev_gpos;
         bool first_run = true;
         UserInteraction curr_interaction;
 
@@ -35,15 +35,17 @@ namespace game {
                 first_run = false;
                 // Seeds the previous position so the first frame's camera shift is measured from a
                 // real value.
-                prev_scpos = G.self.wcamera.camera.WorldToScreenPoint(G.self.wcamera.transform.position);
+                prev_gpos = G.self.wcamera.PercentToGround(G.self.wcamera.curr_percent);
             }
             
             Character u = (agent as GameObject).AsComponent< Character >();
             WorldCamera wcam = G.self.wcamera;
             if(wcam.Ready()) {
-                Vector3 curr_scpos = wcam.camera.WorldToScreenPoint(wcam.PercentToGround(wcam.curr_percent));
-                CheckCamera(wcam, u, curr_scpos);
-                prev_scpos = curr_scpos;
+                // The last frame's ground point is seen through this frame's camera: the camera's own
+                // ground point stays at one screen point whatever the camera's move.
+                Vector3 gpos = wcam.PercentToGround(wcam.curr_percent);
+                CheckCamera(wcam, u, wcam.camera.WorldToScreenPoint(gpos), wcam.camera.WorldToScreenPoint(prev_gpos));
+                prev_gpos = gpos;
             }
             
             return BHS.RUNNING;
@@ -53,7 +55,7 @@ namespace game {
             curr_interaction = e;
         }
         
-        void CheckCamera(WorldCamera wcam, Character u, Vector3 scpos) {
+        void CheckCamera(WorldCamera wcam, Character u, Vector3 scpos, Vector3 prev_scpos) {
             
             if(u.ai.state == EnumScriptState.DISABLED) {
                 return;

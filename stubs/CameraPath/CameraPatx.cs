@@ -73,5 +73,12 @@ public class CameraPatx : MonoBehaviour
 		return bestPercent;
 	}
 	public float GetNearestPoint(Vector3 point) => Nearest(p => (p - point).sqrMagnitude);
-	public float GetNearestScreenPoint(Camera cam, Vector3 screenPoint) => Nearest(p => { var s = cam.WorldToScreenPoint(p); return new Vector2(s.x - screenPoint.x, s.y - screenPoint.y).sqrMagnitude; });
+	// The path carries the camera, so its points lie in the camera's own plane and project nowhere: the
+	// point seen there (at the screen point's depth) is taken where the camera standing on each path
+	// point, turned as now, sees it nearest its screen's middle.
+	public float GetNearestScreenPoint(Camera cam, Vector3 screenPoint)
+	{
+		Vector3 seen = cam.ScreenToWorldPoint(screenPoint), f = cam.transform.forward;
+		return Nearest(p => { var d = seen - p; return (d - f * Vector3.Dot(d, f)).sqrMagnitude; });
+	}
 }
