@@ -109,11 +109,19 @@ namespace game {
 		}
 
 		/// <summary>
+		/// Whether a unit may stand at pos where the nodes tagged with these bits are barred (Combat's
+		/// attack spots bar UNIT): the ground's own tag, LAND, is not.
+		/// </summary>
+		public static bool IsTraversablePosition(Vector3 pos, int barred_bits) {
+			return MayStandAt(pos, ~barred_bits);
+		}
+
+		/// <summary>
 		/// Whether a unit with these nav tag bits may stand at pos: the nearest graph node is
 		/// walkable, carries one of the tags and lies within a node's size of pos. Without a graph
 		/// every position is.
 		/// </summary>
-		public static bool IsTraversablePosition(Vector3 pos, int tag_bits) {
+		static bool MayStandAt(Vector3 pos, int tag_bits) {
 			AstarPath astar = AstarPath.active;
 			if (astar == null)
 				return true;
@@ -131,7 +139,7 @@ namespace game {
 		/// </summary>
 		public static Vector3 CapNavPosition(Vector3 pos, int tag_bits) {
 			AstarPath astar = AstarPath.active;
-			if (astar == null || IsTraversablePosition(pos, tag_bits))
+			if (astar == null || MayStandAt(pos, tag_bits))
 				return pos;
 			var c = new NNConstraint();
 			c.constrainWalkability = true;
@@ -165,7 +173,7 @@ namespace game {
 			bool found = false;
 			for (int i = 0; i <= steps; ++i) {
 				Vector3 p = Vector3.Lerp(from, to, (float)i / steps);
-				if (IsTraversablePosition(p, tag_bits)) {
+				if (MayStandAt(p, tag_bits)) {
 					last = p;
 					found = true;
 				} else if (found) {
@@ -183,7 +191,7 @@ namespace game {
 			Vector3 pos = zone.RandomPos();
 			for (int i = 0; i < attempts; ++i) {
 				pos = zone.RandomPos();
-				if (IsTraversablePosition(pos, EnumNavTag.LAND.ToBit()) && IsFree(pos, min_gap))
+				if (MayStandAt(pos, EnumNavTag.LAND.ToBit()) && IsFree(pos, min_gap))
 					break;
 			}
 			return pos;
