@@ -36,17 +36,31 @@ public class WorldInputTests {
 		Assert.InRange(G.self.player.transform.position.x, 7f, 9f);
 	}
 
-	// a tap on the level's monster (moved off the hero) marks it tapped and makes it the hero's chosen target
+	// a tap on the level's monster where it spawns (beside the hero, not on his spot) marks it tapped
+	// and makes it the hero's chosen target
 	[Fact]
 	public void MonsterTap_AttacksIt() {
 		TestGame.Start();
 		EnterDungeon();
 		Unit monster = G.self.units.Find(u => u != G.self.player);
-		monster.transform.position = new Vector3(3f, 0f, -5f);
 		Tap(monster.sel_capsule.bounds.center);
 		Assert.Equal(Time.frameCount, monster.tap_frame);
 		Assert.Same(monster, G.self.player.combat.target);
 		Assert.True(G.self.player.combat.target_is_foreground);
+	}
+
+	// a tapped monster out of the hero's reach: he walks to the spot Combat finds beside it and hits it
+	[Fact]
+	public void FarMonsterTap_TheHeroWalksToIt() {
+		TestGame.Start();
+		EnterDungeon();
+		Unit monster = G.self.units.Find(u => u != G.self.player);
+		monster.transform.position = new Vector3(1.5f, 0f, -5f);
+		float hp = monster.combat.GetHPPercent();
+		Tap(monster.sel_capsule.bounds.center);
+		Engine.Frames(120);
+		Assert.True(G.self.player.combat.CanAttack(monster, false));
+		Assert.True(monster.combat.GetHPPercent() < hp);
 	}
 
 	// a tap on a chest opens it (Interact: it is no longer interactive, its onInteract runs)
@@ -97,6 +111,24 @@ public class WorldInputTests {
 		Assert.True(G.self.wcamera.transform.position.x > x + 3f);
 		Assert.Equal(UserInteractionType.SCROLL_CAM, got);
 		Assert.False(G.self.wcamera.dragged);
+	}
+
+	// the camera sentinel beside the hero's script: a drag away from his goal stops his walk
+	// (SCROLL_CAM), a ground tap beyond him refocuses the camera on him (GO_POS)
+	[Fact]
+	public void DragThenGroundTap_TheSentinelStopsAndRefocuses() {
+		TestGame.Start();
+		Character hero = G.self.player;
+		Tap(new Vector3(8f, 0f, -5f));
+		Engine.Frames(3);
+		var middle = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+		Engine.Touch(middle, middle + new Vector3(200f, 0f, 0f));
+		Engine.Frames(60);
+		Assert.InRange(hero.transform.position.x, 5f, 6.5f);
+		float x = G.self.wcamera.transform.position.x;
+		Tap(new Vector3(8f, 0f, -5f));
+		Engine.Frames(60);
+		Assert.True(G.self.wcamera.transform.position.x > x + 3f);
 	}
 
 	// a touch over an exclusive window (its background takes the screen) doesn't reach the world
