@@ -28,6 +28,8 @@ static class Program {
 		}
 		// The host stands for the phone the game is built for: its store, its downloads.
 		Application.platform = RuntimePlatform.Android;
+		// The debug screen opens on the debug key (`key Menu`) only with --debug.
+		Settings.DEBUG = Array.IndexOf(args, "--debug") >= 0;
 		var go = new GameObject("G");
 		go.AddComponent<G>();
 		// The boot runs over a few frames: configs, save, services, then the town and the HUD.
@@ -95,7 +97,7 @@ static class Program {
 				Engine.SendToAll("OnApplicationPause", false);
 				Settle();
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, key <key name>, type <input path> <text>, sleep <seconds>, touch <world object or x,z>, drag <dx,dy>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path or label>, key <key name>, type <input path> <text>, sleep <seconds>, touch <world object or x,z>, drag <dx,dy>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
@@ -196,7 +198,8 @@ static class Program {
 
 	/// <summary>
 	/// The full path from a root, or the end of one: "btn_bag" finds ".../ui_main/btn_bag" (not under
-	/// a root on skip_layer).
+	/// a root on skip_layer); else the button a label with that text sits on (the debug screen's
+	/// buttons share one name).
 	/// </summary>
 	static GameObject FindByPath(string path, int skip_layer = -1) {
 		GameObject found = null;
@@ -206,6 +209,17 @@ static class Program {
 				if (found != null || !t.gameObject.activeInHierarchy) { return; }
 				string p = PathOf(t);
 				if (p == path || p.EndsWith("/" + path)) { found = t.gameObject; }
+			});
+		}
+		foreach (var root in Engine.Roots) {
+			if (root.layer == skip_layer) { continue; }
+			Walk(root.transform, t => {
+				if (found != null || !t.gameObject.activeInHierarchy) { return; }
+				var label = t.GetComponent<UILabel>();
+				if (label == null || label.text != path) { return; }
+				for (var b = t; b != null && found == null; b = b.parent) {
+					if (b.GetComponent<UIEventListener>() != null) { found = b.gameObject; }
+				}
 			});
 		}
 		return found;
@@ -232,6 +246,18 @@ static class Program {
 					var p = G.self.player;
 					Console.WriteLine("  player_health_bar: " + (int)p.combat.HP + "/" + (int)p.combat.HP_MAX);
 					Console.WriteLine("  player_xp_bar: level " + p.xp.level + ", " + (int)(p.xp.GetNextLevelProgress() * 100) + "% to the next");
+					// The chat button's notices are sprites: the new-message shine and the private-message badge.
+					foreach (var notice in new[] { "chat/shine", "chat/message" }) {
+						var n = t.Find(notice);
+						if (n != null && n.gameObject.activeInHierarchy) { Console.WriteLine("  " + notice + ": lit"); }
+					}
+					// The other units' health bars: the summoned friend, the monsters, the strangers.
+					foreach (var u in G.self.units) {
+						if (u == p || u.party == EnumParty.NONE || !u.gameObject.activeInHierarchy) { continue; }
+						var ch = u as Character;
+						var who = ch != null && !string.IsNullOrEmpty(ch.name) ? ch.name + " (" + u.party + ")" : u.proto.strid;
+						Console.WriteLine("  unit " + who + ": " + (int)u.combat.HP + "/" + (int)u.combat.HP_MAX + ", kills " + u.combat.kills);
+					}
 				}
 				Walk(t, c => {
 					var label = c.GetComponent<UILabel>();

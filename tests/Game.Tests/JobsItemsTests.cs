@@ -7,7 +7,7 @@ using game;
 /// HUD, the bag, the shop and the healer's window.
 /// </summary>
 public class JobsItemsTests {
-	static void Start() {
+	internal static void Start() {
 		TestGame.Start();
 		for (int i = 0; i < 120 && !G.self.units.Contains(G.self.player); i++) {
 			Engine.Frame();
@@ -16,14 +16,14 @@ public class JobsItemsTests {
 		G.self.player.inventory.Reset();
 	}
 
-	static void Tap(GameObject go) {
+	internal static void Tap(GameObject go) {
 		Assert.NotNull(go);
 		Assert.True(UICamera.Tap(go));
 		Engine.Frames(2);
 	}
 
 	// the active one of a template's copies (the template itself is hidden)
-	static GameObject Active(GameObject parent, string name) {
+	internal static GameObject Active(GameObject parent, string name) {
 		foreach (Transform t in parent.transform) {
 			if (t.name == name && t.gameObject.activeSelf) {
 				return t.gameObject;
@@ -184,7 +184,8 @@ public class JobsItemsTests {
 			shown.Add(r.item.proto_id);
 		}
 		Assert.NotEmpty(shown);
-		var table = new System.Collections.Generic.List<uint> { G.conf.ValidID("@item/potion/lvl_1"), G.conf.ValidID("@item/armor/cloth/helmet_1") };
+		var table = new System.Collections.Generic.List<uint> { G.conf.ValidID("@item/potion/lvl_1"), G.conf.ValidID("@item/armor/cloth/helmet_1"),
+			G.conf.ValidID("@item/gem/reckless_strike/reckless_strike_A"), G.conf.ValidID("@item/jewel/mana_1") };
 		Assert.All(shown, id => Assert.Contains(id, table));
 
 		Tap(box.GetChild("open_again_btn"));

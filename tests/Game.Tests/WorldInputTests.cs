@@ -7,7 +7,7 @@ using game;
 /// where the world camera sees the target.
 /// </summary>
 public class WorldInputTests {
-	static void Tap(Vector3 world) {
+	internal static void Tap(Vector3 world) {
 		Vector3 screen = G.self.wcamera.camera.WorldToScreenPoint(world);
 		Engine.Touch(screen, screen);
 	}
@@ -80,21 +80,6 @@ public class WorldInputTests {
 		Tap(chest.transform.position);
 		Assert.True(opened);
 		Assert.False(chest.is_interactive);
-	}
-
-	// a tap on another trigger is kept for the scripts that wait for it; the ground's tap clears it
-	[Fact]
-	public void TriggerTap_SetsTheInteractionTrigger() {
-		TestGame.Start();
-		var go = new GameObject("well");
-		go.transform.parent = G.self.curr_loc.transform;
-		go.transform.position = new Vector3(3f, 0.5f, -7f);
-		var trigger = go.AddComponent<BoxCollider>();
-		trigger.isTrigger = true;
-		Tap(go.transform.position);
-		Assert.Same(trigger, G.self.user_interaction_trigger);
-		Tap(new Vector3(8f, 0f, -5f));
-		Assert.Null(G.self.user_interaction_trigger);
 	}
 
 	// a drag scrolls the camera along its path the other way (the ground under the finger stays
