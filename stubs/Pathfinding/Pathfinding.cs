@@ -309,7 +309,9 @@ namespace Pathfinding
 		{
 			if (!(p is ABPath ab) || ab.error || ab.vectorPath.Count == 0) return;
 			var vp = ab.vectorPath;
-			if (vp.Count == 1 && (exactStartPoint != Exactness.SnapToNode || exactEndPoint != Exactness.SnapToNode)) vp.Add(vp[0]);
+			// A path within one node is its node twice, so a path has two ends to adjust (a caller that
+			// moves its end, as a unit's walk to its attack spot does, walks from the node's middle).
+			if (vp.Count == 1 && !addPoints) vp.Add(vp[0]);
 			Vector3 s = Point(exactStartPoint, ab.originalStartPoint, vp[0]), e = Point(exactEndPoint, ab.originalEndPoint, vp[vp.Count - 1]);
 			if (addPoints) { vp.Insert(0, s); vp.Add(e); } else { vp[0] = s; vp[vp.Count - 1] = e; }
 			ab.startPoint = s; ab.endPoint = e;
