@@ -36,6 +36,8 @@ static class Program {
 		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
 			Engine.Frame();
 		}
+		// The windows that open by themselves at the start (today's daily rewards) have started too.
+		Engine.Frames(30);
 		string line;
 		while (!Application.isQuitting && (line = Console.ReadLine()) != null) {
 			line = line.Trim();
