@@ -28,12 +28,16 @@ static class Program {
 		}
 		// The host stands for the phone the game is built for: its store, its downloads.
 		Application.platform = RuntimePlatform.Android;
+		// The debug screen opens on the debug key (`key Menu`) only with --debug.
+		Settings.DEBUG = Array.IndexOf(args, "--debug") >= 0;
 		var go = new GameObject("G");
 		go.AddComponent<G>();
 		// The boot runs over a few frames: configs, save, services, then the town and the HUD.
 		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
 			Engine.Frame();
 		}
+		// The windows that open by themselves at the start (today's daily rewards) have started too.
+		Engine.Frames(30);
 		string line;
 		while (!Application.isQuitting && (line = Console.ReadLine()) != null) {
 			line = line.Trim();
@@ -106,7 +110,7 @@ static class Program {
 				Engine.SendToAll("OnApplicationPause", false);
 				Settle();
 			} else if (cmd.Length > 0) {
-				Console.WriteLine("commands: tap <object path>, key <key name>, type <input path> <text>, sleep <seconds>, touch <world object or x,z>, drag <dx,dy>, drop <object path> <surface path>, frames <n>, screen, quit");
+				Console.WriteLine("commands: tap <object path or label>, key <key name>, type <input path> <text>, sleep <seconds>, touch <world object or x,z>, drag <dx,dy>, drop <object path> <surface path>, frames <n>, screen, quit");
 			}
 		}
 		// As on a device: every object hears OnApplicationQuit, and G saves.
@@ -207,8 +211,9 @@ static class Program {
 
 	/// <summary>
 	/// The full path from a root, or the end of one: "btn_bag" finds ".../ui_main/btn_bag" (not under
-	/// a root on skip_layer; hidden ones too with hidden_too). An end ~N, as in the prefab format, is the Nth shown object of that
-	/// path: "inventory_item~3" the bag's third slot.
+	/// a root on skip_layer; hidden ones too with hidden_too); else the button a label with that text sits on (the
+	/// debug screen's buttons share one name). An end ~N, as in the prefab format, is the Nth shown object of
+	/// that path: "inventory_item~3" the bag's third slot.
 	/// </summary>
 	static GameObject FindByPath(string path, int skip_layer = -1, bool hidden_too = false) {
 		GameObject found = null;
@@ -224,6 +229,17 @@ static class Program {
 				if (found != null || !(hidden_too || t.gameObject.activeInHierarchy)) { return; }
 				string p = PathOf(t);
 				if ((p == path || p.EndsWith("/" + path)) && --nth == 0) { found = t.gameObject; }
+			});
+		}
+		foreach (var root in Engine.Roots) {
+			if (root.layer == skip_layer) { continue; }
+			Walk(root.transform, t => {
+				if (found != null || !t.gameObject.activeInHierarchy) { return; }
+				var label = t.GetComponent<UILabel>();
+				if (label == null || label.text != path) { return; }
+				for (var b = t; b != null && found == null; b = b.parent) {
+					if (b.GetComponent<UIEventListener>() != null) { found = b.gameObject; }
+				}
 			});
 		}
 		return found;

@@ -99,6 +99,7 @@ public class G : MonoBehaviour {
 
 	bool battle_mode = false;
 	bool loaded = false;
+	string load_error;
 	DataGame data;
 	// The world's touch: where it was last seen, whether NGUI left it to the world, whether it drags.
 	Vector3 touch_pos;
@@ -132,6 +133,11 @@ public class G : MonoBehaviour {
 		var dlc = conf.Get<ConfDlcSummary>("@config/dlc").groups.Find(gr => gr.type == Platform.BundlePrefix);
 		Assets.conf_dlc = dlc != null ? dlc.items : null;
 		Script.RegisterAll();
+		// The loading screen shows the steps from here on (its Start sets it up).
+		UI.Open<LoadingUI>();
+		yield return null;
+		LoadingStep(L.T("Connecting..."), 0.3f);
+		yield return null;
 
 		memory = gameObject.AddComponent<Memory>();
 		memory.Init();
@@ -168,9 +174,6 @@ public class G : MonoBehaviour {
 
 		LoadWorld(data);
 		loaded = true;
-
-		UI.Open<LoadingUI>();
-		yield return null;
 		yield return StartCoroutine(GoToLocation(start_loc));
 		status = GameStatus.LOADED;
 		// The ban check, the pendings and the wall.
@@ -281,6 +284,7 @@ public class G : MonoBehaviour {
 		Limits.SetTime((uint)time_stamp);
 		// The device's back key asks before quitting.
 		if (Input.GetKeyDown(KeyCode.Escape)) { QuitAlertUI.Show(); }
+		if (Settings.DEBUG && Input.GetKeyDown(KeyCode.Menu)) { UI.Toggle<DebugUI>(); }
 		UpdateWorldTouch();
 		// A level's time counts outside town (the victory summary shows it).
 		if (curr_loc != null && !IsInTown()) { level_stats.UpdateTime(); }
@@ -462,7 +466,10 @@ public class G : MonoBehaviour {
 	/// location's own script spawns the player.
 	/// </summary>
 	public IEnumerator GoToLocation(uint loc_id, uint level = 0, bool restart = false) {
-		if (UI.Find<LoadingUI>() == null) { UI.Open<LoadingUI>(); }
+		if (UI.Find<LoadingUI>() == null) {
+			UI.Open<LoadingUI>();
+			yield return null;
+		}
 		UI.Close<MainUI>();
 		// The map, pause and return windows the trip started from stay behind (their buttons leave them open).
 		UI.CloseFloaters();
@@ -505,7 +512,20 @@ public class G : MonoBehaviour {
 		level_stats.Reset();
 
 		var proto = conf.Get<ProtoLocation>(loc_id);
-		yield return StartCoroutine(Assets.Load(this, OnLoadStatus, proto.prefab_deps));
+		LoadingStep(L.T("Loading..."), 1f);
+		// What the location still has to download shows as done / total Mb.
+		load_info = new AssetsLoadInfo();
+		load_info.download_size = Assets.CalcTotalDownloadSize(proto.prefab_deps);
+		while (true) {
+			load_error = null;
+			yield return StartCoroutine(Assets.Load(this, OnLoadStatus, proto.prefab_deps));
+			if (load_error == null) { break; }
+			// The player is told what failed; the load starts again once the message is closed.
+			DLCErrorMessage.Show(load_error);
+			while (UI.Find<ErrorMessageUI>() != null) { yield return null; }
+			var loading = UI.Find<LoadingUI>();
+			if (loading != null) { loading.ResetTracking(); }
+		}
 		curr_loc = Location.Assemble(proto, level);
 		// The walkable grid comes from the location's tiles.
 		var tiles = curr_loc.GetComponentInChildren<TileSystem>();
@@ -538,6 +558,19 @@ public class G : MonoBehaviour {
 	void OnLoadStatus(Assets.LoadStatus st) {
 		load_info.progress = st.status == Assets.LoadStatus.DONE ? 1f : st.download_progress;
 		load_info.download_progress = st.download_progress;
+		if (st.status == Assets.LoadStatus.ERROR) {
+			load_error = st.error;
+			var loading = UI.Find<LoadingUI>();
+			if (loading != null) { loading.TrackError(DLCErrorMessage.Resolve(st.error)); }
+		}
+	}
+
+	/// <summary>
+	/// The loading screen's caption and the share of its bar this step fills.
+	/// </summary>
+	void LoadingStep(string caption, float progress) {
+		var loading = UI.Find<LoadingUI>();
+		if (loading != null) { loading.SetLoadingMilestone(caption, progress); }
 	}
 
 	/// <summary>
