@@ -32,6 +32,7 @@ static class Program {
 		Settings.DEBUG = Array.IndexOf(args, "--debug") >= 0;
 		var go = new GameObject("G");
 		go.AddComponent<G>();
+		go.AddComponent<LoadingCaption>();
 		// The boot runs over a few frames: configs, save, services, then the town and the HUD.
 		for (int i = 0; i < 600 && (G.status != GameStatus.LOADED || UI.Find<MainUI>() == null || !G.self.units.Contains(G.self.player)); i++) {
 			Engine.Frame();
@@ -266,6 +267,8 @@ static class Program {
 					var p = G.self.player;
 					Console.WriteLine("  player_health_bar: " + (int)p.combat.HP + "/" + (int)p.combat.HP_MAX);
 					Console.WriteLine("  player_xp_bar: level " + p.xp.level + ", " + (int)(p.xp.GetNextLevelProgress() * 100) + "% to the next");
+					// Where the hero stands, in which location, and whom he attacks.
+					Console.WriteLine("  player: at " + Xyz(p.transform.position) + " in " + G.self.curr_loc.proto.strid + (p.combat.target != null ? ", attacking " + p.combat.target.proto.strid : string.Empty));
 					// The chat button's notices are sprites: the new-message shine and the private-message badge.
 					foreach (var notice in new[] { "chat/shine", "chat/message" }) {
 						var n = t.Find(notice);
@@ -292,5 +295,19 @@ static class Program {
 				});
 			});
 		}
+	}
+}
+
+/// <summary>
+/// Prints the loading screen's caption, as `screen` would, each time it changes (the boot's and a travel's steps).
+/// </summary>
+class LoadingCaption : MonoBehaviour {
+	string shown;
+
+	void LateUpdate() {
+		var loading = UI.Find<LoadingUI>();
+		string text = loading == null ? null : loading.GetChild("progress_bar/txt_connect").GetComponent<UILabel>().text;
+		if (!string.IsNullOrEmpty(text) && text != shown) { Console.WriteLine("window LoadingUI: progress_bar/txt_connect: " + text); }
+		shown = text;
 	}
 }
