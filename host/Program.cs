@@ -306,7 +306,7 @@ class LoadingCaption : MonoBehaviour {
 
 	void LateUpdate() {
 		var loading = UI.Find<LoadingUI>();
-		string text = loading == null ? null : loading.GetChild("progress_bar/txt_connect").GetComponent<UILabel>().text;
+		string text = loading == null ? null : loading.GetChild("progress_bar/txt_connect").GetComponent<UILabel>().text.Trim();
 		if (!string.IsNullOrEmpty(text) && text != shown) { Console.WriteLine("window LoadingUI: progress_bar/txt_connect: " + text); }
 		shown = text;
 	}
