@@ -340,6 +340,7 @@ namespace server
 				if (req == null)
 					return null;
 				soc_ids[req.ticket] = req.soc_id;
+				Console.WriteLine("rpc-server: saved social id " + req.soc_id);
 				uint me = PlayerOf(req.ticket);
 				int idx = players.FindIndex(x => x.id == me);
 				if (idx >= 0)
