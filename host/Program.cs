@@ -284,6 +284,8 @@ static class Program {
 					if (label != null && c.gameObject.activeInHierarchy) {
 						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + label.text);
 					}
+					// A daily reward's lock and claimed marks are sprites.
+					if (wnd is DailyRewardUI && (c.name == "lock" || c.name == "claimed") && c.gameObject.activeInHierarchy) { Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": shown"); }
 					// An ability slot's cooldown is a fill over it, drawn while it runs.
 					var fill = c.GetComponent<UISprite>();
 					if (c.name == "cooldown" && c.parent.parent.name == "slots" && fill != null && fill.fillAmount > 0f && c.gameObject.activeInHierarchy) {

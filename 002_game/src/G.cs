@@ -353,7 +353,10 @@ public class G : MonoBehaviour {
 			GAStats.OnPause();
 			NStats.OnPause();
 		} else {
+			int day = DailyRewards.current_day.raw;
 			if (IsInTown()) { DailyRewards.Refresh(); }
+			// A new day's reward shows as at the start: the daily reward offer (fresh again) runs again.
+			if (DailyRewards.current_day.raw != day) { SpecialOffers.Register(conf.ValidID("@script/offer/daily_reward"), true); }
 			Notify.CancelAll();
 			GAStats.OnResume();
 			NStats.OnResume();

@@ -17,6 +17,8 @@ public class DeviceTests {
 		Engine.SendToAll("OnApplicationPause", true);
 		Engine.SendToAll("OnApplicationPause", false);
 		Assert.Equal(unlocked, DailyRewards.CountUnlocked());
+		Engine.Frames(3);
+		Assert.Null(UI.Find<DailyRewardUI>());
 
 		Engine.SendToAll("OnApplicationPause", true);
 		Time.Pass(86400f);
@@ -24,6 +26,9 @@ public class DeviceTests {
 		Assert.Equal(today.raw + 1, DailyRewards.current_day.raw);
 		// a new month starts a new list with its first reward
 		Assert.Equal(DailyRewards.current_day.month == today.month ? unlocked + 1 : 1u, DailyRewards.CountUnlocked());
+		// and its window opens again, as at the start
+		Engine.Frames(3);
+		Assert.NotNull(UI.Find<DailyRewardUI>());
 	}
 
 	// the bank from the gems counter's + on the phone: the store lists the packs with its price and
