@@ -154,7 +154,8 @@ public class DungeonTests {
 	}
 
 	// job 8: once Farmlands is won the treasure search's spot opens TreasureSearchInfoUI; its room's first arena won, the
-	// hero goes on to the second (ArenasCounterUI: arena 2 of 2), and the room's win gives the difficulty's lockbox
+	// hero walks (a ground tap) to the second at the camera path's far end (ArenasCounterUI: arena 2 of 2), and the room's
+	// win gives the difficulty's lockbox
 	[Fact]
 	public void TreasureSearch_Arenas_LockboxReward() {
 		TestGame.Start();
@@ -162,6 +163,9 @@ public class DungeonTests {
 		TapOnMap("treasure_1");
 		Assert.True(UICamera.Tap(UI.Find<TreasureSearchInfoUI>().GetChild("window/play_btn")));
 		FramesUntil(() => G.self.curr_loc != null && G.self.curr_loc.proto.strid == "@location/fields/02_treasure/room_01" && UI.Find<MainUI>() != null);
+		FramesUntil(() => G.self.units.Exists(u => u.is_dead));
+		Assert.Null(UI.Find<ArenasCounterUI>());
+		WorldInputTests.Tap(new Vector3(8f, 0f, -2f));
 		FramesUntil(() => UI.Find<ArenasCounterUI>() != null);
 		Engine.Frame();
 		Assert.Equal("2/2", UI.Find<ArenasCounterUI>().GetChild("container/txt_counter").GetComponent<UILabel>().text);
