@@ -133,7 +133,7 @@ public class DungeonTests {
 		Assert.Equal(1, farmlands.curr_level);
 	}
 
-	// job 8: changing the difficulty amid a run sets the replay limit: the info's timer button opens DungeonCooldownUI
+	// job 8: changing the difficulty amid a run sets the replay limit: the info's timer button (the time left on it) opens DungeonCooldownUI
 	[Fact]
 	public void DifficultyChangeMidRun_ReplayCooldown() {
 		TestGame.Start();
@@ -147,6 +147,8 @@ public class DungeonTests {
 		Engine.Frame();
 		Assert.Equal(0, farmlands.difficulty);
 		Assert.True(info.GetChild("window/btn_timer").activeSelf);
+		Engine.Frame();
+		Assert.Equal("10:00", info.GetChild("window/btn_timer/txt_play_label").GetComponent<UILabel>().text);
 		Assert.True(UICamera.Tap(info.GetChild("window/btn_timer")));
 		Engine.Frame();
 		Assert.NotNull(UI.Find<DungeonCooldownUI>());
