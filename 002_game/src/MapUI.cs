@@ -564,9 +564,9 @@ namespace game
             List<ScriptBase> s = G.conf.Get<ConfStandaloneScript>("@script/map_arrow").nodes;
             Script_ShowVFX vfx = s[0] as Script_ShowVFX;
             if (d is TreasureSearchDungeon)
-                vfx.pos.sval = "map_window(Clone)/" + d.GetMapId() + "/dungeon_icon";
+                vfx.pos.sval = gameObject.name + "/" + d.GetMapId() + "/dungeon_icon";
             else
-                vfx.pos.sval = "map_window(Clone)/" + d.GetMapId() + "/icon";
+                vfx.pos.sval = gameObject.name + "/" + d.GetMapId() + "/icon";
             arrow_node = Script.MakeSequence(s);
             G.self.ai.Add(arrow_node, false, ResetArrow, null);
         }

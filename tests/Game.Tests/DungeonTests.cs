@@ -85,6 +85,17 @@ public class DungeonTests {
 		UI.Close(map);
 	}
 
+	// job 4, the map's arrow: a new player taps the gate on the map: the map's arrow (@script/map_arrow) shows over the dungeon to play first, on
+	// the HUD's top layer (it looked for the map under the name "map_window(Clone)", which the window manager does not give)
+	[Fact]
+	public void LockedGate_MapArrowPointsAtTheDungeon() {
+		TestGame.Start();
+		MapUI map = TapOnMap("gate_1");
+		Assert.Null(UI.Find<GateUnlockUI>());
+		Assert.NotNull(UI.top_layer.FindChild("pointer(Clone)"));
+		UI.Close(map);
+	}
+
 	// job 3: with the sword taken off the hero fights with his default weapon (the player's proto had none: GetAttackType threw)
 	[Fact]
 	public void NoWeapon_HeroFightsWithDefaultWeapon() {
