@@ -85,6 +85,17 @@ public class DungeonTests {
 		UI.Close(map);
 	}
 
+	// job 4, the map's arrow: a new player taps the gate on the map: the map's arrow (@script/map_arrow) shows over the dungeon to play first, on
+	// the HUD's top layer (it looked for the map under the name "map_window(Clone)", which the window manager does not give)
+	[Fact]
+	public void LockedGate_MapArrowPointsAtTheDungeon() {
+		TestGame.Start();
+		MapUI map = TapOnMap("gate_1");
+		Assert.Null(UI.Find<GateUnlockUI>());
+		Assert.NotNull(UI.top_layer.FindChild("pointer(Clone)"));
+		UI.Close(map);
+	}
+
 	// job 3: with the sword taken off the hero fights with his default weapon (the player's proto had none: GetAttackType threw)
 	[Fact]
 	public void NoWeapon_HeroFightsWithDefaultWeapon() {
@@ -133,7 +144,7 @@ public class DungeonTests {
 		Assert.Equal(1, farmlands.curr_level);
 	}
 
-	// job 8: changing the difficulty amid a run sets the replay limit: the info's timer button opens DungeonCooldownUI
+	// job 8: changing the difficulty amid a run sets the replay limit: the info's timer button (the time left on it) opens DungeonCooldownUI
 	[Fact]
 	public void DifficultyChangeMidRun_ReplayCooldown() {
 		TestGame.Start();
@@ -147,6 +158,8 @@ public class DungeonTests {
 		Engine.Frame();
 		Assert.Equal(0, farmlands.difficulty);
 		Assert.True(info.GetChild("window/btn_timer").activeSelf);
+		Engine.Frame();
+		Assert.Equal("10:00", info.GetChild("window/btn_timer/txt_play_label").GetComponent<UILabel>().text);
 		Assert.True(UICamera.Tap(info.GetChild("window/btn_timer")));
 		Engine.Frame();
 		Assert.NotNull(UI.Find<DungeonCooldownUI>());
@@ -154,7 +167,8 @@ public class DungeonTests {
 	}
 
 	// job 8: once Farmlands is won the treasure search's spot opens TreasureSearchInfoUI; its room's first arena won, the
-	// hero goes on to the second (ArenasCounterUI: arena 2 of 2), and the room's win gives the difficulty's lockbox
+	// hero walks (a ground tap) to the second at the camera path's far end (ArenasCounterUI: arena 2 of 2), and the room's
+	// win gives the difficulty's lockbox
 	[Fact]
 	public void TreasureSearch_Arenas_LockboxReward() {
 		TestGame.Start();
@@ -162,6 +176,9 @@ public class DungeonTests {
 		TapOnMap("treasure_1");
 		Assert.True(UICamera.Tap(UI.Find<TreasureSearchInfoUI>().GetChild("window/play_btn")));
 		FramesUntil(() => G.self.curr_loc != null && G.self.curr_loc.proto.strid == "@location/fields/02_treasure/room_01" && UI.Find<MainUI>() != null);
+		FramesUntil(() => G.self.units.Exists(u => u.is_dead));
+		Assert.Null(UI.Find<ArenasCounterUI>());
+		WorldInputTests.Tap(new Vector3(8f, 0f, -2f));
 		FramesUntil(() => UI.Find<ArenasCounterUI>() != null);
 		Engine.Frame();
 		Assert.Equal("2/2", UI.Find<ArenasCounterUI>().GetChild("container/txt_counter").GetComponent<UILabel>().text);
