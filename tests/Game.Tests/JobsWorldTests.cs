@@ -114,9 +114,9 @@ public class JobsWorldTests {
 		uint potion = G.conf.ValidID("@item/potion/lvl_1");
 		var inv = G.self.player.inventory;
 		uint had = inv.GetTotalAmount(potion);
-		// the daily reward offer, registered at the start, is on and fresh with today's reward
+		// the daily reward offer, registered at the start, is on; today's reward, fresh, was shown, so seen
 		SpecialOffer offer = SpecialOffers.Find("@script/offer/daily_reward");
-		Assert.True(offer.active && offer.fresh);
+		Assert.True(offer.active && !offer.fresh);
 		var wnd = (DailyRewardUI)UI.OpenByPrefab("daily_reward_window");
 		Engine.Frame();
 		GameObject grid = wnd.GetChild("grid");

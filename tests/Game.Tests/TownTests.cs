@@ -116,6 +116,22 @@ public class TownTests {
 		}
 	}
 
+	// the daily rewards window opens by itself only while a newly unlocked reward is fresh: not at the next
+	// start of the same day, and again when the app comes back on the next day
+	[Fact]
+	public void DailyRewards_OpenOnlyForANewDaysReward() {
+		TestGame.Start();
+		G.self.SaveLocal();
+		TestGame.Boot(true);
+		Engine.Frames(10);
+		Assert.Null(UI.Find<DailyRewardUI>());
+		Engine.SendToAll("OnApplicationPause", true);
+		Time.Pass(86400f);
+		Engine.SendToAll("OnApplicationPause", false);
+		Engine.Frames(3);
+		Assert.NotNull(UI.Find<DailyRewardUI>());
+	}
+
 	// a health elixir bought in the shop and drunk from the bag: the booster panel shows it and max health is up
 	// for its time in the dungeon, then back; a potion worn in the potion slot binds the HUD's heal button,
 	// whose tap uses one up
