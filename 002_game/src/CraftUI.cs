@@ -70,7 +70,8 @@ public class CraftUI : UIWindow<CraftUI>
             if (!job.ready)
                 continue;
             prod.RemoveJob(job);
-            Loot.DropCollectFromUI(UI.GetGroundPosition(transform.position), job.product, G.self.player.inventory);
+            // Into the window's copy of the hero, which syncs back to him (a change made past it is lost then).
+            Loot.DropCollectFromUI(UI.GetGroundPosition(transform.position), job.product, ev.player.inventory);
         }
     }
 
@@ -168,10 +169,12 @@ public class CraftUI : UIWindow<CraftUI>
         if (current_craft == null || !Economics.Spend(EnumEventContext.CRAFTING, EnumStock.gold, current_craft.cost))
             return false;
 
-        // The item goes into the job, out of its inventory slot.
-        Inventory inv = G.self.player.inventory;
+        // The item goes into the job, out of its inventory slot, or off the hero when worn.
+        Inventory inv = ev.player.inventory;
         if (selected_slot >= 0 && inv.GetSlot(selected_slot).IsEqual(selected_item))
             inv.ConsumeItem(selected_slot, selected_item);
+        else
+            ev.player.equipment.Unequip(selected_item);
         G.self.player.craft_prod.NewJob(current_craft);
         current_craft = null;
         selected_slot = -1;

@@ -200,7 +200,7 @@ public class TownTests {
 	}
 
 	// the smith: the worn sword dragged onto the upgrade pane shows its recipe; short of the recipe's rating the
-	// rest is bought for gems, the upgrade is paid in gold and the sword comes back a level up when its time is up
+	// rest is bought for gems, the upgrade is paid in gold and the sword leaves the hero, coming back a level up when its time is up
 	[Fact]
 	public void Smith_SwordUpgradedForGold_ComesBackALevelUp() {
 		Start();
@@ -223,6 +223,8 @@ public class TownTests {
 		uint sword = G.conf.ValidID("@item/weapon/sword/old_sword/1");
 		var idx = G.self.player.inventory.FindItemIdx(new Inventory.SearchConstraint(i => i.proto_id == sword));
 		Assert.Equal(1, (int)G.self.player.inventory.GetSlot(idx.i).level);
+		// the worn sword went to the smith: the hero keeps no copy of it
+		Assert.Equal(0u, G.self.player.equipment.GetAmount(sword));
 		Tap(smith.GetChild("close_btn"));
 	}
 
