@@ -45,7 +45,10 @@ public class DeviceTests {
 					prices.Add(item.gameObject.GetChild("txt_item_price").GetComponent<UILabel>().text);
 				}
 			}
-			Assert.Equal(new[] { "$1.00", "$2.00", "$5.00", "$10.00", "$20.00" }, prices);
+			Assert.Equal(new[] { "$1.00", "$2.00", "$20.00" }, prices);
+			// the recommended and the popular packs stand apart
+			Assert.Equal("$10.00", bank.GetChild("window/txt_price").GetComponent<UILabel>().text);
+			Assert.Equal("$5.00", bank.GetChild("window/get_free_bgr/txt_price").GetComponent<UILabel>().text);
 		} finally {
 			Application.platform = RuntimePlatform.LinuxPlayer;
 		}
