@@ -116,6 +116,22 @@ public class TownTests {
 		}
 	}
 
+	// the daily rewards window opens by itself only while a newly unlocked reward is fresh: not at the next
+	// start of the same day, and again when the app comes back on the next day
+	[Fact]
+	public void DailyRewards_OpenOnlyForANewDaysReward() {
+		TestGame.Start();
+		G.self.SaveLocal();
+		TestGame.Boot(true);
+		Engine.Frames(10);
+		Assert.Null(UI.Find<DailyRewardUI>());
+		Engine.SendToAll("OnApplicationPause", true);
+		Time.Pass(86400f);
+		Engine.SendToAll("OnApplicationPause", false);
+		Engine.Frames(3);
+		Assert.NotNull(UI.Find<DailyRewardUI>());
+	}
+
 	// a health elixir bought in the shop and drunk from the bag: the booster panel shows it and max health is up
 	// for its time in the dungeon, then back; a potion worn in the potion slot binds the HUD's heal button,
 	// whose tap uses one up
@@ -184,7 +200,7 @@ public class TownTests {
 	}
 
 	// the smith: the worn sword dragged onto the upgrade pane shows its recipe; short of the recipe's rating the
-	// rest is bought for gems, the upgrade is paid in gold and the sword comes back a level up when its time is up
+	// rest is bought for gems, the upgrade is paid in gold and the sword leaves the hero, coming back a level up when its time is up
 	[Fact]
 	public void Smith_SwordUpgradedForGold_ComesBackALevelUp() {
 		Start();
@@ -207,6 +223,8 @@ public class TownTests {
 		uint sword = G.conf.ValidID("@item/weapon/sword/old_sword/1");
 		var idx = G.self.player.inventory.FindItemIdx(new Inventory.SearchConstraint(i => i.proto_id == sword));
 		Assert.Equal(1, (int)G.self.player.inventory.GetSlot(idx.i).level);
+		// the worn sword went to the smith: the hero keeps no copy of it
+		Assert.Equal(0u, G.self.player.equipment.GetAmount(sword));
 		Tap(smith.GetChild("close_btn"));
 	}
 
