@@ -159,7 +159,8 @@ public class DungeonTests {
 		Assert.Equal(0, farmlands.difficulty);
 		Assert.True(info.GetChild("window/btn_timer").activeSelf);
 		Engine.Frame();
-		Assert.Equal("10:00", info.GetChild("window/btn_timer/txt_play_label").GetComponent<UILabel>().text);
+		// the replay limit's ten minutes, less the clock's second or so since it was set
+		Assert.Matches("^(10:00|09:5[0-9])$", info.GetChild("window/btn_timer/txt_play_label").GetComponent<UILabel>().text);
 		Assert.True(UICamera.Tap(info.GetChild("window/btn_timer")));
 		Engine.Frame();
 		Assert.NotNull(UI.Find<DungeonCooldownUI>());
