@@ -107,7 +107,7 @@ static class Program {
 			} else if (cmd == "sleep") {
 				// The app goes to the background, the device's clock moves on, and the app comes back.
 				Engine.SendToAll("OnApplicationPause", true);
-				Time.Pass(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+				Time.Pass(float.Parse(arg, CultureInfo.InvariantCulture));
 				Engine.SendToAll("OnApplicationPause", false);
 				Settle();
 			} else if (cmd.Length > 0) {
@@ -165,7 +165,6 @@ static class Program {
 
 	static string Xyz(Vector3 v) {
 		return string.Format(CultureInfo.InvariantCulture, "{0:0.0},{1:0.0},{2:0.0}", v.x, v.y, v.z);
-
 	}
 
 	/// <summary>
@@ -283,16 +282,18 @@ static class Program {
 					}
 				}
 				Walk(t, c => {
+					if (c == t || !c.gameObject.activeInHierarchy) { return; }
+					string path = PathOf(c).Substring(wpath.Length + 1);
 					var label = c.GetComponent<UILabel>();
-					if (label != null && c.gameObject.activeInHierarchy) {
-						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + label.text);
+					if (label != null) {
+						Console.WriteLine("  " + path + ": " + label.text);
 					}
 					// A daily reward's lock and claimed marks are sprites.
-					if (wnd is DailyRewardUI && (c.name == "lock" || c.name == "claimed") && c.gameObject.activeInHierarchy) { Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": shown"); }
+					if (wnd is DailyRewardUI && (c.name == "lock" || c.name == "claimed")) { Console.WriteLine("  " + path + ": shown"); }
 					// An ability slot's cooldown is a fill over it, drawn while it runs.
 					var fill = c.GetComponent<UISprite>();
-					if (c.name == "cooldown" && c.parent.parent.name == "slots" && fill != null && fill.fillAmount > 0f && c.gameObject.activeInHierarchy) {
-						Console.WriteLine("  " + PathOf(c).Substring(wpath.Length + 1) + ": " + (int)Math.Ceiling(fill.fillAmount * 100) + "% left");
+					if (c.name == "cooldown" && c.parent.parent.name == "slots" && fill != null && fill.fillAmount > 0f) {
+						Console.WriteLine("  " + path + ": " + (int)Math.Ceiling(fill.fillAmount * 100) + "% left");
 					}
 				});
 			});

@@ -544,8 +544,10 @@ public class G : MonoBehaviour {
 		curr_loc.LogEnter();
 		// A new day's reward unlocks when the player is in town; a region's promo modifiers hold
 		// in its dungeons.
-		if (IsInTown()) { DailyRewards.Refresh(); }
-		if (IsInTown()) { StartCoroutine(ServerSync.MeetStrangers()); }
+		if (IsInTown()) {
+			DailyRewards.Refresh();
+			StartCoroutine(ServerSync.MeetStrangers());
+		}
 		PromoEvents.ApplyRegionModifiers();
 		if (WorldNavigator.CurrentDungeon() != null) { NStats.StartDungeon(curr_loc.short_name); }
 		if (BOT_RUNNING) { Bot.StartLocation(PLAYER_ID, curr_loc.short_name); }

@@ -59,7 +59,11 @@ public class AndroidInAppPurchaseManager
 	public void loadStore() { IsConnected = true; ActionBillingSetupFinished?.Invoke(new BillingResult(0, "Setup successful (stand-in store)")); }
 	public void retrieveProducDetails()
 	{
-		foreach (var sku in m_skus) if (inventory.GetProductDetails(sku) == null) inventory.products.Add(new GoogleProductTemplate { SKU = sku, title = sku, price = UltimateMobileSettings.Listed(sku).price, priceCurrencyCode = UltimateMobileSettings.Listed(sku).currency });
+		foreach (var sku in m_skus)
+		{
+			var listed = UltimateMobileSettings.Listed(sku);
+			if (inventory.GetProductDetails(sku) == null) inventory.products.Add(new GoogleProductTemplate { SKU = sku, title = sku, price = listed.price, priceCurrencyCode = listed.currency });
+		}
 		ActionRetrieveProducsFinished?.Invoke(new BillingResult(0, "Inventory refresh done (stand-in store)"));
 	}
 	public void purchase(string sku, string developerPayload = "")
@@ -105,7 +109,11 @@ public class IOSInAppPurchaseManager
 	public void addProductId(string id) { if (!m_ids.Contains(id)) m_ids.Add(id); }
 	public void loadStore()
 	{
-		foreach (var id in m_ids) if (GetProductById(id) == null) products.Add(new IOSProductTemplate { id = id, title = id, price = UltimateMobileSettings.Listed(id).price, localizedPrice = UltimateMobileSettings.Listed(id).price, currencyCode = UltimateMobileSettings.Listed(id).currency });
+		foreach (var id in m_ids)
+		{
+			var listed = UltimateMobileSettings.Listed(id);
+			if (GetProductById(id) == null) products.Add(new IOSProductTemplate { id = id, title = id, price = listed.price, localizedPrice = listed.price, currencyCode = listed.currency });
+		}
 		IsStoreLoaded = true;
 		OnStoreKitInitComplete?.Invoke(new ISN_Result(true));
 	}
