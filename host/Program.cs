@@ -278,7 +278,13 @@ static class Program {
 						if (u == p || u.party == EnumParty.NONE || !u.gameObject.activeInHierarchy) { continue; }
 						var ch = u as Character;
 						var who = ch != null && !string.IsNullOrEmpty(ch.name) ? ch.name + " (" + u.party + ")" : u.proto.strid;
-						Console.WriteLine("  unit " + who + ": " + (int)u.combat.HP + "/" + (int)u.combat.HP_MAX + ", kills " + u.combat.kills);
+						// and the status effects on it (a bleeding: `, Bleeding`)
+						string effects = string.Empty;
+						foreach (EnumStatusEffect e in Enum.GetValues(typeof(EnumStatusEffect))) {
+							var se = u.stat_effects.Find(e);
+							if (se != null) { effects += ", " + se.status_text; }
+						}
+						Console.WriteLine("  unit " + who + ": " + (int)u.combat.HP + "/" + (int)u.combat.HP_MAX + ", kills " + u.combat.kills + effects);
 					}
 				}
 				Walk(t, c => {

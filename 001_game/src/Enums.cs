@@ -519,6 +519,7 @@ namespace game
 	public enum EnumStatusEffect
 	{
 		NONE = 0,
+		BLEEDING = 1,
 	}
 
 	public enum EnumStatusEffectKind

@@ -6,7 +6,7 @@ using game;
 /// Issue 12, the dungeon's data: a fight that ends, loot, XP, the level's end and what follows it.
 /// </summary>
 public class DungeonTests {
-	static void FramesUntil(System.Func<bool> done, int max = 600) {
+	internal static void FramesUntil(System.Func<bool> done, int max = 600) {
 		for (int i = 0; i < max && !done(); i++) {
 			Engine.Frame();
 		}
@@ -32,7 +32,7 @@ public class DungeonTests {
 	}
 
 	// Through the map and the dungeon's Play button into its current level.
-	static void EnterFarmlands() {
+	internal static void EnterFarmlands() {
 		TapOnMap("farmlands");
 		Assert.True(UICamera.Tap(UI.Find<DungeonInfoUI>().GetChild("window/btn_play")));
 		FramesUntil(() => G.self.curr_loc != null && !G.self.IsInTown() && UI.Find<MainUI>() != null && G.self.units.Count >= 2);

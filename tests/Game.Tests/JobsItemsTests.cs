@@ -70,7 +70,8 @@ public class JobsItemsTests {
 		Assert.True(UICamera.DoubleTap(gem));
 		Engine.Frames(2);
 		Ability ab = G.self.player.abilities.At(0);
-		Assert.Equal(G.conf.ValidID("@ability/reckless_strike"), ab.proto.id);
+		// the upgraded gem's level names its own ability
+		Assert.Equal(G.conf.ValidID("@ability/reckless_strike/2"), ab.proto.id);
 		Tap(bag.GetChild("front/window/close_btn"));
 
 		Engine.Frames((int)(ab.cooldown_ms / 1000f / Engine.FixedStep) + 2);
