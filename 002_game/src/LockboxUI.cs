@@ -82,9 +82,8 @@ namespace game
                 slot.SetActive(false);
                 var slot_pos = game.Extensions.TestLocalTranslate(slot.transform, -40f, 15f);
                 Vector3 world_pos = UI.GetGroundPosition(slot_pos);
-                if (can_add_item)
-                    Loot.DropCollectFromUI(world_pos, item, inventory, 4);
-                else
+                // GiveRewardSilent has put the reward into the bag already.
+                if (!can_add_item)
                     Loot.ShowBagIsFullText(world_pos);
                 // Reported through the callback captured in Start, because inventory.OnChange may
                 // still be null here. user_arg 1 marks the report as coming from this window.

@@ -190,10 +190,12 @@ public class JobsItemsTests {
 
 		Tap(box.GetChild("open_again_btn"));
 		Engine.Frames(60);
+		// the close collects the reward shown (once: the draw put it in the bag)
+		UI.Close<LockboxUI>();
 		Assert.Equal(100u - G.conf.Get<ConfShop>("@config/shop").lockboxes[0].price, Amount(EnumStock.GEM));
 		Assert.Equal(1, G.self.player.inventory.CountBusySlots());
 		Assert.Contains(G.self.player.inventory.GetSlot(0).proto_id, shown);
-		UI.Close<LockboxUI>();
+		Assert.Equal(1, (int)G.self.player.inventory.GetSlot(0).amount);
 		UI.Close<ShopUI>();
 		Engine.Frames(2);
 	}
