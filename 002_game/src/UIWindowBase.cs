@@ -101,7 +101,7 @@ namespace game
 
         public GameObject MakeButton(GameObject go, UIEventListener.VoidDelegate on_click)
         {
-            UIEventListener.Get(go).onClick += on_click;
+            UIEventListener.Get(go).onClick = on_click;
             return go;
         }
 

@@ -258,6 +258,11 @@ public class TownTests {
 			Assert.Equal("Настройки", options.GetChild("txt_title").GetComponent<UILabel>().text);
 			Tap(options.GetChild("options/lang_left_btn"));
 			Assert.Equal("Sounds", options.GetChild("options/txt_sounds").GetComponent<UILabel>().text);
+			// bound again at each switch, VK's button still signs in at one tap
+			Tap(options.GetChild("options/lang_right_btn"));
+			Tap(options.GetChild("tab_social"));
+			Tap(options.GetChild("social_vk/vk_btn"));
+			Assert.True(G.self.socnet.IsVkLoggedIn());
 		} finally {
 			L.SwitchLanguage(EnumLanguage.EN);
 			UI.Close(options);
