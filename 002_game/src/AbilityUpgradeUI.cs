@@ -129,5 +129,11 @@ public class AbilityUpgradeUI : UIWindow<AbilityUpgradeUI>
         Refresh();
         G.self.TrySaveLocal();
     }
+
+    public override void OnRelease()
+    {
+        UI.CloseItemInfo();
+        base.OnRelease();
+    }
 }
 }

@@ -146,14 +146,14 @@ namespace game
 
         /// <summary>
         /// The gem price grows with the square root of gold per player level, damped by log base 6
-        /// of the gold. Player level 0 would divide by zero, and gold of 1 gives a log of 0 in the
-        /// divisor. The result is never below 1.
+        /// of the gold. Player level 0 would divide by zero; gold of 1 takes the log of 2, as its
+        /// own log of 0 in the divisor would price it past any purse. The result is never below 1.
         /// </summary>
         public static uint GetGemsToBuyGold(uint gold)
         {
             EnsureConfig();
             uint level = G.self.player.xp.level;
-            float template = Mathf.Log((float)gold, 6f);
+            float template = Mathf.Log((float)Math.Max(gold, 2u), 6f);
             // gold / level is integer division, so any remainder is dropped before the conversion
             // to float.
             float discount = ((float)(gold / level)) / (gold_config.gold_to_gems.discounter * template);

@@ -41,24 +41,31 @@ public class JobsItemsTests {
 		return G.self.player.inventory.GetTotalAmount(stock);
 	}
 
-	// job 7: a gem picked up, upgraded at the mage's for gold, equipped by a double click in the
-	// bag, then the HUD's slot runs it
+	// job 7: a gem picked up, upgraded at the mage's for gold (1 gold short: bought for a gem), equipped
+	// by a double click in the bag, then the HUD's slot runs it
 	[Fact]
 	public void Ability_GemUpgradedThenEquippedInTheBag_HudSlotRunsItAndShowsItsCooldown() {
 		Start();
 		PickUp("@item/gem/reckless_strike/reckless_strike_A");
-		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GOLD, 100);
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GEM, 5);
 		AbilityUpgradeUI mage = UI.Open<AbilityUpgradeUI>();
 		Engine.Frames(2);
 		Tap(Active(mage.gameObject, "inventory_item"));
 		Tap(UI.FindItemInfo().GetChild("body/equip_btn"));
 		uint price = uint.Parse(mage.GetChild("txt_price").GetComponent<UILabel>().text);
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GOLD, price - 1);
 		Tap(mage.GetChild("upgrade_btn"));
-		Assert.Equal(100 - price, Amount(EnumStock.GOLD));
+		GoldBuyUI buy = UI.Find<GoldBuyUI>();
+		Assert.Equal("1", buy.GetChild("buy_btn/txt_price").GetComponent<UILabel>().text);
+		Tap(buy.GetChild("buy_btn"));
+		Assert.Equal(4u, Amount(EnumStock.GEM));
+		Tap(mage.GetChild("upgrade_btn"));
+		Assert.Equal(0u, Amount(EnumStock.GOLD));
 		Assert.Equal(0, G.self.player.inventory.CountBusySlots());
 		Engine.Frames((int)((uint)G.self.player.ability_upgrade_prod.jobs[0].duration / Engine.FixedStep) + 5);
 		Assert.Equal(1, (int)G.self.player.inventory.GetSlot(0).level);
 		Tap(mage.GetChild("close_btn"));
+		Assert.Null(UI.FindItemInfo());
 
 		MainUI main = UI.Find<MainUI>();
 		Tap(main.btn_bag);
