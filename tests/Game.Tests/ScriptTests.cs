@@ -126,17 +126,41 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WhileNotLoopsUntilConditionHolds()
+		public void EachGoesPastFailureUntilRunning_DeferRunsAsItsSequenceEnds()
 		{
 			Memory mem;
 			var ai = Agent(out mem);
-			var node = Run(ai, Comp<Script_WHILE>(Comp<Script_NOT>(VarIs("STOP", 1)), new Script_RUNNING()));
-			Engine.Frames(3);
+			Run(ai, Comp<Script_EACH>(new Script_FAILURE(), ArraySet("G", "g"), new Script_RUNNING(), ArraySet("H", "h")));
 			Assert.True(ai.IsRunning(ID));
-			mem.Set(new VarName("STOP"), 1);
-			Engine.Frame();
+			Assert.True(mem.IsSet(new VarName("G")));
+			Assert.False(mem.IsSet(new VarName("H")));
+
+			Run(ai, Comp<Script_DEFER>(ArraySet("I", "i")), new Script_Wait { ms = 100 });
+			Assert.False(mem.IsSet(new VarName("I")));
+			Engine.Frames(10);
 			Assert.False(ai.IsRunning(ID));
-			Assert.Equal(BHS.SUCCESS, node.getExecuteStatus());
+			Assert.True(mem.IsSet(new VarName("I")));
+		}
+
+		[Fact]
+		public void WhileNotAndMonitorFailureRunUntilConditionHolds_EachEndsWithItsOwnStatus()
+		{
+			Memory mem;
+			var ai = Agent(out mem);
+			foreach (var (conf, end) in new (ScriptBase, BHS)[] {
+				(Comp<Script_WHILE>(Comp<Script_NOT>(VarIs("STOP", 1)), new Script_RUNNING()), BHS.SUCCESS),
+				(Comp<Script_MONITOR_FAILURE>(Comp<Script_NOT>(VarIs("STOP", 1))), BHS.FAILURE),
+				(Comp<Script_MONITOR_FAILURE_>(Comp<Script_NOT>(VarIs("STOP", 1))), BHS.SUCCESS) })
+			{
+				mem.Set(new VarName("STOP"), 0);
+				var node = Run(ai, conf);
+				Engine.Frames(3);
+				Assert.True(ai.IsRunning(ID));
+				mem.Set(new VarName("STOP"), 1);
+				Engine.Frame();
+				Assert.False(ai.IsRunning(ID));
+				Assert.Equal(end, node.getExecuteStatus());
+			}
 		}
 
 		[Fact]
