@@ -138,6 +138,7 @@ namespace game
 		Weapon = 2,
 		Untradeable = 3,
 		OBSOLETE = 4,
+		Head = 5,
 	}
 
 	// EvalSystem's stack machine: operands push, the others pop theirs and push the result.

@@ -9,7 +9,8 @@ using game;
 /// G's duties (issue 14) as the started game does them.
 /// </summary>
 public class GDutiesTests {
-	// Experience through the game's own XP code raises the level, and G opens the level-up notice.
+	// Experience through the game's own XP code raises the level, and G opens the level-up notice;
+	// level 3 gives more health than level 2.
 	[Fact]
 	public void LevelUp_OpensLevelUpUI() {
 		TestGame.Start();
@@ -18,6 +19,11 @@ public class GDutiesTests {
 		var w = UI.Find<LevelUpUI>();
 		Assert.NotNull(w);
 		Assert.Equal("Level 2 reached", w.GetChild("txt_level_desc").GetComponent<UILabel>().text);
+		float hp = G.self.player.combat.HP_MAX;
+		G.self.player.xp.Add(250);
+		Engine.Frame();
+		Assert.Equal(3, (int)G.self.player.xp.level);
+		Assert.True(G.self.player.combat.HP_MAX > hp);
 	}
 
 	// The starting gems InitialData puts on the gem and evolution lists are in a new player's bag.

@@ -197,4 +197,39 @@ public class JobsItemsTests {
 		UI.Close<ShopUI>();
 		Engine.Frames(2);
 	}
+
+	// the helmet picked up is worn from the bag: the doll's armour rises and, with the sword, its set's
+	// bonus adds health; the bonus in the worn helmet's info opens the set's window
+	[Fact]
+	public void Helmet_WornFromTheBag_RaisesArmourAndCompletesItsSet() {
+		Start();
+		G.self.player.inventory.AddItem(LootSpawn.Spawn(G.conf.ValidID("@item/armor/cloth/helmet_1"), 1, 1));
+		Character p = G.self.player;
+		float armor = p.combat.armor, hp = p.combat.HP_MAX;
+		Tap(UI.Find<MainUI>().btn_bag);
+		EquipmentUI bag = UI.Find<EquipmentUI>();
+		Tap(Active(bag.GetChild("front/window"), "inventory_item"));
+		Tap(UI.FindItemInfo().GetChild("btn_equip"));
+		Assert.True(p.combat.armor > armor);
+		Assert.True(p.combat.HP_MAX > hp);
+		Tap(bag.GetChild("front/window/left_side/Head"));
+		Tap(UI.FindItemInfo().GetChild("content_set/set_bonus"));
+		Assert.Equal("Set items: 2/2", UI.Find<EquipSetInfoUI>().GetChild("txt_items").GetComponent<UILabel>().text);
+		UI.Close<EquipSetInfoUI>();
+		UI.CloseItemInfo();
+		Tap(bag.GetChild("front/window/close_btn"));
+	}
+
+	// the small potion's info tells what its heal does
+	[Fact]
+	public void Potion_InfoShowsItsHealsDescription() {
+		Start();
+		G.self.player.inventory.AddItem(InventoryItem.Make(G.conf.ValidID("@item/potion/lvl_1"), 1));
+		Tap(UI.Find<MainUI>().btn_bag);
+		EquipmentUI bag = UI.Find<EquipmentUI>();
+		Tap(Active(bag.GetChild("front/window"), "inventory_item"));
+		Assert.Equal("Restores 30 health over a second", UI.FindItemInfo().GetChild("content/txt_description").GetComponent<UILabel>().text);
+		UI.CloseItemInfo();
+		Tap(bag.GetChild("front/window/close_btn"));
+	}
 }

@@ -211,6 +211,7 @@ public class TownTests {
 		Assert.True(UICamera.Drag(smith.GetChild("window/right_side/Weapon"), Vector2.one, smith.GetChild("upgrade_drag_surf")));
 		Engine.Frames(2);
 		uint price = uint.Parse(smith.GetChild("craft_list/upgrade/txt_price").GetComponent<UILabel>().text);
+		Assert.True(price > 0);
 		Tap(smith.GetChild("craft_list/upgrade/upgrade_btn"));
 		// the bag holds no rating: the rest is bought for gems
 		RatingBuyUI rating = UI.Find<RatingBuyUI>();
@@ -226,6 +227,25 @@ public class TownTests {
 		// the worn sword went to the smith: the hero keeps no copy of it
 		Assert.Equal(0u, G.self.player.equipment.GetAmount(sword));
 		Tap(smith.GetChild("close_btn"));
+	}
+
+	// the jeweller: a mana stone put in shows a gold price, paid when its drain starts
+	[Fact]
+	public void Jeweller_ManaStoneDrainedForItsGoldPrice() {
+		Start();
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GOLD, 100);
+		G.self.player.inventory.AddItem(LootSpawn.Spawn(G.conf.ValidID("@item/jewel/mana_1"), 1, 1));
+		Tap(UI.Find<NPCIndicators>().GetChild("jewel_icon"));
+		ManaDrainUI jeweller = UI.Find<ManaDrainUI>();
+		Tap(Active(jeweller.gameObject, "inventory_item"));
+		Tap(UI.FindItemInfo().GetChild("btn_equip"));
+		uint price = uint.Parse(jeweller.GetChild("txt_gold").GetComponent<UILabel>().text);
+		Assert.True(price > 0);
+		Tap(jeweller.GetChild("drain_btn"));
+		Engine.Frames(60);
+		Assert.Equal(100 - price, G.self.player.inventory.GetTotalAmount(EnumStock.GOLD));
+		Assert.Single(G.self.player.mana_drain_prod.jobs);
+		Tap(jeweller.GetChild("close_btn"));
 	}
 
 	// the healer's level-up is paid in gold; when its time is up the healer brews the next potion
