@@ -99,6 +99,8 @@ public class G : MonoBehaviour {
 
 	bool battle_mode = false;
 	bool loaded = false;
+	// The config overlay's load has ended (loaded, none or failed): the world loads after it.
+	bool conf_ext_done = false;
 	string load_error;
 	DataGame data;
 	// The world's touch: where it was last seen, whether NGUI left it to the world, whether it drags.
@@ -138,6 +140,7 @@ public class G : MonoBehaviour {
 		yield return null;
 		LoadingStep(L.T("Connecting..."), 0.3f);
 		yield return null;
+		while (!conf_ext_done) { yield return null; }
 
 		memory = gameObject.AddComponent<Memory>();
 		memory.Init();
@@ -275,6 +278,7 @@ public class G : MonoBehaviour {
 	}
 
 	void OnConfigsExtensionLoaded(bool changed) {
+		conf_ext_done = true;
 		// Offers are configs too: the new ones replace the running ones.
 		if (changed && loaded) { SpecialOffers.AutoRegisterAll(true); }
 	}

@@ -112,14 +112,18 @@ public class StartConfigsTests {
 	}
 
 	[Fact]
-	public void OverlayOnDisk_OverridesTheBundle_WhichStillAnswersTheRest() {
+	public void OverlayOnDisk_OverridesTheBundle_BeforeTheWorldLoads_WhichStillAnswersTheRest() {
 		TestGame.Start();
 		var unit = new ProtoUnit();
 		unit.reset();
 		unit.strid = "@unit/character";
 		unit.id = Configs.ID(unit.strid);
 		unit.max_health = 777;
-		byte[] bundle = Bundle(unit);
+		// Farmlands renamed: the world's dungeon keeps the proto it loaded with.
+		var farm = G.conf.Get<ProtoDungeon>("@location/fields/01_farmlands");
+		farm._name = "New Fields";
+		byte[] bundle = Bundle(unit, farm);
+		farm._name = "Farmlands";
 		var meta = new ConfExternalConfigBundleInfo();
 		meta.reset();
 		meta.checksum = Hash.CRC28(bundle);
@@ -130,9 +134,7 @@ public class StartConfigsTests {
 		FS.FilePutContents("ext_cfg/meta.bytes", Bundle(meta));
 
 		TestGame.Start(true);
-		for (int i = 0; i < 300 && G.conf.Get<ProtoUnit>("@unit/character").max_health != 777; i++) {
-			UnityEngine.Engine.Frame();
-		}
+		Assert.Equal("New Fields", WorldNavigator.FindDungeon(farm.id).GetName());
 		Assert.Equal(777u, G.conf.Get<ProtoUnit>("@unit/character").max_health);
 		Assert.Equal("location/town", G.conf.Get<ProtoLocation>(G.TOWN_ID).prefab);
 	}
