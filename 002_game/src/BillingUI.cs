@@ -219,7 +219,7 @@ namespace game
 			StartCoroutine(DoBuy(bi));
 		}
 
-		static IEnumerator DoBuy (ConfBillingItem bi)
+		public static IEnumerator DoBuy (ConfBillingItem bi)
 		{
 			yield return G.self.StartCoroutine(Billing.Buy(bi.id));
 

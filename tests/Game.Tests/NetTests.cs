@@ -287,6 +287,32 @@ namespace Game.Tests
 			}
 		}
 
+		// The starter pack shows its billing item's contents and the store's price; Buy asks the store
+		// for it (as the bank does), which answers unpaid: nothing credited.
+		[Fact]
+		public void StarterPack_ShowsItsPack_BuyGoesToTheStoreUnpaid()
+		{
+			Application.platform = RuntimePlatform.Android;
+			TestGame.Start();
+			string sku = null;
+			AndroidInAppPurchaseManager.ActionProductPurchased += r => sku = r.purchase.SKU;
+			var gems = G.self.player.inventory.GetPaidGems();
+			UI.Open<StarterPackUI>();
+			Engine.Frames(2);
+			var wnd = UI.Find<StarterPackUI>();
+			Assert.Equal("$3.00", wnd.GetChild("txt_price").GetComponent<UILabel>().text);
+			var rows = new List<string>();
+			foreach (Transform row in wnd.GetChild("grid").transform)
+				if (row.gameObject.activeSelf)
+					rows.Add(row.gameObject.GetChild("txt_name").GetComponent<UILabel>().text + " " + row.gameObject.GetChild("txt_amount").GetComponent<UILabel>().text);
+			Assert.Equal(new[] { "Gems 100", "Gold 500", "Small potion 5" }, rows);
+
+			Assert.True(UICamera.Tap(wnd.GetChild("buy_btn")));
+			Assert.True(RunUntil(() => sku != null));
+			Assert.Equal("starter_pack", sku);
+			Assert.Equal(gems, G.self.player.inventory.GetPaidGems());
+		}
+
 		[Fact]
 		public void Analytics_EventsPostedToLoopback()
 		{
