@@ -179,8 +179,9 @@ static class Program {
 
 	/// <summary>
 	/// A few players for the RPC stand-in, each with a sword: Ann and Bob are Facebook friends of the
-	/// sign-in stand-in's test user (the tavern lists them once signed in); all of them are online
-	/// players a new player meets in the town as strangers.
+	/// sign-in stand-in's test user, Bob and Cid VK friends (the tavern lists them once signed in), beside
+	/// two VK friends who don't play (to invite); all of them are online players a new player meets in
+	/// the town as strangers.
 	/// </summary>
 	static void GivePlayers(server.RpcServer rpc) {
 		string[] names = { "Ann", "Bob", "Cid" };
@@ -193,6 +194,7 @@ static class Program {
 			// About a new player's rating (his sword), so he meets them.
 			p.rating = 3;
 			p.fb_id = i < 2 ? "fb" + p.id : string.Empty;
+			p.vk_id = i > 0 ? "vk:" + (100 + p.id) : string.Empty;
 			var sword = new DataItem();
 			sword.reset();
 			sword.player_id = p.id;
@@ -202,7 +204,10 @@ static class Program {
 			sword.proto_id = Configs.ID("@item/weapon/sword/old_sword/1");
 			rpc.AddPlayer(p, sword);
 			if (p.fb_id.Length > 0) { FB.friends.Add(new[] { p.fb_id, p.name }); }
+			if (p.vk_id.Length > 0) { com.playGenesis.VkUnityPlugin.VkApi.friends.Add(((100 + p.id).ToString(), p.name, string.Empty, true)); }
 		}
+		com.playGenesis.VkUnityPlugin.VkApi.friends.Add(("301", "Dan", "Orlov", false));
+		com.playGenesis.VkUnityPlugin.VkApi.friends.Add(("302", "Eve", "Sokolova", false));
 	}
 
 	static string PathOf(Transform t) {

@@ -1,4 +1,4 @@
-// Stand-in for the VK Unity plugin (com.playGenesis.VkUnityPlugin): no outside call; sign-in answers with a local test user, API calls answer for that user alone.
+// Stand-in for the VK Unity plugin (com.playGenesis.VkUnityPlugin): no outside call; sign-in answers with a local test user, API calls answer for that user and the friends a test or the host may list in VkApi.friends.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +15,10 @@ namespace com.playGenesis.VkUnityPlugin
 		public const string TestUserId = "1";
 		static VkApi s_instance;
 		public static VkApi VkApiInstance => s_instance ??= new VkApi();
-		internal static void Reset() { s_instance = null; currentToken = null; }
+		internal static void Reset() { s_instance = null; currentToken = null; friends = new List<(string, string, string, bool)>(); }
+		// The test user's friends: those who play the game (app users) and those who may be invited; empty unless a test or the host fills it.
+		public static List<(string id, string first_name, string last_name, bool app_user)> friends = new List<(string, string, string, bool)>();
+		static string Person((string id, string first_name, string last_name, bool app_user) f) => "{\"id\":" + f.id + ",\"first_name\":\"" + f.first_name + "\",\"last_name\":\"" + f.last_name + "\",\"photo_50\":\"\"}";
 		public static VKToken currentToken { get; private set; }
 		public bool isUserLoggedIn => currentToken != null;
 		public event Action LoggedIn, LoggedOut;
@@ -40,9 +43,14 @@ namespace com.playGenesis.VkUnityPlugin
 			{
 				case "users.get":
 					var ids = query.TryGetValue("user_ids", out var s) ? s.Split(',') : new[] { TestUserId };
-					return new VkResponseRaw { text = "{\"response\":[" + (ids.Contains(TestUserId) ? "{\"id\":" + TestUserId + ",\"first_name\":\"Tester\",\"last_name\":\"Local\",\"photo_50\":\"\"}" : "") + "]}" };
-				case "friends.getAppUsers": return new VkResponseRaw { text = "{\"response\":[]}" };
-				case "friends.get": case "apps.getFriendsList": return new VkResponseRaw { text = "{\"response\":{\"count\":0,\"items\":[]}}" };
+					var known = friends.Prepend((id: TestUserId, first_name: "Tester", last_name: "Local", app_user: true)).Where(f => ids.Contains(f.id));
+					return new VkResponseRaw { text = "{\"response\":[" + string.Join(",", known.Select(Person)) + "]}" };
+				case "friends.getAppUsers": return new VkResponseRaw { text = "{\"response\":[" + string.Join(",", friends.Where(f => f.app_user).Select(f => f.id)) + "]}" };
+				case "friends.get": case "apps.getFriendsList":
+					// apps.getFriendsList lists by type: "invite" (the default) those who don't play, "request" those who do.
+					var listed = friends.Where(f => parts[0] == "friends.get" || f.app_user == (query.GetValueOrDefault("type") == "request")).ToList();
+					var page = listed.Skip(int.Parse(query.GetValueOrDefault("offset", "0"))).Take(int.Parse(query.GetValueOrDefault("count", "5000")));
+					return new VkResponseRaw { text = "{\"response\":{\"count\":" + listed.Count + ",\"items\":[" + string.Join(",", page.Select(Person)) + "]}}" };
 				case "groups.isMember": return new VkResponseRaw { text = "{\"response\":0}" };
 				case "groups.join": case "apps.sendRequest": return new VkResponseRaw { text = "{\"response\":1}" };
 				default: return Fail("3", "Unknown method passed");

@@ -155,7 +155,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void SocialSignIn_FriendsMappedToPlayers()
+		public void SocialSignIn_FriendsMappedToPlayers_VksOthersListedToInvite()
 		{
 			TestGame.Start();
 			var social = Player(778, "Social", 100);
@@ -184,6 +184,27 @@ namespace Game.Tests
 				FB.friends.Clear();
 			}
 			G.self.socnet.FbLogout();
+
+			// VK's the same way; VkInviteUI lists its friends who don't play, to invite.
+			social.vk_id = "vk:779";
+			social.fb_id = string.Empty;
+			rpc.AddPlayer(social);
+			com.playGenesis.VkUnityPlugin.VkApi.friends.Add(("779", "Cid", "", true));
+			com.playGenesis.VkUnityPlugin.VkApi.friends.Add(("301", "Dan", "Orlov", false));
+			login = SocNetResult.ERROR;
+			G.self.socnet.VkLogin(r => login = r);
+			Assert.True(RunUntil(() => login == SocNetResult.SUCCESS));
+			List<FriendInfo> vk = null;
+			G.self.StartCoroutine(FriendsAPI.RequestFriends((list, errors) => vk = list));
+			Assert.True(RunUntil(() => vk != null));
+			Assert.Equal("Cid", vk.Find(f => f.player_id == 778).soc_name);
+			VkInviteUI.Show();
+			Engine.Frames(2);
+			var names = new List<string>();
+			foreach (Transform row in UI.Find<VkInviteUI>().GetChild("grid").transform)
+				if (row.gameObject.activeSelf)
+					names.Add(row.gameObject.GetChild("txt_name").GetComponent<UILabel>().text);
+			Assert.Equal(new[] { "Dan Orlov" }, names);
 		}
 
 		class Host : MonoBehaviour
