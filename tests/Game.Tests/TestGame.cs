@@ -50,6 +50,9 @@ public static class TestGame {
 		Stranger.DestroyAll();
 		// The offers, a static list too, run their scripts afresh at each start, as at the app's.
 		SpecialOffers.Clear();
+		// Windows the reset dropped unreleased (a test of its own resets the engine) leave their handlers.
+		DailyRewards.OnChange = null;
+		SpecialOffers.OnChange = null;
 		((System.Collections.IList)typeof(Combat).GetField("units", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
 		if (!keep_data) {
 			// An earlier game's background sender may still be writing its cache there: tried again.
