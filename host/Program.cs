@@ -191,8 +191,8 @@ static class Program {
 			p.id = 101 + i;
 			p.name = names[i];
 			p.level = 1 + i;
-			// About a new player's rating (his sword), so he meets them.
-			p.rating = 3;
+			// A new player's rating (7: his sword at @config/gold's speeds), so he meets them: he asks for 5 to 8.
+			p.rating = 7;
 			p.fb_id = i < 2 ? "fb" + p.id : string.Empty;
 			p.vk_id = i > 0 ? "vk:" + (100 + p.id) : string.Empty;
 			var sword = new DataItem();

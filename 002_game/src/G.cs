@@ -506,7 +506,8 @@ public class G : MonoBehaviour {
 				if (chests[i] != null) { Entity.Release<Chest>(chests[i]); }
 			}
 			chests.Clear();
-			player.gameObject.SetActive(false);
+			// Asleep as the friend is: his tree rebooted and his abilities stopped, so he obeys where he wakes.
+			player.Sleep();
 			Assets.Unload(curr_loc.proto.prefab_deps);
 			Location.Deassemble(curr_loc);
 			curr_loc = null;

@@ -124,7 +124,8 @@ public class DungeonTests {
 	}
 
 	// job 8: the second difficulty's last level: the boss's title, then his health bar; the pain screen once the hero is low,
-	// the boss's one warning (a hint accent at the potion); he is too strong for a new hero: DefeatUI
+	// the boss's one warning (a hint accent at the potion); he is too strong for a new hero: DefeatUI, read a while, then back
+	// in town the fallen hero obeys again (a ground tap walks him)
 	[Fact]
 	public void Boss_TitleHealthBarPainScreen_ThenDefeat() {
 		TestGame.Start();
@@ -139,9 +140,14 @@ public class DungeonTests {
 		Assert.True(hint);
 		Assert.NotNull(UI.Find<DefeatUI>());
 		Assert.Null(UI.Find<LowHealthUI>());
+		Engine.Frames(60);
 		Assert.True(UICamera.Tap(UI.Find<DefeatUI>().GetChild("town_btn")));
 		FramesUntil(() => G.self.IsInTown() && UI.Find<MainUI>() != null);
 		Assert.Equal(1, farmlands.curr_level);
+		Engine.Frames(60);
+		WorldInputTests.Tap(new Vector3(8f, 0f, -5f));
+		Engine.Frames(90);
+		Assert.InRange(G.self.player.transform.position.x, 7f, 9f);
 	}
 
 	// job 8: changing the difficulty amid a run sets the replay limit: the info's timer button (the time left on it) opens DungeonCooldownUI
