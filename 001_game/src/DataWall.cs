@@ -238,6 +238,10 @@ public struct DataWall:IMetaStruct
 	/// </summary>
 	public void copyFrom(DataWall other)
 	{
+			if (ReferenceEquals(this.payload, other.payload))
+			{
+				this.payload = null;
+			}
 			reset();
 			this.type = other.type;
 			this.id = other.id;

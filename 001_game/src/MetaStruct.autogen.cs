@@ -247,6 +247,14 @@ namespace game {
         /// following them.
         /// </summary>
         public void copyFrom(ConfMatcher other) {
+            // Lists shared with other (a struct copied by assignment) are let go before reset
+            // clears them.
+            if (filter == other.filter) {
+                filter = null;
+            }
+            if (ignore == other.ignore) {
+                ignore = null;
+            }
             reset();
             tag = other.tag;
             party = other.party;

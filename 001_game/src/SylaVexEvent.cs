@@ -351,6 +351,14 @@ namespace game {
             /// share list contents; a null source list leaves an empty one.
             /// </summary>
             public void copyFrom(SylaVexEvent other) {
+                // Lists shared with other (a struct copied by assignment) are let go before reset
+                // clears them.
+                if (this.str_params == other.str_params) {
+                    this.str_params = null;
+                }
+                if (this.int_params == other.int_params) {
+                    this.int_params = null;
+                }
                 // Needed so the lists exist and are empty before elements are appended.
                 this.reset();
                 this.evnt = other.evnt;
