@@ -49,10 +49,18 @@ namespace game {
         public void copyFrom(MetaTestStructVirtual other) {
             reset();
             for (int i = 0; other.all != null && i < other.all.Count; ++i) {
-                // Each element is copied as a parent record, so child elements lose their child
-                // field and type here.
-                var allelem = new MetaTestStructParent();
-                allelem.copyFrom(other.all[i]);
+                // Each element is copied into a new object of its own type, so child elements keep
+                // their child field.
+                MetaTestStructParent allelem;
+                var childelem = other.all[i] as MetaTestStructChild;
+                if (childelem != null) {
+                    var allchild = new MetaTestStructChild();
+                    allchild.copyFrom(childelem);
+                    allelem = allchild;
+                } else {
+                    allelem = new MetaTestStructParent();
+                    allelem.copyFrom(other.all[i]);
+                }
 
                 all.Add(allelem);
             }
