@@ -9,7 +9,10 @@ namespace game {
     public partial struct MetaTestPOD {
         public void copyFrom(MetaTestPOD other) {
             // Reset creates the lists if this struct was default, so the adds below do not meet
-            // null.
+            // null. Lists shared with other (a struct copied by assignment) are let go first.
+            if (int_arr == other.int_arr) int_arr = null;
+            if (str_arr == other.str_arr) str_arr = null;
+            if (sub_arr == other.sub_arr) sub_arr = null;
             reset();
             int_field = other.int_field;
             for (int i = 0; other.int_arr != null && i < other.int_arr.Count; ++i) {

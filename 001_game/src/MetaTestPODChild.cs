@@ -166,6 +166,9 @@ namespace game {
         /// lists do not show here; strings are shared, which is harmless as they are immutable.
         /// </summary>
         public void copyFrom(MetaTestPODChild other) {
+            if(int_arr == other.int_arr) int_arr = null;
+            if(str_arr == other.str_arr) str_arr = null;
+            if(sub_arr == other.sub_arr) sub_arr = null;
             reset();
             int_field = (Int32)other.int_field;
             for(int meta_int_arr_index = 0; other.int_arr != null && meta_int_arr_index < other.int_arr.Count; ++meta_int_arr_index) {
