@@ -1283,8 +1283,8 @@ public struct ConfPosition : IMetaStruct
     public float z;
     /// <summary>
     /// ConfVarName is a class, so var holds a reference. A default ConfPosition, or one created
-    /// with new ConfPosition(), has var null until reset() runs, and write or read would then
-    /// throw.
+    /// with new ConfPosition(), has var null until reset() runs; write then writes it as a reset
+    /// one.
     /// </summary>
     public ConfVarName var;
     /// <summary>
@@ -1395,7 +1395,7 @@ public struct ConfPosition : IMetaStruct
 
         {
             // The variable reference is written as its own nested three-element array.
-            err = this.var.write(writer);
+            err = (this.var ?? new ConfVarName()).write(writer);
             if (err != MetaIoError.SUCCESS)
             {
                 return (err);
@@ -1645,7 +1645,7 @@ public struct ConfRotation : IMetaStruct
         }
 
         {
-            err = this.var.write(writer);
+            err = (this.var ?? new ConfVarName()).write(writer);
             if (err != MetaIoError.SUCCESS)
             {
                 return (err);
@@ -1835,7 +1835,7 @@ public struct ConfTarget : IMetaStruct
         }
 
         {
-            err = this.var.write(writer);
+            err = (this.var ?? new ConfVarName()).write(writer);
             if (err != MetaIoError.SUCCESS)
             {
                 return (err);
