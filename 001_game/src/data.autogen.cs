@@ -206,6 +206,7 @@ namespace game
 		{
 			MetaIoError err = MetaIoError.SUCCESS;
 			reset();
+			removed_ids.Clear();
 			{
 				err = reader.BeginArray();
 				if (MetaIoError.SUCCESS != err) { MetaHelper.LogError("Failed read 'DataWorldDiff.player.BeginArray', " + err); return err; }
@@ -477,6 +478,7 @@ namespace game
 		public void copyFrom(DataWorldDiff other)
 		{
 			reset();
+			removed_ids.Clear();
 			for (int i = 0; other.player != null && i < other.player.Count; ++i)
 			{
 				DataPlayer valuecopy = new DataPlayer();
