@@ -574,11 +574,12 @@ public struct DataRemovedIds : IMetaStruct
     public int getFieldsCount() { return 2; }
 
     /// <summary>
-    /// reset() runs first and also allocates ids, so this copy gets its own list of values even
-    /// when the source shares a list.
+    /// A list shared with the source is dropped, then reset() allocates ids, so this copy gets its
+    /// own list of values even when the source shares a list.
     /// </summary>
     public void copyFrom(DataRemovedIds other)
     {
+        if (ReferenceEquals(ids, other.ids)) { ids = null; }
         reset();
         class_id = other.class_id;
         for (var i_ids = 0; other.ids != null && i_ids < other.ids.Count; ++i_ids)
