@@ -32,12 +32,12 @@ namespace game
         /// </summary>
         public static UInt32 STATIC_CLASS_ID = 23642221;
 
-        public UInt32 CLASS_ID()
+        public virtual UInt32 CLASS_ID()
         {
             return 23642221;
         }
 
-        public String CLASS_NAME()
+        public virtual String CLASS_NAME()
         {
             return "ConfItemLevel";
         }
@@ -62,12 +62,12 @@ namespace game
     {
         public static UInt32 STATIC_CLASS_ID = 107770866;
 
-        public UInt32 CLASS_ID()
+        public override UInt32 CLASS_ID()
         {
             return 107770866;
         }
 
-        public String CLASS_NAME()
+        public override String CLASS_NAME()
         {
             return "ConfWeaponLevel";
         }
@@ -77,12 +77,12 @@ namespace game
     {
         public static UInt32 STATIC_CLASS_ID = 238875008;
 
-        public UInt32 CLASS_ID()
+        public override UInt32 CLASS_ID()
         {
             return 238875008;
         }
 
-        public String CLASS_NAME()
+        public override String CLASS_NAME()
         {
             return "ConfArmorLevel";
         }
@@ -92,12 +92,12 @@ namespace game
     {
         public static UInt32 STATIC_CLASS_ID = 216444228;
 
-        public UInt32 CLASS_ID()
+        public override UInt32 CLASS_ID()
         {
             return 216444228;
         }
 
-        public String CLASS_NAME()
+        public override String CLASS_NAME()
         {
             return "ConfGemLevel";
         }
