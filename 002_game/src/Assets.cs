@@ -286,7 +286,7 @@ public static class Assets {
 
     /// <summary>
     /// Coroutine loader. Already-loaded assets only gain a reference. On error, an ERROR status is
-    /// reported and every listed asset still in refs is unloaded.
+    /// reported and every listed asset this call already took is unloaded.
     /// </summary>
     public static IEnumerator Load(
         MonoBehaviour mono,
@@ -305,14 +305,16 @@ public static class Assets {
         }
 
         AssetBundleRef abref = null;
+        int done = 0;
         for (int i = 0; i < assets.Count; i++) {
             string asset = assets[i];
+            done = i;
 
-            // Leaving here on timeout ends without an ERROR callback and without the cleanup at
+            // Leaving here on timeout goes on to the ERROR callback and the cleanup at
             // the end.
             if (sw.ElapsedMilliseconds / 1000.0f > timeout) {
                 error = "ERR_SE_LOADING_TIMEOUT";
-                yield break;
+                break;
             }
 
             if (error != null) {
@@ -364,6 +366,7 @@ public static class Assets {
                 if (loaded == null) {
                     string msg = string.Format("No such asset {0} in resources", asset);
                     Log.Error("Asset load error: " + msg);
+                    error = msg;
                     asset_ref = null;
                     break;
                 }
@@ -372,7 +375,7 @@ public static class Assets {
                 // Only one bundle is kept referenced across loop steps. Moving to another bundle
                 // releases the previous one.
                 AssetBundleRef new_abref = TryRefBundle(dlc_info);
-                if (abref != null && new_abref != abref) {
+                if (abref != null) {
                     TryUnrefBundle(abref);
                 }
                 abref = new_abref;
@@ -388,6 +391,8 @@ public static class Assets {
 
                         if (www.isDone) {
                             abref = NewRefBundle(dlc_info, www.assetBundle);
+                            // The download's own hold stays until UnloadDLCs; this adds the loop's hold.
+                            abref.refs++;
                         }
                         if (cb != null) {
                             cb(new LoadStatus(Assets.LoadStatus.LOADING, error, i, www.progress, dlc_info, _cached));
@@ -403,6 +408,7 @@ public static class Assets {
                 if (!abref.bundle.Contains(asset)) {
                     string msg = string.Format("No such asset {0} in bundle {1}", asset, dlc_info.dlc);
                     Log.Error("Asset load error: " + msg);
+                    error = msg;
                     asset_ref = null;
                     break;
                 }
@@ -434,7 +440,7 @@ public static class Assets {
                 cb(new LoadStatus(Assets.LoadStatus.ERROR, error, 0, 0, null, false));
             }
 
-            for (int i = 0; i < assets.Count; i++) {
+            for (int i = 0; i < done; i++) {
                 string asset = assets[i];
                 if (refs.ContainsKey(asset)) {
                     Unload(asset);
@@ -479,7 +485,7 @@ public static class Assets {
                     asset_ref.UseResource(asset, loaded);
                 } else {
                     AssetBundleRef new_abref = TryRefBundle(dlc_info);
-                    if (abref != null && new_abref != abref) {
+                    if (abref != null) {
                         TryUnrefBundle(abref);
                     }
                     abref = new_abref;
