@@ -40,8 +40,8 @@ namespace game
                 // can test a spot the unit might move to. It is applied to the zone's origin
                 // rather than to the unit.
                 var plus_pos = position - unit.transform.position;
-                // Zones whose party is hostile to the unit are skipped.
-                if (Combat.IsEnemy(party, unit.party))
+                // Zones whose party is not hostile to the unit are skipped.
+                if (!Combat.IsEnemy(party, unit.party))
                     return false;
                 if (type == Type.SECTOR)
                     return (parent_transform != null) && Combat.IsAttackSectorOk(parent_transform.position - plus_pos, parent_transform.forward, radius, 0, angle, unit.combat);
