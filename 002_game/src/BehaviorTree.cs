@@ -83,7 +83,7 @@ public abstract class BehaviorTreeNode : BehaviorVisitable
     /// </summary>
     public void resetExecuteStatus()
     {
-        lastExecuteStatus = currStatus;
+        lastExecuteStatus = BHS.NONE;
     }
 }
 
