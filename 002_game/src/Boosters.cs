@@ -92,6 +92,7 @@ namespace game
                 Error.Verify(boosters[i].proto != null);
                 if (boosters[i].proto.type_ids[0] == proto.type_ids[0]) {
                     if (boosters[i].proto.type_ids[1] != proto.type_ids[1]) {
+                        EquipmentScript(boosters[i].proto.unequip_script);
                         boosters.RemoveAt(i);
                         break;
                     } else {
