@@ -133,8 +133,11 @@ namespace game
                 children.RemoveAt(idx);
                 if (env != null && env.cb != null)
                     env.cb(this);
-                Script.PoolFree(node);
-                freeEnv(node);
+                if (children.IndexOf(node) == -1)
+                {
+                    Script.PoolFree(node);
+                    freeEnv(node);
+                }
                 ctx_stack.Pop();
             }
         }
