@@ -304,11 +304,11 @@ namespace game
 		public float GetDamageReduction(uint attacker_level)
 		{
 			// Armour reduction grows with the square of effective armour and is weighed against a
-			// term that rises 1.2 times per attacker level. Example: armour 100, tweak 1, attacker
+			// term that rises 1.2 times per attacker level. Example: armour 100, attacker
 			// level 1 gives 10000 / (10000 + 5000) ≈ 0.667. Callers pass a level of at least 1;
 			// the subtraction is unsigned.
 			float num = Mathf.Pow(1.2f, (float)(attacker_level - 1u));
-			float num2 = Mathf.Pow((float)this.armor * this.defense_tweak.Get(), 2f);
+			float num2 = Mathf.Pow((float)this.armor, 2f);
 			float num3 = num2 / (num2 + num * 5000f);
 			// The flat bonus is added after the armour curve, and the sum is clamped so the
 			// reduction factor stays between 0 and 1.
