@@ -70,8 +70,8 @@ namespace game
 
             if (!(item is ProtoWeapon))
             {
-                // potions and scrolls
-                if (item.categories.IndexOf(EnumEquipmentCategory.potion) >= 0)
+                // ammo counts only beside the weapon that fires it
+                if (item.categories.IndexOf(EnumEquipmentCategory.arrow) >= 0 || item.categories.IndexOf(EnumEquipmentCategory.quarrel) >= 0 || item.categories.IndexOf(EnumEquipmentCategory.ammo) >= 0)
                 {
                     return CompareEquipment(slot.item);
                 }
