@@ -260,7 +260,7 @@ public class Configs
     {
         if(c == null) return;
         var ce = Find(c.id);
-        if(ce == null || ce.conf == null) return;
+        if(ce == null || ce.conf == null || ce.format == -1) return;
         ce.conf = null;
         ce.status = ConfEntry.ST_UNRESOLVED;
         // The resolved count is kept in step with the number of entries that hold a cached conf.
@@ -271,7 +271,7 @@ public class Configs
     {
         if(c == null) return;
         var ce = this.Find(c.id);
-        if(ce == null || ce.conf == null) return;
+        if(ce == null || ce.conf == null || ce.format == -1) return;
         // The conf stays cached until PurgeMarkedToRelease, and a Find in the meantime still
         // returns it.
         ce.status = ConfEntry.ST_MARK_RELEASED;
