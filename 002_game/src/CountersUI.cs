@@ -92,6 +92,12 @@ public class CountersUI : UIWindow<CountersUI>
             if (ui)
                 ui.LockDepth(locked_depths[counter]);
         }
+        else if (visible)
+        {
+            CountersUI ui = UI.Find<CountersUI>();
+            if (ui)
+                ui.UnlockDepth();
+        }
 
         if (visible && counter == 0)
         {
