@@ -82,7 +82,7 @@ namespace game
         }
 
         /// <summary>
-        /// A missing entry returns a default DataLimit whose id is 0, which callers treat as "no
+        /// A missing entry returns a default DataLimit whose limit_id is 0, which callers treat as "no
         /// counter".
         /// </summary>
         static DataLimit GetValue(LimitId id)
@@ -193,7 +193,7 @@ namespace game
         {
             var _config = GetConf(id.basic);
             var d = CheckTTL(id);
-            if (d.id > 0)
+            if (d.limit_id > 0)
             {
                 return d.value;
             }
@@ -238,7 +238,7 @@ namespace game
             var lim = GetConf(id.basic);
             DataLimit d = CheckTTL(id);
 
-            if (d.id > 0 && d.value >= lim.max)
+            if (d.limit_id > 0 && d.value >= lim.max)
                 return true;
             return false;
         }
@@ -252,7 +252,7 @@ namespace game
             var lim = GetConf(id.basic);
             int dv = delta;
             var d = CheckTTL(id);
-            if (d.id > 0)
+            if (d.limit_id > 0)
             {
                 dv += (int)d.value;
             }
@@ -260,7 +260,7 @@ namespace game
                 dv = 0;
             if (dv > lim.max)
                 dv = (int)lim.max;
-            if (d.id > 0)
+            if (d.limit_id > 0)
             {
                 for (var i = 0; i < data.Count; i++)
                 {
@@ -307,7 +307,7 @@ namespace game
         {
             var lim = GetConf(id.basic);
             var d = CheckTTL(id);
-            if(d.id > 0)
+            if(d.limit_id > 0)
             {
                 if(d.value == 0)
                 {
