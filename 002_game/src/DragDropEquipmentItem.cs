@@ -38,9 +38,9 @@ namespace game
 			else if (cui != null && surface == cui.upgrade_drag_surf)
 			{
 				IdRef sourceInvTransform = original.GetComponent<IdRef>();
-				// The selected index comes from the target surface's IdRef, and is -1 when the
+				// The selected index comes from the dragged original's IdRef, and is -1 when the
 				// dragged original has no IdRef.
-				cui.SelectItem((sourceInvTransform == null ? -1 : (int)slot.id), item);
+				cui.SelectItem((sourceInvTransform == null ? -1 : (int)sourceInvTransform.id), item);
 			}
 			else if (slot != null)
 			{
