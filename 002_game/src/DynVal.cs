@@ -99,12 +99,15 @@ public struct DynVal
     }
     
     /// <summary>
-    /// Equals always returns false, even for the same value, so these values misbehave as keys in
-    /// hashed collections; compare with ==.
+    /// Equals compares exactly: strings by value, vectors component-wise and objects by reference,
+    /// consistent with GetHashCode.
     /// </summary>
     public override bool Equals(object obj)
     {
-        return false;
+        if (!(obj is DynVal))
+            return false;
+        DynVal other = (DynVal)obj;
+        return _s == other._s && _v.Equals(other._v) && ReferenceEquals(_o, other._o);
     }
     
     public override int GetHashCode()
@@ -139,9 +142,9 @@ public struct DynVal
         if (_s != null)
             return "(s)" + _s;
 
-        // Any non-null _o is cast to a list here, so a generic object set through o throws.
+        // A list reports its count; any other object set through o reports itself.
         if (_o != null)
-            return "(a)" + a.Count;
+            return _o is List<DynVal> ? "(a)" + a.Count : "(o)" + _o;
 
         if (_v.x == _v.y && _v.x == _v.z && _v.x == _v.w)
             return "(f)" + _v.x;
