@@ -645,6 +645,7 @@ public class EquipmentView<InvView> where InvView: InventoryViewStub, new()
                 ui.inventory = inv_view.inv;
                 ui.inventory_index = idx;
             });
+            return;
         }
         // END LOCKBOX
 
