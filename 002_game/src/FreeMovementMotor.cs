@@ -9,12 +9,12 @@ public class FreeMovementMotor : MovementMotor
 	public float turningSmoothing = 0.15f;
 
 	/// <summary>
-	/// Zero movement stops the body at once; otherwise a force scaled by snappyness pushes velocity
+	/// Zero movement stops the body at once, save its fall under gravity; otherwise a force scaled by snappyness pushes velocity
 	/// toward walkingSpeed along the direction.
 	/// </summary>
 	public void FixedUpdate() {
 		if (movementDirection == Vector3.zero) {
-			rigidbody.velocity = Vector3.zero;
+			rigidbody.velocity = rigidbody.useGravity ? new Vector3(0, rigidbody.velocity.y, 0) : Vector3.zero;
 		}
 		else {
 			var targetVelocity = movementDirection * walkingSpeed;
