@@ -126,6 +126,10 @@ namespace game {
         /// </summary>
         public static void Hire(FriendInfo finfo) {
             Remove();
+            if (Exists()) {
+                G.self.units.Remove(f);
+                FriendHelper.Release(f);
+            }
             pending_invite = finfo;
             friend_info = finfo;
             f = FriendHelper.Create(finfo, "@unit/character/friend", EnumParty.PLAYER, true);
@@ -144,8 +148,7 @@ namespace game {
         /// including when replaced by Hire.
         /// </summary>
         public static void Remove() {
-            // An inactive (sleeping) companion is kept, so Hire over a sleeping one leaves the old
-            // character in place before f is overwritten.
+            // An inactive (sleeping) companion is kept; Hire releases it before f is overwritten.
             if (!Active())
                 return;
 
