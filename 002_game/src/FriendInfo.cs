@@ -298,8 +298,8 @@ namespace game
         }
 
         /// <summary>
-        /// Rolls a random item from the list at item level 6..15 and adds its rating; the first +=
-        /// reads rating, which computes a summary from the still-partial eq_items.
+        /// Rolls a random item from the list at item level 6..15 and adds its rating to the stored
+        /// rating, which MakeRandomEquipment starts at zero.
         /// </summary>
         private DataItem Pick(IList<uint> array)
         {
@@ -475,6 +475,8 @@ namespace game
         public void MakeRandomEquipment()
         {
             eq_items = new List<DataItem>();
+            _rating = 0;
+            _has_summary = false;
             
             eq_items.Add(Pick(weapons));
             eq_items.Add(Pick(body));
