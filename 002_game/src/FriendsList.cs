@@ -16,7 +16,7 @@ namespace game {
             yield return www;
             // The default placeholder picture is not cached, so a later request may fetch the real
             // avatar.
-            if (!SocNet.IsDefaultEmptyPic(url)) {
+            if (string.IsNullOrEmpty(www.error) && !SocNet.IsDefaultEmptyPic(url)) {
                 cache[soc_id] = www.texture;
             }
             // The callback receives the texture even when it is the placeholder or the download
