@@ -54,7 +54,7 @@ namespace game
             AddItem(w, di_alpha, (uint)EnumItemList.Evolution);
             //Gem #3 (arrow_barrage)
             di_alpha = CreateItem(G.conf.ValidID("@item/gem/arrow_barrage/arrow_barrage_A"), 1);
-            di_alpha.id = InventoryItem.Uid(EnumItemList.Evolution, 1);
+            di_alpha.id = InventoryItem.Uid(EnumItemList.Evolution, 2);
             AddItem(w, di_alpha, (uint)EnumItemList.Evolution);
             return g;
         }
