@@ -68,16 +68,16 @@ namespace game
 			for (int i = 0; i < items_count; ++i)
 				sum_p += (int)proto.gem_sockets[i].p;
 			// Weighted pick among the gem sets, each weighted by its p. Range(0, sum_p) returns
-			// 0..sum_p-1. With weights 2 and 3, rolls 0..2 pick the first set and rolls 3..4 pick
-			// the second. If every weight is 0, the roll is 0 and the first set is picked.
+			// 0..sum_p-1. With weights 2 and 3, rolls 0..1 pick the first set and rolls 2..4 pick
+			// the second. If every weight is 0, the roll is 0 and the last set is picked.
 			int secret = UnityEngine.Random.Range(0, sum_p);
 			for (int i = 0; i < items_count; ++i)
 			{
 				secret -= (int)proto.gem_sockets[i].p;
-				if (secret <= 0)
+				if (secret < 0)
 					return proto.gem_sockets[i].gems;
 			}
-			// Reached only if the subtractions never bring secret to 0 or below. The last set then
+			// Reached only if the subtractions never bring secret below 0. The last set then
 			// wins.
 			return proto.gem_sockets[items_count-1].gems;
 		}
@@ -109,6 +109,8 @@ namespace game
 			this_.loot_level = 0;
 
 			this_._conf = conf;
+			this_.gem_sockets = new SocketsInfo(3);
+			this_.affix_sockets = new SocketsInfo(5);
 			this_.InitUpgrades();
 
 			return this_;

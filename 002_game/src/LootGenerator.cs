@@ -142,7 +142,7 @@ public class LootGenerator
     }
 
     /// <summary>
-    /// Weighted pick: weights [30,70] give total 100 and r in 0..99; r up to 30 picks the first
+    /// Weighted pick: weights [30,70] give total 100 and r in 0..99; r up to 29 picks the first
     /// entry. Falls back to the unchanged level when the list is empty.
     /// </summary>
     public static uint SelectAdjustmentForLevel(uint level, List<ConfLootLevelAdjust> adjusts)
@@ -160,7 +160,7 @@ public class LootGenerator
         foreach (var a in adjusts)
         {
             acc += a.p;
-            if (r <= acc)
+            if (r < acc)
             {
                 return (uint)level + a.value <= 0 ? 0 : (uint)((long)level + a.value);
             }
