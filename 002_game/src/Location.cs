@@ -88,6 +88,8 @@ namespace game
         public void Init(ProtoLocation _proto)
         {
             proto = _proto;
+            short_name_ = null;
+            high_lvl_name_ = null;
             if (proto.prefab.Length > 0)
             {
                 audio_source = this.gameObject;
