@@ -65,7 +65,7 @@ namespace game
             
             // Non-positive loot levels fall back to the player's nearest loot level plus one, then
             // are raised to the proto minimum.
-            var	rwd_level = (uint) (int) lockbox_item.loot_level;
+            var	rwd_level = (uint) Math.Max((int) lockbox_item.loot_level, 0);
             rwd_level = rwd_level <= 0 ? ( LootCalculator.GetPlayerNearestLootLevel() + 1 ) : rwd_level;
             rwd_level = Math.Max(rwd_level, proto.min_level);
             
@@ -82,7 +82,7 @@ namespace game
         {
             var proto = lockbox_item.proto as ProtoDungeonLockbox;
 
-            var	rwd_level = (uint) (int) lockbox_item.loot_level;
+            var	rwd_level = (uint) Math.Max((int) lockbox_item.loot_level, 0);
             rwd_level = Math.Max(rwd_level, proto.min_level);
 
             var reward_set = DungeonLockboxRewardGenerator.Generate(proto, rwd_level);
