@@ -121,9 +121,8 @@ public class LootGenerator
     }
 
     /// <summary>
-    /// Levels at or below initial_adjust_ return 1 without any random adjustment. The result of
-    /// SelectAdjustmentForLevel is discarded here, so the returned level is only shifted by
-    /// initial_adjust_.
+    /// Levels at or below initial_adjust_ return 1 without any random adjustment. Other levels are
+    /// shifted by initial_adjust_ and then passed through SelectAdjustmentForLevel.
     /// </summary>
     public uint AdjustLevel(uint _level)
     {
@@ -136,7 +135,7 @@ public class LootGenerator
 
         List<ConfLootLevelAdjust> adjust = FindAdjustConfigsForLevel(level);
 
-        SelectAdjustmentForLevel((uint)level, adjust);
+        level = (int)SelectAdjustmentForLevel((uint)level, adjust);
         
         return (uint)level;
     }
