@@ -371,8 +371,8 @@ public class MainUI : UIWindow<MainUI> {
         GameObject slot_txt_amount = slot.GetChild("txt_amount");
         slot_txt_amount.GetComponent<UIWidget>().color = Color.white;
         NGUITools.SetActive(slot_txt_amount, false);
-        // Slot IdRef holds the slot index, which OnSlot passes to UseAbility.
-        slot.AddComponentOnce<IdRef>().id = (uint)slot_idx;
+        // Slot IdRef holds the ability index, which OnSlot passes to UseAbility.
+        slot.AddComponentOnce<IdRef>().id = (uint)i;
         slot.GetChild("ability_active_fx").SetActive(false);
         slots.Add(slot);
 
