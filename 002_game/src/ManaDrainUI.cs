@@ -6,7 +6,7 @@ namespace game
 {
 /// <summary>
 /// Jewel picker and extraction job screen; works on a private copy of the player's inventory and
-/// writes it back only when a job starts or completes.
+/// writes it back only when a job starts.
 /// </summary>
 public class ManaDrainUI: UIWindow<ManaDrainUI>
 {
@@ -296,8 +296,11 @@ public class ManaDrainUI: UIWindow<ManaDrainUI>
 		ManaLimit.AddXp (pj.Mana);
 		RefreshProgress();
 
-		// Pushes the window's inventory copy back to the player after the reward.
-		G.self.player.inventory.CopyFrom(inv, Inventory.SkipSpecials);
+		// Reloads the window's inventory copy from the player after the reward; a selected jewel is
+		// still in the real inventory, so the selection is cleared.
+		current_craft = null;
+		inv.CopyFrom(G.self.player.inventory, Inventory.SkipSpecials);
+		RefreshLayout();
 
 		PromoEvents.RollActivityReward(EnumTownActivity.MANA_DRAIN);
 	}
