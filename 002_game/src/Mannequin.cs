@@ -47,9 +47,9 @@ namespace game
                 if (interacting)
                 {
                     Vector3 delta = touch_pos - prev_pos;
-                    // Release speed is the last frame's x delta; only the positive side is capped,
+                    // Release speed is the last frame's x delta; it is capped in both directions,
                     // at 15 degrees.
-                    inertia = Mathf.Min(delta.x, 15.0f);
+                    inertia = Mathf.Clamp(delta.x, -15.0f, 15.0f);
                 }
                 interacting = false;
             }
