@@ -103,7 +103,7 @@ public class Memory : MonoBehaviour, IReleasable, IReusable
 		{
 			val.s = c.str;
 		}
-		else if ((c.value != c.pos.x) && (c.value != c.pos.y) && (c.value != c.pos.z))
+		else if ((c.value != 0.0f) && (c.value != c.pos.x) && (c.value != c.pos.y) && (c.value != c.pos.z))
 		{
 			val.v = new Vector4(c.value, c.value, c.value, c.value);
 		}
