@@ -210,10 +210,13 @@ public class NPCIndicators : UIWindow<NPCIndicators>
       flare = CloneTpl(root.GetChild("flare"));
       // The shine, fx and tutorial children may be missing on an NPC, so every use of them checks
       // for null.
-      shine = anchor.FindChild("shine");
-      fx = anchor.FindChild("icon_fx");
-      shine_tutorial = anchor.FindChild("shine_tutorial");
-      flare_tutorial = anchor.FindChild("flare_tutorial");
+      if (anchor != null)
+      {
+        shine = anchor.FindChild("shine");
+        fx = anchor.FindChild("icon_fx");
+        shine_tutorial = anchor.FindChild("shine_tutorial");
+        flare_tutorial = anchor.FindChild("flare_tutorial");
+      }
       cam = G.self.wcamera.camera;
 
       root.MakeButton(icon, on_click);
@@ -222,8 +225,8 @@ public class NPCIndicators : UIWindow<NPCIndicators>
 
     public void LateUpdate()
     {
-      icon.SetActive(anchor.activeSelf);
-      if (!anchor.activeSelf)
+      icon.SetActive(anchor != null && anchor.activeSelf);
+      if (anchor == null || !anchor.activeSelf)
       {
         timer.SetActive(false);
         if (fx != null)
@@ -264,9 +267,8 @@ public class NPCIndicators : UIWindow<NPCIndicators>
       icon.SetActive(tleft <= 0);
       timer.SetActive(tleft > 0);
 
-      // The label is rewritten only when the seconds value changes, and only on NPCs that have a
-      // shine.
-      if (shine != null && timer.activeSelf && tleft != time_left_prev)
+      // The label is rewritten only when the seconds value changes.
+      if (timer.activeSelf && tleft != time_left_prev)
         timer.GetChild("txt_timer").GetComponent<UILabel>().text = fmt.FmtTimer((uint)tleft);
       time_left_prev = tleft;
       
