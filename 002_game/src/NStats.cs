@@ -152,11 +152,11 @@ namespace game
 			}
 		}
 		public static void UpdatePlayerInfo() {
-			if( G.self.player == null) {
+			if( G.self == null || G.self.player == null) {
 				return;
 			}
 			PlayerInfo pi = MakePlayerInfo((int)G.self.player.xp.level, G.self.player.fb_id);
-			if (pi != null) { 
+			if (pi != null && nstats != null) { 
 				nstats.on( pi ); 
 			}
 		}
