@@ -38,7 +38,10 @@ public class NavGridOccupation : EntityComponent, IReleasable, IReusable
 
 	public override void OnRelease()
 	{
+		bool prev_auto_update = auto_update;
+		auto_update = true;
 		RemoveGUO();
+		auto_update = prev_auto_update;
 	}
 
 	void Start()
