@@ -83,6 +83,7 @@ namespace game
       start.y = 0.0f;
       var end = projectile.GetDest();
       end.y = 0.0f;
+      pos.y = 0.0f;
       // Counts only projectiles aimed at the given party's group whose path passes within 1 unit.
       return Combat.IsPartyGroupMember(projectile.conf.target.party, party) && DistanceToSegment(start, end, pos) <= 1.0f; //DistanceToSegment = 1.0f = 1 meter around the highlighted line
     }
@@ -90,10 +91,12 @@ namespace game
     //http://stackoverflow.com/questions/849211/shortest-distance-between-a-point-and-a-line-segment
     public static float DistanceToSegment(Vector3 start, Vector3 end, Vector3 point)
     {
-      // Points behind start use their distance to start. Other points use their distance to the
-      // line through start and end.
+      // Points behind start use their distance to start, points past end use their distance to end.
+      // Other points use their distance to the line through start and end.
       if (Vector3.Dot(end - start, point - start) < 0.0f)
         return (point - start).magnitude;
+      if (Vector3.Dot(start - end, point - end) < 0.0f)
+        return (point - end).magnitude;
       float distance = Vector3.Cross((end - start).normalized, point - start).magnitude;
       return distance;
     }
