@@ -41,8 +41,8 @@ namespace game {
 
             // the target (if specified and exists) comes first.
             if ( pt != null ) {
-                // idx is not increased here, so the explicit target can appear twice and the list
-                // can end up holding conf.max plus one entries.
+                // idx is not increased here; the scan below counts the explicit target without
+                // adding it again, and conf.max caps the list size.
                 TryAdd(arr, pt, idx);
             }
 
@@ -60,11 +60,11 @@ namespace game {
                     continue;
                 }
 
-                if ( !TryAdd( arr, u, idx ) ) {
+                idx ++;
+
+                if ( u != pt && !TryAdd( arr, u, arr.Count ) ) {
                     break;
                 }
-
-                idx ++;
             }
 
             // Only enemies found by the scan count; an explicit target alone still fails.
