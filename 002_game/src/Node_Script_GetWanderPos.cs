@@ -15,9 +15,9 @@ namespace game {
             Unit self = agent.AsComponent<Unit>();
 
             Vector3 center = PosUtils.Apply(conf.center, self.transform);
-            Vector3 pos = Vector3.zero;
+            Vector3 pos = center;
 
-            while ( true ) {
+            while ( conf.radius != 0f ) {
                 pos = center + Random.insideUnitCircle.FromXY() * conf.radius;
 
                 float diff = (pos - center).sqrMagnitude;
