@@ -7,9 +7,10 @@ using UnityEngine;
 namespace game {
 
     /// <summary>
-    /// Outline on the resolved target while active; defer turns outline off on the agent.
+    /// Outline on the resolved target while active; defer turns outline off on that target.
     /// </summary>
     public class Node_Script_OutlineColorSetTemp : ScriptNode< Script_OutlineColorSetTemp > {
+        Unit target;
         
         public Node_Script_OutlineColorSetTemp() { }
 
@@ -17,12 +18,14 @@ namespace game {
             Unit u = TargetUtils.Resolve(conf.target, agent as GameObject).AsComponent< Unit >();
             Color color = new Color( conf.color.r, conf.color.g, conf.color.b, conf.color.a );
             u.SetOutlineColor(conf.width, color);
+            target = u;
             return BHS.SUCCESS;
         }
 
         public override void defer(UnityEngine.Object agent) {
-            Unit u = (agent as GameObject).AsComponent< Unit >();
-            u.Outline(false);
+            Unit u = target;
+            if (u != null)
+                u.Outline(false);
         }
     }
 
