@@ -111,9 +111,9 @@ public class Node_Script_ProjectileFire : ScriptNode<Script_ProjectileFire>
 
   c.damage = attack.value;
 
-  // A multiplier at or below 0.001 is treated as zero, so the attack value is scaled to nothing
-  // and only fixed_damage remains; 0.5 with attack 20 and fixed 3 gives 13.
-  float multiply_damage = 0.0f;
+  // A multiplier at or below 0.001 is treated as unset, so the attack value is kept whole
+  // before fixed_damage is added; 0.5 with attack 20 and fixed 3 gives 13.
+  float multiply_damage = 1.0f;
   if (conf.multiply_damage > 0.001f)
   {
    multiply_damage = conf.multiply_damage;
