@@ -10,6 +10,7 @@ namespace game {
     /// Rim colour on the resolved target while active; defer clears it.
     /// </summary>
     public class Node_Script_RimColorSetTemp : ScriptNode< Script_RimColorSetTemp > {
+        Unit target;
         
         public Node_Script_RimColorSetTemp() { }
 
@@ -17,12 +18,15 @@ namespace game {
             Unit u = TargetUtils.Resolve(conf.target, agent as GameObject).AsComponent< Unit >();
             Color color = new Color( conf.color.r, conf.color.g, conf.color.b, conf.color.a );
             u.SetRimColor(conf.power, color);
+            target = u;
             return BHS.SUCCESS;
         }
 
         public override void defer(UnityEngine.Object agent) {
-            // Defer acts on the agent itself, not on conf.target.
-            Unit u = (agent as GameObject).AsComponent< Unit >();
+            // Defer acts on the unit that execute coloured.
+            Unit u = target;
+            if (u == null)
+                return;
             Color color = Color.clear;
             u.SetRimColor(0, color);
         }
