@@ -53,6 +53,9 @@ public class Node_Script_SerialChainLightning : ScriptNode<Script_SerialChainLig
         AddLink(self, primary_target);
 
         FillChainWithLinks(self, primary_target);
+        // With no cap, the node runs for one delay per built link plus one.
+        if (conf.chain_elements_count <= 0)
+            ttl = conf.chain_delay * (chain.Count + 1.0f);
 
         // Damage is fixed at init, so stat changes during the chain do not affect it.
         var att = self.NewAttack();
