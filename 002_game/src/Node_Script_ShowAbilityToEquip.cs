@@ -16,6 +16,7 @@ public class Node_Script_ShowAbilityToEquip : ScriptNode<Script_ShowAbilityToEqu
 	UnityEngine.Object agent;
 	DragDropHint hint;
 	UInt32 gem_proto_id;
+	int gem_equipped_count;
 
 	public Node_Script_ShowAbilityToEquip() {
 	}
@@ -25,7 +26,8 @@ public class Node_Script_ShowAbilityToEquip : ScriptNode<Script_ShowAbilityToEqu
 		if (ui == null)
 			return;
 		abs = G.self.player.abilities;
-		inv = ui.ev.inv_view.inv;
+		if (ui.ev != null && ui.ev.inv_view != null)
+			inv = ui.ev.inv_view.inv;
 	}
 
 	override public void deinit(UnityEngine.Object agent) {
@@ -44,7 +46,7 @@ public class Node_Script_ShowAbilityToEquip : ScriptNode<Script_ShowAbilityToEqu
 
 		// If the gem chosen last time is now equipped, limit_var goes up by one before a new gem
 		// is picked.
-		if (gem_proto_id != 0 && SelectedAbilityIsEquipped()) {
+		if (gem_proto_id != 0 && CountEquippedSelected() > gem_equipped_count) {
 			m.Add(conf.limit_var , 1);
 		}
 
@@ -55,6 +57,18 @@ public class Node_Script_ShowAbilityToEquip : ScriptNode<Script_ShowAbilityToEqu
 		} else {
 			gem_proto_id = 0;
 		}
+		gem_equipped_count = CountEquippedSelected();
+	}
+
+	int CountEquippedSelected() {
+		int n = 0;
+		for (int i = 0; i < Abilities.SET_SIZE; ++i) {
+			// Only ABILITY_1 is checked; a match on any of the SET_SIZE slots counts.
+			if (abs.GetAsItem(i, EnumEquipmentCategory.ABILITY_1).proto_id == gem_proto_id) {
+				++n;
+			}
+		}
+		return n;
 	}
 
 	GameObject GetInventorySlot() {
@@ -85,6 +99,8 @@ public class Node_Script_ShowAbilityToEquip : ScriptNode<Script_ShowAbilityToEqu
 			return false;
 		}
 
+		inv = ui.ev.inv_view.inv;
+
 		RefreshSlotsInfo(agent);
 		// No free ability slot to point at, so setup ends without a hint and execute returns
 		// FAILURE.
@@ -97,16 +113,6 @@ public class Node_Script_ShowAbilityToEquip : ScriptNode<Script_ShowAbilityToEqu
 		this.agent = agent;
 		hint = DragDropHint.Create(GetInventorySlot, GetAbilitySlot, offset);
 		return true;
-	}
-
-	bool SelectedAbilityIsEquipped() {
-		for (int i = 0; i < Abilities.SET_SIZE; ++i) {
-			// Only ABILITY_1 is checked; a match on any of the SET_SIZE slots counts as equipped.
-			if (abs.GetAsItem(i, EnumEquipmentCategory.ABILITY_1).proto_id == gem_proto_id) {
-				return true;
-			}
-		}
-		return false;
 	}
 
 	override public BHS execute(UnityEngine.Object agent) {
@@ -143,7 +149,7 @@ public class Node_Script_ShowAbilityToEquip : ScriptNode<Script_ShowAbilityToEqu
 			return BHS.SUCCESS;
 		}
 
-		if (ate.ability_idx >= 0 && !SelectedAbilityIsEquipped()) {
+		if (ate.ability_idx >= 0 && gem_proto_id != 0 && CountEquippedSelected() <= gem_equipped_count) {
 			return BHS.RUNNING;
 		}
 
