@@ -11,8 +11,10 @@ public class Node_Script_CheckCollision: ScriptNode<Script_CheckCollision>
   override public BHS execute(Object agent)
   {
     GameObject collider = (GameObject)ScriptUtils.ResolvePath(conf.collider_path);
-    // The target must resolve and have a Unit. This is not checked.
-    Unit target = TargetUtils.Resolve(conf.target, agent as GameObject).GetComponent<Unit>();
+    // The target must resolve and have a Unit, else the check fails.
+    Unit target = TargetUtils.Resolve(conf.target, agent as GameObject).AsComponent<Unit>();
+    if (target == null)
+      return BHS.FAILURE;
     if (target.IsTriggered(collider))
     {
       if (!conf.pos_var.IsEmpty())

@@ -16,7 +16,7 @@ namespace game {
             Vector3 pos = Vector3.zero;
 
             if ( conf.target.type != EnumTargetType.NONE ) {
-                pt = TargetUtils.Resolve( conf.target, self.gameObject ).GetComponent< Unit >() ;
+                pt = TargetUtils.Resolve( conf.target, self.gameObject ).AsComponent< Unit >() ;
                 if ( pt != null ) {
                     pos = pt.transform.position;
                 }

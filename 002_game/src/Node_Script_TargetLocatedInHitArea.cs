@@ -17,8 +17,13 @@ namespace game
 
 			if( conf.target.type != TargetUtils.TypeValue.Undefined )
 			{
-				target = TargetUtils.Resolve( conf.target, unit.gameObject ).GetComponent<Unit>();
+				var target_go = TargetUtils.Resolve( conf.target, unit.gameObject );
+				if( target_go != null )
+					target = target_go.GetComponent<Unit>();
 			}
+
+			if( target == null )
+				return BHS.FAILURE;
 
 			target_pos = target.transform.position;
 
