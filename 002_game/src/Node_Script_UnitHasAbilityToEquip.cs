@@ -14,6 +14,9 @@ public class Node_Script_UnitHasAbilityToEquip : ScriptNode<Script_UnitHasAbilit
         }
 
         GameObject target = TargetUtils.Resolve(conf.target, agent as GameObject);
+        if (target == null) {
+            return BHS.FAILURE;
+        }
 
         Memory mem = target.GetComponent<Memory>();
         // The hint stops once the stored counter reaches limit_val. An unset variable counts as 0.

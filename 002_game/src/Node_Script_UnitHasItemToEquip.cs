@@ -185,6 +185,9 @@ public class Node_Script_UnitHasItemToEquip : ScriptNode<Script_UnitHasItemToEqu
             return BHS.FAILURE;
 
         GameObject target = TargetUtils.Resolve(conf.target, agent as GameObject);
+        if (target == null) {
+            return BHS.FAILURE;
+        }
         Inventory target_inv = target.GetComponent<Inventory>();
         if (target_inv == null) {
             return BHS.FAILURE;
