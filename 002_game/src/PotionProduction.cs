@@ -256,6 +256,8 @@ namespace game
 				{
 					RecipeJob up = RecipeJob.Load(data[i]);
 					upgrade.Add(up);
+					if (up.id > ids)
+						ids = up.id;
 				}
 
 				if (data[i].list != (uint)EnumItemList.potion_crafting_jobs)
@@ -383,6 +385,7 @@ namespace game
 		{
 			current_level++;
 			current_xp = 0;
+			recipes.Clear();
 		}
 
 		public static void AddXp(InventoryItem potion)
