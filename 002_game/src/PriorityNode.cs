@@ -53,8 +53,10 @@ namespace game
 				currentPosition = 0;
 			
 			// With no children the node succeeds rather than failing.
-			if(children.Count == 0)
+			if(children.Count == 0){
+				currentPosition = -1;
 				return BHS.SUCCESS;
+			}
 			
 			BehaviorTreeNode curnode = children[currentPosition];
 			
@@ -68,8 +70,10 @@ namespace game
 				curnode = children[currentPosition];
 			}
 			
-			// Here ret is SUCCESS or RUNNING; the position is kept, so a later tick resumes at
-			// that child.
+			// Here ret is SUCCESS or RUNNING; on RUNNING the position is kept, so a later tick
+			// resumes at that child.
+			if(ret == BHS.SUCCESS)
+				currentPosition = -1;
 			return ret;
 			
 		}
