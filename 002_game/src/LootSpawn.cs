@@ -192,8 +192,11 @@ namespace game
                 }
 
                 var reward_set = RewardGenerator.Generate(conf);
-                // Assumes a p of 100 out of 100 with a non-empty pool always yields at least one
-                // reward.
+                // Options whose weights are all 0 yield no reward.
+                if (reward_set.Count < 1)
+                {
+                    continue;
+                }
                 var affix_proto_id = reward_set[0].proto_id;
                 return G.conf.Find<ProtoAffix>(affix_proto_id);
             }

@@ -104,6 +104,8 @@ namespace game
 			ConfReward option = chooseOneOfOptions(spec.one_of);
 			// The chosen option skips its own dice roll, since choosing it was already the roll;
 			// it can be null if all weights are 0.
+			if (option == null)
+				return;
 			doGenerate(option, false);
 		}
 
