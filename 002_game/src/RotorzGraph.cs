@@ -60,12 +60,11 @@ namespace game
 			
 			gg.width = ts.ColumnCount;
 			gg.depth = ts.RowCount;
+			gg.nodeSize = ts.CellSize.x;
 			gg.size = new Vector2(ts.CellSize.x, ts.CellSize.z);
 
 			// Centres the grid over the tile system, whose rows run toward -z from its origin.
 			gg.center = ts.transform.position + new Vector3(ts.CellSize.x * ts.ColumnCount * 0.5f, 0, -ts.CellSize.z * ts.RowCount * 0.5f);
-			
-			gg.center.z -= ts.CellSize.z; // fix flake
 			
 			gg.UpdateSizeFromWidthDepth();
 			
@@ -101,8 +100,8 @@ namespace game
 			{
 				for (int x = 0; x < gg.width; ++x)
 				{
-					// Tile rows are read bottom-up, so grid row z maps to tile row depth - z.
-					var tile = ts.GetTileOrNull(gg.depth - z, x);
+					// Tile rows are read bottom-up, so grid row z maps to tile row depth - 1 - z.
+					var tile = ts.GetTileOrNull(gg.depth - 1 - z, x);
 					if (tile != null && !tile.Empty)
 					{
 						var i = z * gg.width + x;
@@ -120,7 +119,7 @@ namespace game
 			{
 				for (int x = 0; x < gg.width; ++x)
 				{
-					var tile = ts.GetTileOrNull(gg.depth - z, x);
+					var tile = ts.GetTileOrNull(gg.depth - 1 - z, x);
 					if (tile != null && !tile.Empty)
 					{
 						var i = z * gg.width + x;
