@@ -468,9 +468,12 @@ public class ShopUI : UIWindow<ShopUI> {
 
     void AskSellAll(GameObject btn) {
         uint price = 0;
-        // Lockboxes are not excluded from this total, while SellAll skips them.
+        // Lockboxes are excluded from this total, as SellAll skips them.
         for(int i = 0; i < inv_view.inv.TOTAL_SLOTS; i++) {
             var item = inv_view.inv.GetSlot(i);
+            if (item.proto is ProtoLockbox) {
+                continue;
+            }
             price += (uint)(CostCalc.GetSellPrice(item) * item.amount);
         }
 
