@@ -170,7 +170,7 @@ namespace game
 				JSONObject jsonObj = new JSONObject(result.Text);
 				// The callback result comes from the is_logged_in field of the reply text. An
 				// error only counts when that field is false.
-				var success = jsonObj.GetField("is_logged_in").b;
+				var success = jsonObj.GetField("is_logged_in") != null && jsonObj.GetField("is_logged_in").b;
 				var res = SocNetResult.SUCCESS;
 				if (success)
 				{
@@ -590,6 +590,15 @@ namespace game
 			string ids = resp.text.Replace(" ", string.Empty).
 				Replace("{\"response\":[", string.Empty).
 				Replace("]}", string.Empty);
+			if(string.IsNullOrEmpty(ids))
+			{
+				VkArgs<SocNetFriendsCallback> a = ParseVkArgs<SocNetFriendsCallback>(args);
+				if (a.callback != null)
+				{
+					a.callback(SocNetResult.SUCCESS, new List<SocNetFriend>(), a.request_code);
+				}
+				return;
+			}
 			RequestUsersDetails(ids, args);
 		}
 
@@ -803,7 +812,7 @@ namespace game
 
 		public void VkJoinGroup(SocNetCallback cb, string group_url, string group_id, string group_name)
 		{
-			string user_id = VkApi.currentToken.user_id;
+			string user_id = (VkApi.currentToken != null) ? VkApi.currentToken.user_id : null;
 			// Packed as "id|url|name", which OnMembershipChecked splits by index. A '|' inside the
 			// name or url would shift the fields.
 			string user_arg = group_id + "|" + group_url + "|" + group_name;
@@ -820,7 +829,7 @@ namespace game
 				VkLogin(res => {
 					if(res == SocNetResult.SUCCESS)
 					{
-						StartJoinGroup(req, args);
+						StartJoinGroup(string.Format("groups.isMember?user_id={0}&group_id={1}", VkApi.currentToken.user_id, group_id), args);
 					}
 					else
 					{
