@@ -19,20 +19,20 @@ namespace game
         { 
             get { return _enabled; }
             // Only mutes or unmutes live sources; the sound and music flags keep their own values.
-            set { _enabled = value; MuteAll(!_enabled); }
+            set { _enabled = value; MuteAll(!_enabled); MuteSounds(!sounds_enabled); MuteMusic(!music_enabled); }
         }
 
         public static bool sounds_enabled
         {
             // The master switch overrides the per-category flag on read.
             get { return _enabled && _sounds_enabled; }
-            set { _sounds_enabled = value; MuteSounds(!_sounds_enabled); }
+            set { _sounds_enabled = value; MuteSounds(!sounds_enabled); }
         }
 
         public static bool music_enabled 
         {
             get { return _enabled && _music_enabled; }
-            set { _music_enabled = value; MuteMusic(!_music_enabled); }
+            set { _music_enabled = value; MuteMusic(!music_enabled); }
         } 
 
         private delegate bool MuteFilter(AudioSource aus);
@@ -369,9 +369,9 @@ namespace game
             TmpSound tsound;
             tsound = new TmpSound();
             tsound.aus = aus;
-            // Release time ignores pitch, so a sound sped up or slowed down is freed by its clip's
-            // normal length.
-            tsound.release_stamp = Time.time + clip.length;
+            // Release time scales with pitch, so a sound sped up or slowed down is freed when its
+            // playback ends.
+            tsound.release_stamp = Time.time + (Mathf.Abs(aus.pitch) > 0f ? clip.length / Mathf.Abs(aus.pitch) : clip.length);
             tmp_sounds.Add(tsound);
         }
 
