@@ -511,6 +511,7 @@ namespace game {
 	
 	public class Node_Script_WaitForUnitsGone: ScriptNode<Script_WaitForUnitsGone> {	
 		public override void init(UnityEngine.Object agent) {
+			total_units = 0;
 			for (int i = 0; i < G.self.units.Count; ++i) {
 				Unit u = G.self.units[i];
 				// Without parentheses, && binds tighter than ||, so a unit matches by non-zero tag
