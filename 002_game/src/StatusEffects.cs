@@ -74,6 +74,7 @@ namespace game {
 						return StatusEffectResult.BUSY;
 					}
 					// override okay
+					Stop(current);
 				}
 	
 			} else if( conf.kind == EnumStatusEffectKind.STAT_MODIFIER ) {
