@@ -52,6 +52,7 @@ namespace game
         if (spawns.Length == 0)
         {
           Log.Error("Not enough points for stranger spawn");
+          FriendHelper.Release(ch);
           return false;
         }
         int index = UnityEngine.Random.Range(0, spawns.Length);
