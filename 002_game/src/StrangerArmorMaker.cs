@@ -84,14 +84,13 @@ namespace game
     /// <summary>
     /// Picks a random item each pass and upgrades it. Runs at most 100 passes, so it ends even when
     /// every item is capped at level 5 before the target is reached. An empty item list never
-    /// enters the loop because its total armor is 0 only when the target is also 0; otherwise
-    /// Random.Range(0, 0) returns 0 and indexing fails.
+    /// enters the loop.
     /// </summary>
     private static void TweakUpgradeLevelsUntilTargetArmorPoinsReached(List<InventoryItem> inv_items, uint target_armor)
     {
       uint i = 0;
       uint current_armor = CountTotalAmor(inv_items);
-      while (i < 100 && current_armor < target_armor)
+      while (i < 100 && inv_items.Count > 0 && current_armor < target_armor)
       {
         i++;
         int index = UnityEngine.Random.Range(0, inv_items.Count);
