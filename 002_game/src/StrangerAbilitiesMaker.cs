@@ -170,6 +170,10 @@ namespace game
     private static List<uint> GetPossibleList(uint level, EnumWeaponType weapon_type)
     {
       ProtoLootOptions abilities_options = GetAllPossibleAbilitiesForClass(weapon_type);
+      if (abilities_options == null)
+      {
+        return new List<uint>();
+      }
       for (int i = 0; i < abilities_options.items.Count; i++)
       {
         ConfLootOption item = abilities_options.items[i];

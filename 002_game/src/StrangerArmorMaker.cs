@@ -240,6 +240,10 @@ namespace game
     private static ConfReward GetRollArmorConfig(uint level, EnumWeaponType weapon_type)
     {
       ProtoLootOptions armor_options = GetAllPossibleArmorForClass(weapon_type);
+      if (armor_options == null)
+      {
+        return new ConfReward();
+      }
       for (int i = 0; i < armor_options.items.Count; i++)
       {
         ConfLootOption item = armor_options.items[i];
@@ -265,7 +269,7 @@ namespace game
       case EnumWeaponType.UNIT_WEAPON_PSI:
         return armor_wizard;
       default:
-        // A weapon type not listed here yields null, and GetRollArmorConfig then fails on .items.
+        // A weapon type not listed here yields null, and GetRollArmorConfig then gives an empty reward.
         return null;
       }
     }

@@ -71,6 +71,9 @@ namespace game {
         /// </summary>
         private static ConfReward GetRollWeaponConfig(uint level, EnumWeaponType weapon_type) {
             ProtoLootOptions loot_options = GetAllPossibleWeaponForClass(weapon_type);
+            if (loot_options == null) {
+                return new ConfReward();
+            }
             for (int i = 0; i < loot_options.items.Count; i++) {
                 ConfLootOption option = loot_options.items[i];
                 if (option.levels[0] <= level && option.levels[1] >= level) {
