@@ -837,7 +837,7 @@ public class Node_Script_FireCircleCheck : ScriptNode<Script_FireCircleCheck>
     Time.time - last_time > conf.cooldown)
   {
    //-----------------------------
-   if (Random.Range(0, 100) > conf.chance && target != null && 
+   if (Random.Range(0, 100) < conf.chance && target != null && 
      (target.transform.position - unit.transform.position).sqrMagnitude >=
     conf.min_distance * conf.min_distance)
    {
