@@ -539,8 +539,8 @@ public class WorldCamera : MonoBehaviour {
 		res.t.min = ViewportPointToGround (new Vector3(lb.x, rt.y, 0f));
 		res.t.max = ViewportPointToGround (new Vector3(rt.x, rt.y, 0f));
 
-		res.b.min = ViewportPointToGround (new Vector3(rt.x, lb.y, 0f));
-		res.b.max = ViewportPointToGround (new Vector3(lb.x, lb.y, 0f));
+		res.b.min = ViewportPointToGround (new Vector3(lb.x, lb.y, 0f));
+		res.b.max = ViewportPointToGround (new Vector3(rt.x, lb.y, 0f));
 		return res;
 	}
 
