@@ -37,8 +37,8 @@ namespace game
 		    {
 		        // A treasure dungeon opens when it has no prerequisite (0), or when its
 		        // prerequisite has at least one difficulty done. The prerequisite must exist in
-		        // G.self.dungeons.
-		        return td.proto.availible_after == 0 || WorldNavigator.FindDungeon(td.proto.availible_after).GetDifficultiesDone() != 0u;
+		        // G.self.dungeons; a prerequisite missing from it counts as not done.
+		        return td.proto.availible_after == 0 || (WorldNavigator.FindDungeon(td.proto.availible_after)?.GetDifficultiesDone() ?? 0u) != 0u;
             }
 
 			var d2 = d as Dungeon;
