@@ -462,7 +462,9 @@ public class Character : Unit {
   public bool UseAbility(int ability_index, bool is_autopilot = false) {
     var at = new ActionTarget();
     at.type = ActionType.ABILITY;
-    at.ability = abilities.At(ability_index).proto;
+    var ab = abilities.At(ability_index);
+    if (ab == null) { return false; }
+    at.ability = ab.proto;
     at.ability_idx = ability_index;
     at.is_autopilot = is_autopilot;
     return UseAbility(at);

@@ -333,6 +333,7 @@ namespace game {
 			Ability ab;
 			if (at.ability_idx >= 0) {
 				ab = At(at.ability_idx);
+				if (ab == null) { return false; }
 			} else {
 				ab = Find(at.ability.id);
 				if (ab == null) { return false; }
