@@ -91,7 +91,7 @@ internal class EventsWriter
     private FileStream openStream()
     {
         if (stream == null)
-            stream = File.Open(path, System.IO.FileMode.OpenOrCreate);
+            stream = File.Open(path, System.IO.FileMode.Append);
 
         return stream;
     }
