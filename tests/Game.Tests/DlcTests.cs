@@ -77,6 +77,21 @@ namespace Game.Tests
 			Assert.Equal(AssetRef.Type.BUNDLE, Assets.Find("location/orchard/orchard").type);
 		}
 
+		// The bundle the location's load takes from the download cache stays loaded while the
+		// location is up: unloading it (Unload(true)) would take the prefabs just loaded from it.
+		[Fact]
+		public void LocationLoadedFromItsDownload_KeepsTheBundle()
+		{
+			TestGame.Start();
+			G.self.dlc_task.Start(orchard, Assets.conf_dlc);
+			Assert.True(NetTests.RunUntil(() => G.self.dlc_task.done));
+			G.self.TryGoToLocation(orchard);
+			Assert.True(NetTests.RunUntil(Entered));
+			AssetBundleRef abref;
+			Assert.True(Assets.brefs.TryGetValue(Assets.FindDLCInfo("location/orchard"), out abref));
+			Assert.NotNull(abref.bundle);
+		}
+
 		// The download is kept with the game's data: a restart finds it (the server gone), a new
 		// install (its data emptied) does not.
 		[Fact]
