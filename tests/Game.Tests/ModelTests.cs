@@ -232,6 +232,18 @@ public class ModelTests {
 		}
 	}
 
+	// job 10: a reward whose one-of options are all switched off (weight 0) still gives its own item
+	[Fact]
+	public void Reward_OneOfWithEveryWeightZero_GivesTheRest() {
+		Start();
+		var spec = new ConfReward { proto_id = Id("@item/potion/lvl_1"), amount = 2 };
+		spec.one_of.Add(new ConfReward { p = 0, proto_id = Id("@item/armor/cloth/helmet_1") });
+		var got = RewardGenerator.Generate(spec);
+		Assert.Single(got);
+		Assert.Equal(Id("@item/potion/lvl_1"), got[0].proto_id);
+		Assert.Equal(2u, got[0].amount);
+	}
+
 	// job 11
 	[Fact]
 	public void Experience_KillGivesXPAndTheLevelRaisesHP() {
