@@ -248,6 +248,36 @@ public class TownTests {
 		Tap(jeweller.GetChild("close_btn"));
 	}
 
+	// a finished drain taken while the next mana stone is picked: the picked stone stays in the bag
+	[Fact]
+	public void Jeweller_DrainTakenWithTheNextStonePicked_KeepsThatStone() {
+		Start();
+		Economics.Reward(EnumEventContext.GOLD_REWARD, EnumStock.GOLD, 200);
+		uint stone = G.conf.ValidID("@item/jewel/mana_1");
+		G.self.player.inventory.AddItem(LootSpawn.Spawn(stone, 1, 1));
+		G.self.player.inventory.AddItem(LootSpawn.Spawn(stone, 1, 1));
+		Tap(UI.Find<NPCIndicators>().GetChild("jewel_icon"));
+		ManaDrainUI jeweller = UI.Find<ManaDrainUI>();
+		Tap(Active(jeweller.gameObject, "inventory_item"));
+		Tap(UI.FindItemInfo().GetChild("btn_equip"));
+		Tap(jeweller.GetChild("drain_btn"));
+		Engine.Frames(60);
+		Engine.Frames((int)((uint)G.self.player.mana_drain_prod.jobs[0].duration / Engine.FixedStep) + 5);
+		// the first stone's slot is empty now: the second stone is the first slot with an item
+		GameObject next = null;
+		foreach (Transform t in jeweller.transform) {
+			if (next == null && t.name == "inventory_item" && t.gameObject.activeSelf && t.GetComponent<InventoryItemRef>() != null) {
+				next = t.gameObject;
+			}
+		}
+		Tap(next);
+		Tap(UI.FindItemInfo().GetChild("btn_equip"));
+		Tap(jeweller.GetChild("slot_1_take_btn"));
+		Assert.Empty(G.self.player.mana_drain_prod.jobs);
+		Tap(jeweller.GetChild("close_btn"));
+		Assert.Equal(1u, G.self.player.inventory.GetTotalAmount(stone));
+	}
+
 	// the healer's level-up is paid in gold; when its time is up the healer brews the next potion
 	[Fact]
 	public void Potions_LevelUpPaidInGold_ThenTheNextPotionIsBrewed() {
