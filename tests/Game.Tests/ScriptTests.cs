@@ -194,5 +194,20 @@ namespace Game.Tests
 
 			Assert.Null(Script.Make(new Script_EventFire()));
 		}
+
+		// a unit that has no target yet: the check of its target in the hit area fails, no crash
+		[Fact]
+		public void TargetInHitAreaFailsWhileTheUnitHasNoTarget()
+		{
+			TestGame.Start();
+			var check = new Script_TargetLocatedInHitArea();
+			check.reset();
+			check.target.type = EnumTargetType.TARGET;
+			check.radius = 2;
+			var node = Script.MakeSequence(ReadBack(check));
+			G.self.player.ai.AddUnique(node, ID);
+			Engine.Frame();
+			Assert.Equal(BHS.FAILURE, node.getExecuteStatus());
+		}
 	}
 }
