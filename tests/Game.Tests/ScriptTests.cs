@@ -209,5 +209,22 @@ namespace Game.Tests
 			Engine.Frame();
 			Assert.Equal(BHS.FAILURE, node.getExecuteStatus());
 		}
+
+		// a wander of radius 0 (a unit kept on its spot) gives the spot itself, and its search ends
+		[Fact]
+		public void WanderPosOfRadiusZeroEndsAtTheCentre()
+		{
+			TestGame.Start();
+			var wander = new Script_GetWanderPos();
+			wander.reset();
+			wander.radius = 0;
+			wander.var = Var("W");
+			var node = (Node_Script_GetWanderPos)Script.Make(ReadBack(wander)[0]);
+			Unit player = G.self.player;
+			var run = System.Threading.Tasks.Task.Run(() => node.execute(player.gameObject));
+			Assert.True(run.Wait(5000));
+			Assert.Equal(BHS.SUCCESS, run.Result);
+			Assert.Equal(player.transform.position, player.memory.Get(new VarName("W")).v3);
+		}
 	}
 }
