@@ -16,7 +16,7 @@ namespace game {
         public override BHS execute(UnityEngine.Object agent) {
             
             GameObject go = ScriptUtils.ResolvePath(conf.id);
-            CameraPatx cpath = go.GetComponent< CameraPatx >();
+            CameraPath cpath = go.GetComponent< CameraPath >();
             
             Vector3 pwpos = G.self.player.transform.position;
             bool pc_inverted = IsInverted(cpath, pwpos);
@@ -43,7 +43,7 @@ namespace game {
         /// With an arena active, the path is inverted when its start is nearer the arena, so travel
         /// ends there; otherwise it is inverted when the player is nearest the end.
         /// </summary>
-        public bool IsInverted(CameraPatx cpath, Vector3 ppos) {
+        public bool IsInverted(CameraPath cpath, Vector3 ppos) {
 
             float closest = WorldCamera.GetClosestEdgePercent(cpath, ppos);
             BattleArena active_arena = G.self.curr_loc.active_arena;

@@ -20,7 +20,7 @@ namespace game {
             total_time = conf.time;
             
             GameObject go = ScriptUtils.ResolvePath(conf.id);
-            CameraPatx cpath = go.GetComponent< CameraPatx >();
+            CameraPath cpath = go.GetComponent< CameraPath >();
             
             G.self.wcamera.AttachCameraPath(cpath, conf.invert == 1);
             G.self.wcamera.mode = EnumCameraTrackingMode.MOVE_BY_PATH;

@@ -65,7 +65,7 @@ public class WorldCamera : MonoBehaviour {
 
 	public float curr_percent { get; private set; }
 
-	public CameraPatx path { get; private set; }
+	public CameraPath path { get; private set; }
 
 	public EnumCameraTrackingMode mode { get; set; }
 
@@ -98,7 +98,7 @@ public class WorldCamera : MonoBehaviour {
 		// Events are stored in raw path percent, so the inversion mapping is applied first.
 		float percent = PathPercent (curr_percent);
 		for (int i = 0; i < path.eventList.realNumberOfPoints; i++) {
-			CameraPatxEvent e = path.eventList[i];
+			CameraPathEvent e = path.eventList[i];
 			// This is an exact float comparison, so an event fires only on a frame where the
 			// mapped percent equals rawPercent exactly, such as the path ends 0 or 1 after
 			// clamping.
@@ -652,7 +652,7 @@ public class WorldCamera : MonoBehaviour {
 		this.curr_percent = percent;
 	}
 
-	public static float GetClosestEdgePercent (CameraPatx path, Vector3 pos) {
+	public static float GetClosestEdgePercent (CameraPath path, Vector3 pos) {
 		float min_sqr = float.PositiveInfinity;
 		float res = -1f;
 		// Only the two raw path ends, 0 and 1, are tested. Inversion is not applied, and a tie
@@ -668,7 +668,7 @@ public class WorldCamera : MonoBehaviour {
 		return res;
 	}
 
-	public void AttachCameraPath(CameraPatx path_, bool inverted = false) {
+	public void AttachCameraPath(CameraPath path_, bool inverted = false) {
 		this.path = path_;
 		percent_min = 0f;
 		percent_max = 1f;
@@ -678,12 +678,12 @@ public class WorldCamera : MonoBehaviour {
 		this.scroll_target = -1f;
 	}
 
-	public CameraPatxEvent FindEventPoint (string name) {
+	public CameraPathEvent FindEventPoint (string name) {
 		if (!Ready()) {
 			return null;
 		}
 		for (int i = 0; i < path.eventList.realNumberOfPoints; i++) {
-			CameraPatxEvent ep0 = path.eventList[i];
+			CameraPathEvent ep0 = path.eventList[i];
 			if (ep0.eventName == name) {
 				return ep0;
 			}

@@ -1,42 +1,42 @@
-// Stand-in for the Camera Path Animator asset (CameraPatx, its event list and events): a path through the listed points, measured by length; events are broadcast to listeners.
+// Stand-in for the Camera Path Animator asset (CameraPath, its event list and events): a path through the listed points, measured by length; events are broadcast to listeners.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 
-public class CameraPatxEvent
+public class CameraPathEvent
 {
 	public string eventName = "";
 	public float rawPercent;
 	public GameObject target;
 	public string methodName, methodArgument;
 	// The prefab form of an event: `name@percent`.
-	public static CameraPatxEvent Parse(string s)
+	public static CameraPathEvent Parse(string s)
 	{
 		int at = s.LastIndexOf('@');
-		return new CameraPatxEvent { eventName = at < 0 ? s : s.Substring(0, at), rawPercent = at < 0 ? 0f : float.Parse(s.Substring(at + 1), CultureInfo.InvariantCulture) };
+		return new CameraPathEvent { eventName = at < 0 ? s : s.Substring(0, at), rawPercent = at < 0 ? 0f : float.Parse(s.Substring(at + 1), CultureInfo.InvariantCulture) };
 	}
 }
 
-public class CameraPatxEventList
+public class CameraPathEventList
 {
-	public List<CameraPatxEvent> points = new List<CameraPatxEvent>();
+	public List<CameraPathEvent> points = new List<CameraPathEvent>();
 	public event Action<string> CameraPathEventPoint;
 	public int realNumberOfPoints => points.Count;
-	public CameraPatxEvent this[int index] => points[index];
-	public void BroadCast(CameraPatxEvent e)
+	public CameraPathEvent this[int index] => points[index];
+	public void BroadCast(CameraPathEvent e)
 	{
 		CameraPathEventPoint?.Invoke(e.eventName);
 		if (e.target != null && !string.IsNullOrEmpty(e.methodName)) e.target.SendMessage(e.methodName, e.methodArgument, SendMessageOptions.DontRequireReceiver);
 	}
 }
 
-public class CameraPatx : MonoBehaviour
+public class CameraPath : MonoBehaviour
 {
 	// The path's points in the object's local space; a prefab lists them as `x,y,z;x,y,z;...`.
 	public List<Vector3> points = new List<Vector3>();
-	public List<CameraPatxEvent> events { get => eventList.points; set => eventList.points = value; }
-	public CameraPatxEventList eventList = new CameraPatxEventList();
+	public List<CameraPathEvent> events { get => eventList.points; set => eventList.points = value; }
+	public CameraPathEventList eventList = new CameraPathEventList();
 	public bool loop;
 
 	Vector3 World(int i) => transform.TransformPoint(points[i]);
