@@ -134,7 +134,7 @@ public class AbilityItemInfoUI : ItemInfoUI {
             var text_held = content.GetChild("below_description/txt_bonus" + (i + 1));
             var bullet_icon = content.GetChild("below_description/point" + (i + 1));
             var text_held_w = text_held.GetComponent<UIWidget>();
-            var height_pre_teext = text_held_w.height;
+            var height_pre_text = text_held_w.height;
 
             if (pa.special_desc.Count > i) {
                 bullet_icon.SetActive(true);
@@ -145,14 +145,14 @@ public class AbilityItemInfoUI : ItemInfoUI {
                 text_held.transform.localPosition = VecSet.Y(pos, pos.y - height_subtractions);
                 
                 var height_post_text = text_held_w.height;
-                var height_diff = height_post_text - height_pre_teext;
+                var height_diff = height_post_text - height_pre_text;
                 // Example: a text growing from 20 to 44 adds 24 to the window and pushes later
                 // bullets 24 lower.
                 height_passed -= height_diff;
                 height_subtractions += height_diff;
             } else {
                 text_held.SetActive(false);
-                height_passed += height_pre_teext;
+                height_passed += height_pre_text;
             }
         }
 

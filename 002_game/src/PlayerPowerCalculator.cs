@@ -116,7 +116,7 @@ namespace game
             return 0;
         }
 
-        #region Nesetd functions
+        #region Nested functions
 
         uint GetArmorLevelNotAdjusted()
         {
