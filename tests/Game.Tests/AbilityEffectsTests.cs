@@ -3,7 +3,7 @@ using Xunit;
 using game;
 
 /// <summary>
-/// Issue 19: the gems' abilities hurt the monster more than a plain hit, an upgraded gem more; Reckless
+/// The gems' abilities hurt the monster more than a plain hit, an upgraded gem more; Reckless
 /// strike's bleeding, a status effect that ends.
 /// </summary>
 public class AbilityEffectsTests {
@@ -30,7 +30,7 @@ public class AbilityEffectsTests {
 		return hp - dummy.combat.HP;
 	}
 
-	// job 1: each ability takes more than two of the hero's plain hits at their most, the upgraded gem's more still
+	// each ability takes more than two of the hero's plain hits at their most, the upgraded gem's more still
 	[Fact]
 	public void Abilities_HurtMoreThanAPlainHit_UpgradedGemMore() {
 		Unit dummy;
@@ -41,7 +41,7 @@ public class AbilityEffectsTests {
 		Assert.True(Tap("@item/gem/arrow_barrage/arrow_barrage_A", 0, BOW, out dummy) > 2 * G.self.player.combat.GetAttackDamage().max);
 	}
 
-	// job 2: Reckless strike makes the monster bleed (hits smaller than the hero's, a second apart; the hero
+	// Reckless strike makes the monster bleed (hits smaller than the hero's, a second apart; the hero
 	// walked off); the bleeding ends after its 3 seconds, and its hits with it
 	[Fact]
 	public void StatusEffect_BleedingHurtsForItsSecondsThenEnds() {

@@ -3,7 +3,7 @@ using Xunit;
 using game;
 
 /// <summary>
-/// The device's part around the game (issue 15) as the host does it: the app in the background
+/// The device's part around the game as the host does it: the app in the background
 /// while the clock moves on, and the bank on the phone's store.
 /// </summary>
 public class DeviceTests {

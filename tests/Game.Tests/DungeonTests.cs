@@ -3,7 +3,7 @@ using Xunit;
 using game;
 
 /// <summary>
-/// Issue 12, the dungeon's data: a fight that ends, loot, XP, the level's end and what follows it.
+/// The dungeon's data: a fight that ends, loot, XP, the level's end and what follows it.
 /// </summary>
 public class DungeonTests {
 	internal static void FramesUntil(System.Func<bool> done, int max = 600) {
@@ -38,7 +38,7 @@ public class DungeonTests {
 		FramesUntil(() => G.self.curr_loc != null && !G.self.IsInTown() && UI.Find<MainUI>() != null && G.self.units.Count >= 2);
 	}
 
-	// job 1: the monster's death branch drops its gold and gives the hero its XP (level 2); it fades out and stays dead
+	// the monster's death branch drops its gold and gives the hero its XP (level 2); it fades out and stays dead
 	[Fact]
 	public void Kill_DropsGoldAndGivesXP() {
 		TestGame.Start();
@@ -85,7 +85,7 @@ public class DungeonTests {
 		UI.Close(map);
 	}
 
-	// job 4, the map's arrow: a new player taps the gate on the map: the map's arrow (@script/map_arrow) shows over the dungeon to play first, on
+	// the map's arrow: a new player taps the gate on the map: the map's arrow (@script/map_arrow) shows over the dungeon to play first, on
 	// the HUD's top layer (it looked for the map under the name "map_window(Clone)", which the window manager does not give)
 	[Fact]
 	public void LockedGate_MapArrowPointsAtTheDungeon() {
@@ -96,7 +96,7 @@ public class DungeonTests {
 		UI.Close(map);
 	}
 
-	// job 3: with the sword taken off the hero fights with his default weapon (the player's proto had none: GetAttackType threw)
+	// with the sword taken off the hero fights with his default weapon (the player's proto had none: GetAttackType threw)
 	[Fact]
 	public void NoWeapon_HeroFightsWithDefaultWeapon() {
 		TestGame.Start();
@@ -109,7 +109,7 @@ public class DungeonTests {
 		Assert.True(dummy.combat.HP < dummy.combat.HP_MAX);
 	}
 
-	// job 6: the level's chest, opened as a tap opens it, drops the chest loot table's items and its gold
+	// the level's chest, opened as a tap opens it, drops the chest loot table's items and its gold
 	[Fact]
 	public void Chest_OpenedDropsItsLoot() {
 		TestGame.Start();
@@ -123,7 +123,7 @@ public class DungeonTests {
 		Assert.False(chest.is_interactive);
 	}
 
-	// job 8: the second difficulty's last level: the boss's title, then his health bar; the pain screen once the hero is low,
+	// the second difficulty's last level: the boss's title, then his health bar; the pain screen once the hero is low,
 	// the boss's one warning (a hint accent at the potion); he is too strong for a new hero: DefeatUI, read a while, then back
 	// in town the fallen hero obeys again (a ground tap walks him)
 	[Fact]
@@ -150,7 +150,7 @@ public class DungeonTests {
 		Assert.InRange(G.self.player.transform.position.x, 7f, 9f);
 	}
 
-	// job 8: changing the difficulty amid a run sets the replay limit: the info's timer button (the time left on it) opens DungeonCooldownUI
+	// changing the difficulty amid a run sets the replay limit: the info's timer button (the time left on it) opens DungeonCooldownUI
 	[Fact]
 	public void DifficultyChangeMidRun_ReplayCooldown() {
 		TestGame.Start();
@@ -173,7 +173,7 @@ public class DungeonTests {
 		UI.Close(map);
 	}
 
-	// job 8: once Farmlands is won the treasure search's spot opens TreasureSearchInfoUI; its room's first arena won, the
+	// once Farmlands is won the treasure search's spot opens TreasureSearchInfoUI; its room's first arena won, the
 	// hero walks (a ground tap) to the second at the camera path's far end (ArenasCounterUI: arena 2 of 2), and the room's
 	// win gives the difficulty's lockbox
 	[Fact]

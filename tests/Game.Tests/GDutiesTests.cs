@@ -6,7 +6,7 @@ using Xunit;
 using game;
 
 /// <summary>
-/// G's duties (issue 14) as the started game does them.
+/// G's duties as the started game does them.
 /// </summary>
 public class GDutiesTests {
 	// Experience through the game's own XP code raises the level, and G opens the level-up notice;

@@ -41,7 +41,7 @@ public class JobsItemsTests {
 		return G.self.player.inventory.GetTotalAmount(stock);
 	}
 
-	// job 7: a gem picked up, upgraded at the mage's for gold (1 gold short: bought for a gem), equipped
+	// a gem picked up, upgraded at the mage's for gold (1 gold short: bought for a gem), equipped
 	// by a double click in the bag, then the HUD's slot runs it
 	[Fact]
 	public void Ability_GemUpgradedThenEquippedInTheBag_HudSlotRunsItAndShowsItsCooldown() {
@@ -92,7 +92,7 @@ public class JobsItemsTests {
 		Assert.True(fill > 0f && fill < 0.9f);
 	}
 
-	// job 9: a picked-up axe equipped from its info window in the bag; the doll's damage follows
+	// a picked-up axe equipped from its info window in the bag; the doll's damage follows
 	[Fact]
 	public void Items_EquipFromTheBagsInfoWindow_DollAndStatsChange() {
 		Start();
@@ -111,7 +111,7 @@ public class JobsItemsTests {
 		Assert.Null(UI.Find<EquipmentUI>());
 	}
 
-	// job 12: a brew at the healer's is paid in gold and its potion reaches the bag when its time is up
+	// a brew at the healer's is paid in gold and its potion reaches the bag when its time is up
 	[Fact]
 	public void Potions_BrewIsPaidAndItsPotionReachesTheBagInTime() {
 		Start();
@@ -133,7 +133,7 @@ public class JobsItemsTests {
 		Tap(wnd.GetChild("close_btn"));
 	}
 
-	// job 13: the shop sells for gems and buys for gold; the bag's expansion costs gems, which stay spent
+	// the shop sells for gems and buys for gold; the bag's expansion costs gems, which stay spent
 	[Fact]
 	public void Shop_BuySellAndBagExpansion_MoveTheCurrencies() {
 		Start();
@@ -177,7 +177,7 @@ public class JobsItemsTests {
 		Tap(main.btn_bag);
 	}
 
-	// job 10: a lockbox from the shop shows the rewards its loot table rolled and, bought, gives one of them
+	// a lockbox from the shop shows the rewards its loot table rolled and, bought, gives one of them
 	[Fact]
 	public void Lockbox_FromTheShop_GivesOneOfItsRolledRewards() {
 		Start();

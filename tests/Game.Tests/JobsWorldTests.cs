@@ -12,7 +12,7 @@ public class JobsWorldTests {
 		}
 	}
 
-	// job 15: the town guard's icon opens the map, its dungeon spot opens the dungeon's info, Play loads the level and its monster spawns,
+	// the town guard's icon opens the map, its dungeon spot opens the dungeon's info, Play loads the level and its monster spawns,
 	// the pause window's town button brings the player back; then the gate after the cleared
 	// dungeon is unlocked for gems.
 	[Fact]
@@ -71,7 +71,7 @@ public class JobsWorldTests {
 		UI.Close(map);
 	}
 
-	// job 24: sounds switched off in the options, the back key's quit alert: Quit saves, the next start
+	// sounds switched off in the options, the back key's quit alert: Quit saves, the next start
 	// comes back with sounds off; the alert's resume closes it and keeps the game running.
 	[Fact]
 	public void Options_SoundsOffSurvivesQuitAndRestart() {
@@ -105,7 +105,7 @@ public class JobsWorldTests {
 		Assert.False(UI.Find<OptionsUI>().GetChild("options/sounds_switch").GetComponent<GameUISwitch>().state);
 	}
 
-	// job 14: the start unlocks today's reward and marks its offer; in the daily rewards window (opened as the offer's
+	// the start unlocks today's reward and marks its offer; in the daily rewards window (opened as the offer's
 	// Script_OpenUI opens it) a locked day gives nothing, the open day goes to the bag and shows
 	// as claimed, and a second tap gives nothing more.
 	[Fact]

@@ -42,7 +42,6 @@ public class ModelTests {
 		}
 	}
 
-	// job 6
 	[Fact]
 	public void Fight_PlayerWeaponKillsMonster() {
 		Start();
@@ -90,7 +89,6 @@ public class ModelTests {
 		Assert.Equal(hp - 20, target.combat.HP);
 	}
 
-	// job 7
 	[Fact]
 	public void Ability_EquippedGemRunsAndCoolsDown() {
 		Start();
@@ -109,7 +107,6 @@ public class ModelTests {
 		Assert.True(ab.cooldown_ms < left);
 	}
 
-	// job 8, and a modifier that expires
 	[Fact]
 	public void Modifier_ChangesStatForItsTimeThenExpires() {
 		Start();
@@ -122,7 +119,6 @@ public class ModelTests {
 		Assert.Equal(max_hp, player.combat.HP_MAX);
 	}
 
-	// job 9
 	[Fact]
 	public void Items_PickUpEquipAndUnequip() {
 		Start();
@@ -215,7 +211,7 @@ public class ModelTests {
 		Assert.Equal(before, G.self.loots.Count);
 	}
 
-	// job 10, a drop from a loot table
+	// a drop from a loot table
 	[Fact]
 	public void Loot_MonsterDropsFromTheConfigTable() {
 		Start();
@@ -232,7 +228,7 @@ public class ModelTests {
 		}
 	}
 
-	// job 10: a reward whose one-of options are all switched off (weight 0) still gives its own item
+	// a reward whose one-of options are all switched off (weight 0) still gives its own item
 	[Fact]
 	public void Reward_OneOfWithEveryWeightZero_GivesTheRest() {
 		Start();
@@ -244,7 +240,6 @@ public class ModelTests {
 		Assert.Equal(2u, got[0].amount);
 	}
 
-	// job 11
 	[Fact]
 	public void Experience_KillGivesXPAndTheLevelRaisesHP() {
 		Start();
@@ -269,7 +264,6 @@ public class ModelTests {
 		Assert.Equal(new List<uint> { 2u }, levels);
 	}
 
-	// job 12, and a recipe that lacks an ingredient
 	[Fact]
 	public void Crafting_PotionJobYieldsItsProductWhenItsTimeIsUp() {
 		Start();
@@ -292,7 +286,6 @@ public class ModelTests {
 		Assert.True(CraftProduction.ValidateSpecialIngredients(craft, ingreds));
 	}
 
-	// job 13
 	[Fact]
 	public void Economy_RewardSpendAndBagUpgradePrices() {
 		Start();
@@ -312,7 +305,6 @@ public class ModelTests {
 		Assert.Equal(100u, inv.GetUpgradeCost());
 	}
 
-	// job 14
 	[Fact]
 	public void DailyRewards_OneUnlocksEachNewDay() {
 		Start();
@@ -335,7 +327,6 @@ public class ModelTests {
 		Assert.False(Limits.Reached(d.GetReplayLimit()));
 	}
 
-	// job 15
 	[Fact]
 	public void WorldMap_DungeonOpensPlaysAndGivesAStar() {
 		Start();

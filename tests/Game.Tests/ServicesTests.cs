@@ -8,7 +8,7 @@ using server;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Issue 16: the game server's calls at start (pendings, the ban check, the wall), strangers and
+	/// The game server's calls at start (pendings, the ban check, the wall), strangers and
 	/// the hired friend, social sign-in and the HUD's chat notice, against the stand-ins on free ports.
 	/// </summary>
 	public class ServicesTests : IDisposable

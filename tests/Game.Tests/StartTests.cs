@@ -76,7 +76,7 @@ public class StartLocationTests {
 		Assert.Equal(1u, G.self.player.inventory.GetTotalAmount(potion));
 	}
 
-	// job 6 from play: the level's monster and the hero fight through their own scripts
+	// from play: the level's monster and the hero fight through their own scripts
 	[Fact]
 	public void InTheDungeon_MonsterHitsThePlayer_AndTheHeroKillsIt() {
 		TestGame.Start();
