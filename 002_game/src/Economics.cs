@@ -29,18 +29,18 @@ namespace game
 		{
 			// Each known currency id opens its own buy window; other resources open the evolver
 			// window and anything else shows nothing.
-			if (proto_id == 9211505) // Donation gold
+			if (proto_id == Inventory.GEM_ID) // Donation gold
 			{
 				UI.Open<NoMoneyUI>(new UI.UIWindowInitializer<NoMoneyUI>( (wnd) => {
 					wnd.billing_group = 0; // Donation gold.
 					wnd.lack = lack;
 				}));
 			}
-			else if (proto_id == 108683766) // Gold
+			else if (proto_id == XpGoldLootGenerator.GOLD_ID) // Gold
 			{
 				GoldBuyUI.Show((uint)lack, on_buy);
 			}
-			else if (proto_id == 5847011) // MANA
+			else if (proto_id == (uint)EnumStock.MANA) // MANA
 			{
 				ManaBuyUI.Show((uint)lack, on_buy);
 			}
@@ -106,17 +106,17 @@ namespace game
 		static public void LogGemsOut(EnumEventContext context, InventoryItem item)
 		{
 			// Only the donation currency is logged as spending.
-			if (item.proto_id != 9211505) // SC
+			if (item.proto_id != Inventory.GEM_ID) // SC
 				return;
-			GoldLog.Spending(context, (uint)item.amount, (uint)0, G.self.player.inventory.GetTotalGems());
+			GoldLog.Spending(context, (uint)item.amount, 0, G.self.player.inventory.GetTotalGems());
 		}
 
 		static public void LogGemsIn(EnumEventContext context, InventoryItem item)
 		{
 			// Either donation currency counts as incoming.
-			if (item.proto_id != 9211505 && item.proto_id != 51128752) // SC(COIN) || SC(Web coins) - "donation" SC
+			if (item.proto_id != Inventory.GEM_ID && item.proto_id != Inventory.PAID_GEM_ID) // SC(COIN) || SC(Web coins) - "donation" SC
 				return;
-			GoldLog.Addition(context, (uint)item.amount, (uint)0, G.self.player.inventory.GetTotalGems());
+			GoldLog.Addition(context, (uint)item.amount, 0, G.self.player.inventory.GetTotalGems());
 		}
 //-----------------
 // CHECK

@@ -38,7 +38,7 @@ namespace game
         {
             // Only mana up to ManaLimit counts. Whatever would exceed the limit is reported by
             // TruncatedMana.
-            uint inv_mana = G.self.player.inventory.GetTotalAmount(5847011);
+            uint inv_mana = G.self.player.inventory.GetTotalAmount((uint)EnumStock.MANA);
             // The subtraction is cast to int so that an inventory already over the limit gives 0
             // and not a wrapped uint.
             uint left_mana = (uint)Math.Max(0, (int)(ManaLimit.Get() - inv_mana));

@@ -272,11 +272,11 @@ namespace game
 
 		private static string GetResourceStrId(uint id)
 		{
-			if (id == 51128752u)
+			if (id == Inventory.PAID_GEM_ID)
 			{
 				return "diamonds_paid";
 			}
-			if (id == 9211505u)
+			if (id == Inventory.GEM_ID)
 			{
 				return "diamonds_bonus";
 			}
@@ -291,11 +291,11 @@ namespace game
 
 		public static bool ShouldLogResource(uint id)
 		{
-			return (id == 108683766u
+			return (id == XpGoldLootGenerator.GOLD_ID
 					||
-				id == 5847011u
-			    	|| id == 9211505u
-			        || id == 51128752u);
+				id == (uint)EnumStock.MANA
+			    	|| id == Inventory.GEM_ID
+			        || id == Inventory.PAID_GEM_ID);
 		}
 
 		/// <summary>

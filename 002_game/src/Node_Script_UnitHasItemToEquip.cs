@@ -80,7 +80,7 @@ public static class EquipUtils
                 // see DefaultUnitHasValue
                 if(item.stock == null)
                     return 0;
-                else if(item.stock.id == 108683766)
+                else if(item.stock.id == XpGoldLootGenerator.GOLD_ID)
                     return item.amount;
                 else
                 {

@@ -225,7 +225,7 @@ public class ShopUI : UIWindow<ShopUI> {
 
     void DoBuy(GameObject go = null) {
         var shop_item = tabs.GetActiveContent()[pending_item_index];
-        var price = InventoryItem.Make(9211505u, shop_item.price);
+        var price = InventoryItem.Make(Inventory.GEM_ID, shop_item.price);
         NStats.EventBegin("shop/buy/" + pending_item.stock.strid.Substring(1));
         // If the currency cannot be spent, the stats event is left open and the dialog stays up.
         if (!Economics.Spend(EnumEventContext.SHOP_BUY, price)) {
@@ -491,7 +491,7 @@ public class ShopUI : UIWindow<ShopUI> {
         // is emptied.
         var si = (int)slot.GetComponent<IdRef>().id;
         var item = G.self.player.inventory.GetSlot(si);
-        var price = InventoryItem.Make(108683766u, (uint)(CostCalc.GetSellPrice(item) * item.amount));
+        var price = InventoryItem.Make(XpGoldLootGenerator.GOLD_ID, (uint)(CostCalc.GetSellPrice(item) * item.amount));
         NStats.EventBegin("shop/sell/" + item.stock.strid.Substring(1));
         // Selling removes the slot through Economics.Spend; if that fails, nothing is shown and no
         // gold drops.
