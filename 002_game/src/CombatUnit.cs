@@ -166,7 +166,7 @@ namespace game
 		/// </summary>
 		public void Purge()
 		{
-			this.party = (EnumParty)0;
+			this.party = EnumParty.NONE;
 			this.orig_radius = 0f;
 			this.radius = 0f;
 			this.attack_radius = 0f;
@@ -178,11 +178,11 @@ namespace game
 			this.hp_min = 0u;
 			this.is_fixed_hp = true;
 			this.is_fixed_effect_resistance = true;
-			this.armor = (ObscuredFloat)0f;
-			this.status_effect_resistance = (ObscuredFloat)0f;
-			this.relative_power = (ObscuredFloat)0f;
-			this.move_speed_base = (ObscuredFloat)0f;
-			this.level = (ObscuredUInt)0u;
+			this.armor = 0f;
+			this.status_effect_resistance = 0f;
+			this.relative_power = 0f;
+			this.move_speed_base = 0f;
+			this.level = 0u;
 			this.defense_bonus.Reset();
 			this.defense_tweak.Reset();
 			this.damage_reduction_bonus.Reset();
@@ -247,21 +247,20 @@ namespace game
 			this.attack_sector = 0f;
 			this.attacks_streak = 0u;
 			this.hp_storage.Init(hp_);
-			this.level = (ObscuredUInt)level_;
+			this.level = level_;
 			Combat.Register(this);
 			this.target = null;
 		}
 		public float GetWeaponAvgDamage(Weapon weapon_, int level_ = 0)
 		{
 			level_ = ((level_ > 0) ? level_ : weapon_.level);
-			float weaponAttackDamageWithCrit = this.GetWeaponAttackDamageWithCrit(weapon_, level_);
-			return (float)System.Math.Round((double)weaponAttackDamageWithCrit, 1);
+			return (float)System.Math.Round(this.GetWeaponAttackDamageWithCrit(weapon_, level_), 1);
 		}
 		public float GetWeaponDPS(Weapon weapon_, int level_ = 0)
 		{
 			level_ = ((level_ > 0) ? level_ : weapon_.level);
-			float num = this.GetWeaponAttackDamageWithCrit(weapon_, level_) * this.GetWeaponAPS(weapon_);
-			return (float)System.Math.Round((double)num, 1);
+			float dps = this.GetWeaponAttackDamageWithCrit(weapon_, level_) * this.GetWeaponAPS(weapon_);
+			return (float)System.Math.Round(dps, 1);
 		}
 		private ConfRange GetWeaponAttackDamage(Weapon weapon_, int level_)
 		{
@@ -275,11 +274,11 @@ namespace game
 		}
 		private float GetWeaponAttackDamageWithCrit(Weapon weapon_, int level_)
 		{
-			float num = this.GetWeaponAttackDamage(weapon_, level_).Center();
+			float avg_damage = this.GetWeaponAttackDamage(weapon_, level_).Center();
 			// This is the expected crit share, not a rolled crit. Example: centre 100, chance 0.2,
 			// tweak 2 adds 100 * 0.2 * 1 = 20, so the result is 120.
-			float num2 = num * this.crit_chance.Get() * (this.crit_tweak.Get() - 1f);
-			return num + num2;
+			float crit_share = avg_damage * this.crit_chance.Get() * (this.crit_tweak.Get() - 1f);
+			return avg_damage + crit_share;
 		}
 		private float GetWeaponAPS(Weapon weapon_)
 		{
@@ -307,12 +306,12 @@ namespace game
 			// term that rises 1.2 times per attacker level. Example: armour 100, attacker
 			// level 1 gives 10000 / (10000 + 5000) ≈ 0.667. Callers pass a level of at least 1;
 			// the subtraction is unsigned.
-			float num = Mathf.Pow(1.2f, (float)(attacker_level - 1u));
-			float num2 = Mathf.Pow((float)this.armor, 2f);
-			float num3 = num2 / (num2 + num * 5000f);
+			float level_factor = Mathf.Pow(1.2f, attacker_level - 1u);
+			float armor_sq = Mathf.Pow(this.armor, 2f);
+			float reduction = armor_sq / (armor_sq + level_factor * 5000f);
 			// The flat bonus is added after the armour curve, and the sum is clamped so the
 			// reduction factor stays between 0 and 1.
-			return Mathf.Clamp(num3 + this.damage_reduction_bonus.Get(), 0f, 1f);
+			return Mathf.Clamp(reduction + this.damage_reduction_bonus.Get(), 0f, 1f);
 		}
 		public uint GetMaxHP()
 		{
@@ -347,14 +346,14 @@ namespace game
 			{
 				return;
 			}
-			uint num = new PlayerPowerCalculator(this).GetLevel();
+			uint power_level = new PlayerPowerCalculator(this).GetLevel();
 			// For non-players, level keeps the xp level set just above.
-			this.level = (ObscuredUInt)((uint)Mathf.Round((float)num));
+			this.level = power_level;
 		}
 		public void SetXpLevel(uint xp_level_)
 		{
-			this.xp_level = (ObscuredUInt)xp_level_;
-			this.level = (ObscuredUInt)xp_level_;
+			this.xp_level = xp_level_;
+			this.level = xp_level_;
 			// Max HP is refreshed before the player level is recalculated.
 			this.RefreshMaxHP();
 			this.UpdatePlayerLevel();
@@ -367,23 +366,23 @@ namespace game
 			}
 			uint baseHP = this.GetBaseHP();
 			// Example: base 200, tweak 1.5 and bonus 10 give ceil(310) = 310.
-			uint num = (uint)Mathf.Ceil((float)baseHP * this.hp_tweak.Get() + this.hp_bonus.Get());
-			bool flag = num != this.hp_storage.MaxHP;
-			this.hp_storage.MaxHP = num;
+			uint max_hp = (uint)Mathf.Ceil(baseHP * this.hp_tweak.Get() + this.hp_bonus.Get());
+			bool changed = max_hp != this.hp_storage.MaxHP;
+			this.hp_storage.MaxHP = max_hp;
 			// The callback fires only when the max HP value actually changes.
-			if (flag && this.on_max_hp_changed != null)
+			if (changed && this.on_max_hp_changed != null)
 			{
 				this.on_max_hp_changed(this);
 			}
 		}
 		private uint GetBaseHP()
 		{
-			ConfBaseStatsItem confBaseStatsItem = CombatUnit.FindBaseStatsItem((uint)this.xp_level);
+			ConfBaseStatsItem confBaseStatsItem = FindBaseStatsItem(this.xp_level);
 			return confBaseStatsItem.hp;
 		}
 		private float GetBaseEffectResistance()
 		{
-			ConfBaseStatsItem confBaseStatsItem = CombatUnit.FindBaseStatsItem((uint)this.xp_level);
+			ConfBaseStatsItem confBaseStatsItem = FindBaseStatsItem(this.xp_level);
 			return confBaseStatsItem.resistance;
 		}
 		private static ConfBaseStatsItem FindBaseStatsItem(uint for_level)
@@ -392,14 +391,14 @@ namespace game
 			ConfBaseStatsItem confBaseStatsItem = null;
 			for (int i = 0; i < confBaseStats.items.Count; i++)
 			{
-				ConfBaseStatsItem confBaseStatsItem2 = confBaseStats.items[i];
+				ConfBaseStatsItem candidate = confBaseStats.items[i];
 				// Picks the entry with the highest level not above for_level. Returns null when
 				// every entry is above it.
-				if (confBaseStatsItem2.level <= for_level)
+				if (candidate.level <= for_level)
 				{
-					if (confBaseStatsItem == null || confBaseStatsItem.level < confBaseStatsItem2.level)
+					if (confBaseStatsItem == null || confBaseStatsItem.level < candidate.level)
 					{
-						confBaseStatsItem = confBaseStatsItem2;
+						confBaseStatsItem = candidate;
 					}
 				}
 			}
@@ -451,8 +450,7 @@ namespace game
 			// put on a plain refresh.
 			if (!weaponItem.IsEqual(weapon.item))
 			{
-				Weapon weapon2 = Weapon.Make(weaponItem);
-				this.weapon = weapon2;
+				this.weapon = Weapon.Make(weaponItem);
 			}
 			unit.modifiers.Add(this.weapon.GetNonLocalModifiers(), 1000);
 			unit.ai.custom_attack = this.weapon.proto.attack_script;
@@ -463,13 +461,13 @@ namespace game
 		public void RefreshArmor()
 		{
 			Unit u = this.EnsureComponent<Unit>();
-			float total_armor = (float)u.proto.default_armor;
-			u.modifiers.RemoveTagged(1001);
+			float total_armor = u.proto.default_armor;
+			u.modifiers.RemoveTagged(MODIFIER_ARMOR_TAG);
 			u.equipment.ForeachArmor(delegate(ProtoArmor p, InventoryItem item)
 			{
 				Armor armor = Armor.Make(item);
 				total_armor += armor.GetValue(0);
-				u.modifiers.Add(armor.GetNonLocalModifiers(), 1001);
+				u.modifiers.Add(armor.GetNonLocalModifiers(), MODIFIER_ARMOR_TAG);
 			});
 			// The armour sum plus bonus is rounded up before the defence tweak is applied.
 			// Example: 40.2 + 5 rounds to 46, and 46 * 1.5 gives 69.
@@ -486,26 +484,26 @@ namespace game
 				return;
 			}
 			float baseEffectResistance = this.GetBaseEffectResistance();
-			float num = this.stun_reduction.Get() + 1f;
+			float stun_factor = this.stun_reduction.Get() + 1f;
 			// Example: base 10, stun reduction 0.5 and bonus 2 give 10 * 1.5 + 2 = 17.
-			this.status_effect_resistance = baseEffectResistance * num + this.effect_resistance_bonus.Get();
+			this.status_effect_resistance = baseEffectResistance * stun_factor + this.effect_resistance_bonus.Get();
 		}
 		public void RefreshArtefacts()
 		{
 			Unit unit = this.EnsureComponent<Unit>();
 			List<InventoryItem> artefacts = unit.equipment.GetArtefacts();
-			unit.modifiers.RemoveTagged(1002);
+			unit.modifiers.RemoveTagged(MODIFIER_ARTF_TAG);
 			for (int i = 0; i < artefacts.Count; i++)
 			{
-				unit.modifiers.Add(artefacts[i].GetAllModifiers(0), 1002);
+				unit.modifiers.Add(artefacts[i].GetAllModifiers(0), MODIFIER_ARTF_TAG);
 			}
 		}
 		public void RefreshEquipSets()
 		{
 			Unit unit = this.EnsureComponent<Unit>();
-			unit.modifiers.RemoveTagged(1004);
+			unit.modifiers.RemoveTagged(MODIFIER_EQUIP_SET_TAG);
 			HList<Equipment.SetInfo> list = unit.equipment.CalcAllSetsInfo();
-			HList<int> hList = default(HList<int>);
+			HList<int> active_keys = default(HList<int>);
 			for (int i = 0; i < list.Count; i++)
 			{
 				for (int j = 0; j < list[i].bonuses.Count; j++)
@@ -513,23 +511,23 @@ namespace game
 					Equipment.SetBonus setBonus = list[i].bonuses[j];
 					if (setBonus.available)
 					{
-						unit.modifiers.Add(setBonus.conf.modifiers, 1004);
+						unit.modifiers.Add(setBonus.conf.modifiers, MODIFIER_EQUIP_SET_TAG);
 						if (setBonus.conf.script.Count != 0)
 						{
 							// The set script key is twice the set id plus the bonus index.
 							// Example: set 7 with bonus 1 gives 15.
-							int num = (int)((list[i].proto.id << 1) + j);
-							hList.Add(num);
-							if (!this.equip_set_scripts.Contains(num))
+							int script_key = (int)((list[i].proto.id << 1) + j);
+							active_keys.Add(script_key);
+							if (!this.equip_set_scripts.Contains(script_key))
 							{
 								List<ScriptBase> script = setBonus.conf.script;
 								BehaviorTreeNode node = Script.MakeSequence(script);
-								this.equip_set_scripts.Add(num);
+								this.equip_set_scripts.Add(script_key);
 								// When the AI drops this node, the callback drops the key too, so
 								// a later refresh can add the script again.
-								unit.ai.AddUnique(node, num, false, delegate(Brain brain)
+								unit.ai.AddUnique(node, script_key, false, delegate(Brain brain)
 								{
-									this.equip_set_scripts.Remove(num);
+									this.equip_set_scripts.Remove(script_key);
 								}, null);
 							}
 						}
@@ -541,7 +539,7 @@ namespace game
 			for (int k = this.equip_set_scripts.Count - 1; k >= 0; k--)
 			{
 				int id = this.equip_set_scripts[k];
-				if (!hList.Contains(id))
+				if (!active_keys.Contains(id))
 				{
 					this.equip_set_scripts.RemoveAt(k);
 					unit.ai.RemoveByID(id);
@@ -554,12 +552,12 @@ namespace game
 		public void RefreshBoosters()
 		{
 			Unit unit = this.EnsureComponent<Unit>();
-			unit.modifiers.RemoveTagged(1003);
+			unit.modifiers.RemoveTagged(MODIFIER_BOOSTER_TAG);
 			Boosters boosters = this.EnsureComponent<Boosters>();
 			for (int i = 0; i < boosters.boosters.Count; i++)
 			{
 				HList<ConfModifier> allModifiers = boosters.boosters[i].item.GetAllModifiers(0);
-				unit.modifiers.Add(allModifiers, 1003);
+				unit.modifiers.Add(allModifiers, MODIFIER_BOOSTER_TAG);
 			}
 		}
 		public float GetArmorItemTotalValue(Armor armor_, int level_ = 0)
@@ -608,8 +606,7 @@ namespace game
 			this.attacks++;
 			this.attacks_streak++;
 			// A miss still counts toward attacks and the attack streak.
-			bool flag = this.miss_chance.Dice();
-			if (flag)
+			if (this.miss_chance.Dice())
 			{
 				result.status = AttackStatus.MISS;
 				return result;
@@ -620,20 +617,20 @@ namespace game
 		}
 		public DamageInfo GetHit(HitInfo hit)
 		{
-			DamageInfo hit2 = this.GetHit(hit.dmg_range.Random(), hit.inflictor, hit.type, hit.force_crit_hit);
-			hit2.force_knock_down = hit.force_knock_down;
+			DamageInfo damage = this.GetHit(hit.dmg_range.Random(), hit.inflictor, hit.type, hit.force_crit_hit);
+			damage.force_knock_down = hit.force_knock_down;
 			// Units that cannot be targeted are never knocked down.
 			if (!this.can_be_target)
 			{
-				hit2.force_knock_down = false;
+				damage.force_knock_down = false;
 			}
-			return hit2;
+			return damage;
 		}
-		public DamageInfo GetHit(ConfRange dmg_range, GameObject hitter, EnumHit type = (EnumHit)0, bool force_crit_hit = false)
+		public DamageInfo GetHit(ConfRange dmg_range, GameObject hitter, EnumHit type = EnumHit.MELEE, bool force_crit_hit = false)
 		{
 			return this.GetHit(dmg_range.Random(), hitter, type, force_crit_hit);
 		}
-		public DamageInfo GetHit(float weapon_damage, GameObject hitter, EnumHit type = (EnumHit)0, bool force_crit_hit = false)
+		public DamageInfo GetHit(float weapon_damage, GameObject hitter, EnumHit type = EnumHit.MELEE, bool force_crit_hit = false)
 		{
 			DamageInfo result = default(DamageInfo);
 			this.UpdateHitter(hitter);
@@ -645,57 +642,57 @@ namespace game
 				return result;
 			}
 			CombatUnit combatUnit = (hitter != null) ? hitter.GetComponent<CombatUnit>() : null;
-			Unit component = (hitter != null) ? hitter.GetComponent<Unit>() : null;
+			Unit hitter_unit = (hitter != null) ? hitter.GetComponent<Unit>() : null;
 			// Hitters without a CombatUnit, including a null hitter, are treated as level 1 for
 			// armour reduction.
-			uint num = ((combatUnit != null) ? (uint)combatUnit.level : 1u);
-			if (this.IsHitDodged(component, type))
+			uint attacker_level = ((combatUnit != null) ? (uint)combatUnit.level : 1u);
+			if (this.IsHitDodged(hitter_unit, type))
 			{
 				result.status = DamageStatus.DODGE;
 				return result;
 			}
-			float num2 = weapon_damage * (1f - this.GetDamageReduction(num));
+			float damage = weapon_damage * (1f - this.GetDamageReduction(attacker_level));
 			// If the reduced damage rounds to zero, the hit counts as fully blocked. In that case
 			// the receive tweak and crit rolls are skipped.
-			if (Mathf.RoundToInt(num2) == 0)
+			if (Mathf.RoundToInt(damage) == 0)
 			{
 				result.reduction = weapon_damage;
 				result.status = DamageStatus.BLOCK;
 				return result;
 			}
-			num2 *= this.damage_receive_tweak.Get();
+			damage *= this.damage_receive_tweak.Get();
 			result.status = DamageStatus.HIT;
-			result.value = num2;
-			result.reduction = weapon_damage - num2;
-			bool flag = false;
+			result.value = damage;
+			result.reduction = weapon_damage - damage;
+			bool attacker_crit = false;
 			if (combatUnit != null && combatUnit.crit_chance.Get() > 0.001f)
 			{
-				flag = combatUnit.crit_chance.Dice();
+				attacker_crit = combatUnit.crit_chance.Dice();
 			}
-			bool flag2 = this.crit_receive_chance.Dice();
+			bool receiver_crit = this.crit_receive_chance.Dice();
 			// A crit needs a CombatUnit on the hitter, whichever of forced, attacker or receiver
 			// chance triggered it.
-			if (combatUnit != null && (force_crit_hit || flag || flag2))
+			if (combatUnit != null && (force_crit_hit || attacker_crit || receiver_crit))
 			{
-				num2 *= combatUnit.crit_tweak.Get();
+				damage *= combatUnit.crit_tweak.Get();
 				// The receiver's crit tweak stacks on top of the attacker's crit multiplier only
 				// when the receiver's own roll hit.
-				num2 = (flag2 ? (num2 * (1f + this.crit_receive_tweak.Get())) : num2);
+				damage = (receiver_crit ? (damage * (1f + this.crit_receive_tweak.Get())) : damage);
 				// Reduction is never reported as negative when a crit pushes damage above the raw
 				// weapon damage.
-				if (num2 < weapon_damage)
+				if (damage < weapon_damage)
 				{
-					result.reduction = weapon_damage - num2;
+					result.reduction = weapon_damage - damage;
 				}
 				else
 				{
 					result.reduction = 0f;
 				}
 				result.status = DamageStatus.CRIT;
-				result.value = num2;
-				if (component != null)
+				result.value = damage;
+				if (hitter_unit != null)
 				{
-					component.memory.Set(new VarName("CRIT_ATTACK_STAMP"), (float)this.attacks);
+					hitter_unit.memory.Set(new VarName("CRIT_ATTACK_STAMP"), this.attacks);
 				}
 			}
 			if (!this.can_be_target)
@@ -703,8 +700,7 @@ namespace game
 				// A unit that cannot be targeted takes no damage while above two thirds of its HP.
 				// Below that, each hit is capped at one third of max HP and is never reported as a
 				// crit.
-				float value = (this.HP_PERCENT <= 0.6666667f) ? Mathf.Min(result.value, (float)this.HP_MAX * 0.333333343f) : 0f;
-				result.value = value;
+				result.value = (this.HP_PERCENT <= 0.6666667f) ? Mathf.Min(result.value, this.HP_MAX * 0.333333343f) : 0f;
 				if (result.status == DamageStatus.CRIT)
 				{
 					result.status = DamageStatus.HIT;
@@ -715,23 +711,23 @@ namespace game
 		}
 		private bool IsHitDodged(Unit attacker, EnumHit type)
 		{
-			Character component = base.GetComponent<Character>();
+			Character character = base.GetComponent<Character>();
 			Unit unit = this.EnsureComponent<Unit>();
-			bool flag = component != null;
-			bool flag2 = unit.proto.is_boss == 1u;
-			// Attackers from party 8 are never dodged unless this unit is a boss or has a
-			// Character component.
-			if (!flag2 && attacker != null && attacker.party == (EnumParty)8 && !flag)
+			bool has_character = character != null;
+			bool is_boss = unit.proto.is_boss == 1u;
+			// Attackers from the PLAYER_ALLY party are never dodged unless this unit is a boss or
+			// has a Character component.
+			if (!is_boss && attacker != null && attacker.party == EnumParty.PLAYER_ALLY && !has_character)
 			{
 				return false;
 			}
-			bool flag3 = this.IsHitEvaded(attacker);
-			if (!flag3)
+			bool dodged = this.IsHitEvaded(attacker);
+			if (!dodged)
 			{
-				// Any hit type other than 1 uses the melee dodge chance.
-				flag3 = ((type != (EnumHit)1) ? this.dodge_melee_chance.Dice() : this.dodge_ranged_chance.Dice());
+				// Any hit type other than RANGED uses the melee dodge chance.
+				dodged = ((type != EnumHit.RANGED) ? this.dodge_melee_chance.Dice() : this.dodge_ranged_chance.Dice());
 			}
-			return flag3;
+			return dodged;
 		}
 		public void UpdateHitter(GameObject hitter)
 		{
@@ -747,16 +743,16 @@ namespace game
 			// The evasion scale rises 1.1 times per attacker level and in proportion to the
 			// attacker's relative power. Example: level 0 and power 1 give 20, so an evasion bonus
 			// of 100 makes 100 / 20 * 3 = 15.
-			float num = Mathf.Pow(1.1f, (float)attacker.combat.level) * 20f * (float)attacker.combat.relative_power;
-			float num2 = this.evasion_bonus.Get() / num * 3f;
+			float evasion_scale = Mathf.Pow(1.1f, attacker.combat.level) * 20f * attacker.combat.relative_power;
+			float ratio = this.evasion_bonus.Get() / evasion_scale * 3f;
 			// After clamping to 1..15, the log base 1.1 maps the ratio to about 0..28.4. A ratio
 			// of 15 therefore gives roughly a 29 in 100 chance.
-			float num3 = Mathf.Clamp(num2, 1f, 15f);
-			float num4 = Mathf.Log(num3, 1.1f);
-			num4 = Mathf.Clamp(num4, 0f, 30f);
+			float clamped = Mathf.Clamp(ratio, 1f, 15f);
+			float chance = Mathf.Log(clamped, 1.1f);
+			chance = Mathf.Clamp(chance, 0f, 30f);
 			// The roll is an integer from 0 to 99 compared with "<=". A value of 0 still matches a
 			// roll of 0.
-			return (float)UnityEngine.Random.Range(0, 100) <= num4;
+			return UnityEngine.Random.Range(0, 100) <= chance;
 		}
 		private void DealDamage(uint damage)
 		{
@@ -771,7 +767,7 @@ namespace game
 		public DamageInfo Kill()
 		{
 			DamageInfo result = default(DamageInfo);
-			result.value = (float)this.HP;
+			result.value = this.HP;
 			result.status = DamageStatus.HIT;
 			// Kill deals the full current HP. The hp_min floor is still passed to Damage.
 			this.DealDamage((uint)result.int_value);
@@ -829,8 +825,7 @@ namespace game
 			{
 				return 1f;
 			}
-			float abilGroupVulnerability = this.GetAbilGroupVulnerability(protoAbility.group);
-			return abilGroupVulnerability;
+			return this.GetAbilGroupVulnerability(protoAbility.group);
 		}
 		public void TweakAbilVulnerability(uint ability_group, float tweak)
 		{
