@@ -1,4 +1,4 @@
-// The enums that the records (001_game) use. Records store them as their int value.
+// The enums that the records use. Records store them as their int value.
 using System;
 
 namespace game
