@@ -86,16 +86,12 @@ public class CountersUI : UIWindow<CountersUI>
             counter--;
 
         // Restores the depth lock recorded for the level being returned to.
-        if (visible && locked_depths.ContainsKey(counter))
+        if (visible)
         {
             CountersUI ui = UI.Find<CountersUI>();
-            if (ui)
+            if (ui && locked_depths.ContainsKey(counter))
                 ui.LockDepth(locked_depths[counter]);
-        }
-        else if (visible)
-        {
-            CountersUI ui = UI.Find<CountersUI>();
-            if (ui)
+            else if (ui)
                 ui.UnlockDepth();
         }
 

@@ -26,8 +26,6 @@ public class Node_Script_ShowAbilityToEquip : ScriptNode<Script_ShowAbilityToEqu
 		if (ui == null)
 			return;
 		abs = G.self.player.abilities;
-		if (ui.ev != null && ui.ev.inv_view != null)
-			inv = ui.ev.inv_view.inv;
 	}
 
 	override public void deinit(UnityEngine.Object agent) {

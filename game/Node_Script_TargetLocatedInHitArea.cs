@@ -17,9 +17,7 @@ namespace game
 
 			if( conf.target.type != TargetUtils.TypeValue.Undefined )
 			{
-				var target_go = TargetUtils.Resolve( conf.target, unit.gameObject );
-				if( target_go != null )
-					target = target_go.GetComponent<Unit>();
+				target = TargetUtils.Resolve( conf.target, unit.gameObject ).AsComponent<Unit>();
 			}
 
 			if( target == null )

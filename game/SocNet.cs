@@ -170,7 +170,8 @@ namespace game
 				JSONObject jsonObj = new JSONObject(result.Text);
 				// The callback result comes from the is_logged_in field of the reply text. An
 				// error only counts when that field is false.
-				var success = jsonObj.GetField("is_logged_in") != null && jsonObj.GetField("is_logged_in").b;
+				JSONObject logged_in = jsonObj.GetField("is_logged_in");
+				var success = logged_in != null && logged_in.b;
 				var res = SocNetResult.SUCCESS;
 				if (success)
 				{
@@ -812,15 +813,13 @@ namespace game
 
 		public void VkJoinGroup(SocNetCallback cb, string group_url, string group_id, string group_name)
 		{
-			string user_id = (VkApi.currentToken != null) ? VkApi.currentToken.user_id : null;
 			// Packed as "id|url|name", which OnMembershipChecked splits by index. A '|' inside the
 			// name or url would shift the fields.
 			string user_arg = group_id + "|" + group_url + "|" + group_name;
-			string req = string.Format("groups.isMember?user_id={0}&group_id={1}", user_id, group_id);
 			object[] args = MakeVkArgs(0, cb, user_arg);
 			if(IsVkLoggedIn())
 			{
-				StartJoinGroup(req, args);
+				StartJoinGroup(group_id, args);
 			}
 			else
 			{
@@ -829,7 +828,7 @@ namespace game
 				VkLogin(res => {
 					if(res == SocNetResult.SUCCESS)
 					{
-						StartJoinGroup(string.Format("groups.isMember?user_id={0}&group_id={1}", VkApi.currentToken.user_id, group_id), args);
+						StartJoinGroup(group_id, args);
 					}
 					else
 					{
@@ -839,8 +838,10 @@ namespace game
 			}
 		}
 
-		private void StartJoinGroup(string req, object[] args)
+		// The token is read here, once the user is logged in.
+		private void StartJoinGroup(string group_id, object[] args)
 		{
+			string req = string.Format("groups.isMember?user_id={0}&group_id={1}", VkApi.currentToken.user_id, group_id);
 			this.vk_api.Call(req, OnMembershipChecked, args);
 		}
 

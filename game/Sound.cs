@@ -19,7 +19,7 @@ namespace game
         { 
             get { return _enabled; }
             // Only mutes or unmutes live sources; the sound and music flags keep their own values.
-            set { _enabled = value; MuteAll(!_enabled); MuteSounds(!sounds_enabled); MuteMusic(!music_enabled); }
+            set { _enabled = value; MuteSounds(!sounds_enabled); MuteMusic(!music_enabled); }
         }
 
         public static bool sounds_enabled
