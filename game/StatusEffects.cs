@@ -141,7 +141,7 @@ namespace game {
 		bool IsImmune(EnumStatusEffect e) {
 			ConfStatusEffectTweak tweak = FindTweak(e);
 			// immunity is given by tweaks - complete bypass
-			if( tweak != null && tweak.immunity_time == -1f ) {
+			if( tweak != null && tweak.immune != 0 ) {
 				return true;
 			}
 			// or by the active ImmunityTime entries

@@ -60,4 +60,20 @@ public class AbilityEffectsTests {
 		Engine.Frames(60);
 		Assert.Equal(bled, ticks);
 	}
+
+	// a unit's tweak that only lessens an effect (its immunity time left at -1, "keep the config's") still
+	// lets the effect land; one marked immune does not
+	[Fact]
+	public void StatusEffect_TweakedOnlyInReduction_StillLands() {
+		TestGame.Start();
+		DungeonTests.EnterFarmlands();
+		Unit dummy = G.self.units.Find(u => u.proto.strid == "@unit/test/dummy");
+		var tweak = new ConfStatusEffectTweak { effect = EnumStatusEffect.BLEEDING, reduction = 0.5f };
+		dummy.stat_effects.SetTweaks(new[] { tweak });
+		Assert.Equal(StatusEffectResult.OK, dummy.stat_effects.Apply(EnumStatusEffect.BLEEDING, 3f));
+		dummy.stat_effects.Purge();
+		tweak.immune = 1;
+		dummy.stat_effects.SetTweaks(new[] { tweak });
+		Assert.Equal(StatusEffectResult.IMMUNE, dummy.stat_effects.Apply(EnumStatusEffect.BLEEDING, 3f));
+	}
 }
