@@ -79,7 +79,16 @@ namespace game
 
 			if (!G.self.dlc_task.busy)
 			{
-				if (first_time_done)
+				if (!string.IsNullOrEmpty(G.self.dlc_task.error))
+				{
+					// A failed download is taken and its error shown; the button offers it again.
+					G.self.dlc_task.Take();
+					DLCErrorMessage.Show(G.self.dlc_task.error);
+					spinner.GetComponent<TweenRotation>().enabled = false;
+					hide_btn.SetActive(false);
+					download_btn.SetActive(true);
+				}
+				else if (first_time_done)
 				{
 					first_time_done = false;
 					txt_text.SetText(string.Format(L.T("Download complete, you can enter {0}"), loc_name));

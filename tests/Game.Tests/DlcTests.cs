@@ -77,6 +77,20 @@ namespace Game.Tests
 			Assert.Equal(AssetRef.Type.BUNDLE, Assets.Find("location/orchard/orchard").type);
 		}
 
+		// A download that fails shows its error, and the window offers the download again, not the location.
+		[Fact]
+		public void FailedDownload_ShowsTheError_AndOffersItAgain()
+		{
+			File.Delete(Path.Combine(files, "dlc", "android", "orchard.bundle"));
+			TestGame.Start();
+			UI.Open<DownloadUI>(w => { w.loc_id = orchard; w.to_download = Assets.conf_dlc; });
+			Engine.Frame();
+			var download = UI.Find<DownloadUI>();
+			Assert.True(UICamera.Tap(download.GetChild("download_btn")));
+			Assert.True(NetTests.RunUntil(() => UI.Find<ErrorMessageUI>() != null));
+			Assert.Equal("Download", download.GetChild("download_btn/txt_download").GetComponent<UILabel>().text);
+		}
+
 		// The bundle the location's load takes from the download cache stays loaded while the
 		// location is up: unloading it (Unload(true)) would take the prefabs just loaded from it.
 		[Fact]
