@@ -601,9 +601,7 @@ if (modifiers.Capacity < arrSize6) {
 modifiers.Capacity = arrSize6;
 }
 for (; arrSize6 > 0; --(arrSize6)) {
-// default(ConfModifier) is used here where the other lists use new(). read is called on this local
-// value, and the local is then what gets added to the list.
-ConfModifier modifier = default(ConfModifier);
+ConfModifier modifier = new ConfModifier();
 if ((res = modifier.read(reader)) != MetaIoError.SUCCESS) {
 MetaHelper.LogError(("Failed read \'ProtoUnit.modifiers.[]\', " + res));
 return res;
@@ -755,9 +753,7 @@ step_sounds.copyFrom(other.step_sounds);
 force_y_0 = other.force_y_0;
 for (int i6 = 0; ((other.modifiers != null) 
                 && (i6 < other.modifiers.Count)); i6 = (i6 + 1)) {
-// The same default(...) pattern as in readFields. The value is filled by copyFrom and then added
-// to the list.
-ConfModifier modifier = default(ConfModifier);
+ConfModifier modifier = new ConfModifier();
 modifier.copyFrom(other.modifiers[i6]);
 modifiers.Add(modifier);
 }

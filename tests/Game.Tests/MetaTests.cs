@@ -124,6 +124,22 @@ namespace Game.Tests
 			Assert.Equal(2f, Assert.IsType<Script_AddAttackIntentionCircle>(b.attack_script[0]).radius);
 		}
 
+		// A unit's own modifiers (Unit adds them to its stats) come back from the wire and from a copy.
+		[Fact]
+		public void ProtoUnitWithModifiersReadsBackAndCopies()
+		{
+			var a = new ProtoUnit();
+			a.reset();
+			a.modifiers.Add(new ConfModifier { type = EnumModifier.attack_boost, value = 5f });
+
+			var b = new ProtoUnit();
+			Assert.Equal(MetaIoError.SUCCESS, Read(b, Write(a)));
+			Assert.Equal(5f, Assert.Single(b.modifiers).value);
+			var c = new ProtoUnit();
+			c.copyFrom(a);
+			Assert.Equal(EnumModifier.attack_boost, Assert.Single(c.modifiers).type);
+		}
+
 		[Fact]
 		public void RawEntryIsReadAgainFromItsRecordedPosition()
 		{
