@@ -38,8 +38,8 @@ namespace game
 			UI.Close<DownloadBackgroundUI>();
 
 			// A running task overrides the fields set by the opener, so reopening shows the
-			// current download.
-			if (!G.self.dlc_task.empty)
+			// current download; the indicator sets none, and takes the last one's.
+			if (!G.self.dlc_task.empty || to_download == null)
 			{
 				to_download = G.self.dlc_task.curr_downloads;
 				loc_id = G.self.dlc_task.loc_id;

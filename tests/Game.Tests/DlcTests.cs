@@ -77,11 +77,13 @@ namespace Game.Tests
 			Assert.Equal(AssetRef.Type.BUNDLE, Assets.Find("location/orchard/orchard").type);
 		}
 
-		// A download that fails shows its error, and the window offers the download again, not the location.
+		// A download that fails shows its error, and the window offers the download again, not the location;
+		// the retry (its window reopened from the indicator while it waits to start) ends complete.
 		[Fact]
 		public void FailedDownload_ShowsTheError_AndOffersItAgain()
 		{
-			File.Delete(Path.Combine(files, "dlc", "android", "orchard.bundle"));
+			var bundle = Path.Combine(files, "dlc", "android", "orchard.bundle");
+			File.Move(bundle, bundle + ".away");
 			TestGame.Start();
 			UI.Open<DownloadUI>(w => { w.loc_id = orchard; w.to_download = Assets.conf_dlc; });
 			Engine.Frame();
@@ -89,6 +91,20 @@ namespace Game.Tests
 			Assert.True(UICamera.Tap(download.GetChild("download_btn")));
 			Assert.True(NetTests.RunUntil(() => UI.Find<ErrorMessageUI>() != null));
 			Assert.Equal("Download", download.GetChild("download_btn/txt_download").GetComponent<UILabel>().text);
+
+			File.Move(bundle + ".away", bundle);
+			Engine.Frame();
+			Assert.True(UICamera.Tap(UI.Find<ErrorMessageUI>().GetChild("ok_btn")));
+			Assert.True(UICamera.Tap(download.GetChild("download_btn")));
+			Assert.True(UICamera.Tap(download.GetChild("hide_btn")));
+			Engine.Frame();
+			Assert.True(UICamera.Tap(UI.Find<DownloadBackgroundUI>().gameObject));
+			Engine.Frame();
+			download = UI.Find<DownloadUI>();
+			Assert.Equal("location/orchard", Assert.Single(download.to_download).dlc);
+			Assert.True(NetTests.RunUntil(() => download.GetChild("download_btn/txt_download").GetComponent<UILabel>().text == "Show me"));
+			Assert.Null(G.self.dlc_task.error);
+			Assert.Null(UI.Find<ErrorMessageUI>());
 		}
 
 		// The bundle the location's load takes from the download cache stays loaded while the
