@@ -71,9 +71,7 @@ public class AbilityEffectsTests {
 		var tweak = new ConfStatusEffectTweak { effect = EnumStatusEffect.BLEEDING, reduction = 0.5f };
 		dummy.stat_effects.SetTweaks(new[] { tweak });
 		Assert.Equal(StatusEffectResult.OK, dummy.stat_effects.Apply(EnumStatusEffect.BLEEDING, 3f));
-		dummy.stat_effects.Purge();
 		tweak.immune = 1;
-		dummy.stat_effects.SetTweaks(new[] { tweak });
 		Assert.Equal(StatusEffectResult.IMMUNE, dummy.stat_effects.Apply(EnumStatusEffect.BLEEDING, 3f));
 	}
 }
